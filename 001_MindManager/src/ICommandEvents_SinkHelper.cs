@@ -1,0 +1,247 @@
+namespace MindManager {
+    using System;
+    using System.Runtime.InteropServices;
+    
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
+    public sealed class ICommandEvents_SinkHelper : ICommandEvents {
+        
+        public ICommandEvents_UpdateCommandEventHandler m_UpdateCommandDelegate;
+        
+        public ICommandEvents_UpdateStateEventHandler m_UpdateStateDelegate;
+        
+        public ICommandEvents_ClickEventHandler m_ClickDelegate;
+        
+        public int m_dwCookie;
+        
+        public void UpdateCommand() {
+            if ((this.m_UpdateCommandDelegate != null)) {
+                this.m_UpdateCommandDelegate();
+                return;
+            }
+        }
+        
+        public void UpdateState(ref bool Enabled, ref bool Checked) {
+            if ((this.m_UpdateStateDelegate != null)) {
+                this.m_UpdateStateDelegate(ref Enabled, ref Checked);
+                return;
+            }
+        }
+        
+        public void Click() {
+            if ((this.m_ClickDelegate != null)) {
+                this.m_ClickDelegate();
+                return;
+            }
+        }
+        
+        internal ICommandEvents_SinkHelper() {
+            this.m_dwCookie = 0;
+            this.m_UpdateCommandDelegate = null;
+            this.m_UpdateStateDelegate = null;
+            this.m_ClickDelegate = null;
+        }
+    }
+    
+    internal sealed partial class ICommandEvents_EventProvider : ICommandEvents_Event, System.IDisposable {
+        
+        private System.Runtime.InteropServices.UCOMIConnectionPointContainer m_ConnectionPointContainer;
+        
+        private System.Collections.ArrayList m_aEventSinkHelpers;
+        
+        private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
+        
+        private void Init() {
+            System.Runtime.InteropServices.UCOMIConnectionPoint tmp;
+            tmp = null;
+            System.Guid tmp2;
+            tmp2 = new System.Guid(new byte[] {
+                        21,
+                        31,
+                        65,
+                        244,
+                        64,
+                        81,
+                        238,
+                        73,
+                        150,
+                        190,
+                        164,
+                        186,
+                        242,
+                        139,
+                        69,
+                        6});
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
+            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tmp));
+            this.m_aEventSinkHelpers = new System.Collections.ArrayList();
+        }
+        
+        public void add_UpdateCommand(ICommandEvents_UpdateCommandEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((this.m_ConnectionPoint == null)) {
+                    this.Init();
+                }
+                MindManager.ICommandEvents_SinkHelper tmp;
+                tmp = new MindManager.ICommandEvents_SinkHelper();
+                int tmp2;
+                tmp2 = 0;
+                this.m_ConnectionPoint.Advise(tmp, out tmp2);
+                tmp.m_dwCookie = tmp2;
+                tmp.m_UpdateCommandDelegate = value;
+                this.m_aEventSinkHelpers.Add(tmp);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public void remove_UpdateCommand(ICommandEvents_UpdateCommandEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int tmp;
+                tmp = this.m_aEventSinkHelpers.Count;
+                int tmp2;
+                tmp2 = 0;
+                if ((0 < tmp)) {
+                    do  {
+                        MindManager.ICommandEvents_SinkHelper tmp3;
+                        tmp3 = ((MindManager.ICommandEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp2]));
+                        if (((tmp3.m_UpdateCommandDelegate != null) 
+                                    && (tmp3.m_UpdateCommandDelegate.Equals(value) == true))) {
+                            this.m_aEventSinkHelpers.RemoveAt(tmp2);
+                            this.m_ConnectionPoint.Unadvise(tmp3.m_dwCookie);
+                            if ((tmp > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                            this.m_ConnectionPoint = null;
+                            this.m_aEventSinkHelpers = null;
+                            break;
+                        }
+                        tmp2 = (tmp2 + 1);
+                    }
+                    while ((tmp2 < tmp));
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public void add_UpdateState(ICommandEvents_UpdateStateEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((this.m_ConnectionPoint == null)) {
+                    this.Init();
+                }
+                MindManager.ICommandEvents_SinkHelper tmp;
+                tmp = new MindManager.ICommandEvents_SinkHelper();
+                int tmp2;
+                tmp2 = 0;
+                this.m_ConnectionPoint.Advise(tmp, out tmp2);
+                tmp.m_dwCookie = tmp2;
+                tmp.m_UpdateStateDelegate = value;
+                this.m_aEventSinkHelpers.Add(tmp);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public void remove_UpdateState(ICommandEvents_UpdateStateEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int tmp;
+                tmp = this.m_aEventSinkHelpers.Count;
+                int tmp2;
+                tmp2 = 0;
+                if ((0 < tmp)) {
+                    do  {
+                        MindManager.ICommandEvents_SinkHelper tmp3;
+                        tmp3 = ((MindManager.ICommandEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp2]));
+                        if (((tmp3.m_UpdateStateDelegate != null) 
+                                    && (tmp3.m_UpdateStateDelegate.Equals(value) == true))) {
+                            this.m_aEventSinkHelpers.RemoveAt(tmp2);
+                            this.m_ConnectionPoint.Unadvise(tmp3.m_dwCookie);
+                            if ((tmp > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                            this.m_ConnectionPoint = null;
+                            this.m_aEventSinkHelpers = null;
+                            break;
+                        }
+                        tmp2 = (tmp2 + 1);
+                    }
+                    while ((tmp2 < tmp));
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public void add_Click(ICommandEvents_ClickEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((this.m_ConnectionPoint == null)) {
+                    this.Init();
+                }
+                MindManager.ICommandEvents_SinkHelper tmp;
+                tmp = new MindManager.ICommandEvents_SinkHelper();
+                int tmp2;
+                tmp2 = 0;
+                this.m_ConnectionPoint.Advise(tmp, out tmp2);
+                tmp.m_dwCookie = tmp2;
+                tmp.m_ClickDelegate = value;
+                this.m_aEventSinkHelpers.Add(tmp);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public void remove_Click(ICommandEvents_ClickEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int tmp;
+                tmp = this.m_aEventSinkHelpers.Count;
+                int tmp2;
+                tmp2 = 0;
+                if ((0 < tmp)) {
+                    do  {
+                        MindManager.ICommandEvents_SinkHelper tmp3;
+                        tmp3 = ((MindManager.ICommandEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp2]));
+                        if (((tmp3.m_ClickDelegate != null) 
+                                    && (tmp3.m_ClickDelegate.Equals(value) == true))) {
+                            this.m_aEventSinkHelpers.RemoveAt(tmp2);
+                            this.m_ConnectionPoint.Unadvise(tmp3.m_dwCookie);
+                            if ((tmp > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                            this.m_ConnectionPoint = null;
+                            this.m_aEventSinkHelpers = null;
+                            break;
+                        }
+                        tmp2 = (tmp2 + 1);
+                    }
+                    while ((tmp2 < tmp));
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public ICommandEvents_EventProvider(Object container) {
+            this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.UCOMIConnectionPointContainer)(container));
+        }
+        
+        public void Dispose() {
+            this.Finalize();
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,121 @@
+namespace MindManager {
+    using System;
+    using System.Runtime.InteropServices;
+    
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
+    public sealed class IEventEvents_SinkHelper : IEventEvents {
+        
+        public IEventEvents_FireEventHandler m_FireDelegate;
+        
+        public int m_dwCookie;
+        
+        public void Fire(int EventType, MmEventTime When, Object Target, ref Object Handled) {
+            if ((this.m_FireDelegate != null)) {
+                this.m_FireDelegate(EventType, When, Target, ref Handled);
+                return;
+            }
+        }
+        
+        internal IEventEvents_SinkHelper() {
+            this.m_dwCookie = 0;
+            this.m_FireDelegate = null;
+        }
+    }
+    
+    internal sealed partial class IEventEvents_EventProvider : IEventEvents_Event, System.IDisposable {
+        
+        private System.Runtime.InteropServices.UCOMIConnectionPointContainer m_ConnectionPointContainer;
+        
+        private System.Collections.ArrayList m_aEventSinkHelpers;
+        
+        private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
+        
+        private void Init() {
+            System.Runtime.InteropServices.UCOMIConnectionPoint tmp;
+            tmp = null;
+            System.Guid tmp2;
+            tmp2 = new System.Guid(new byte[] {
+                        82,
+                        109,
+                        204,
+                        217,
+                        201,
+                        179,
+                        176,
+                        69,
+                        177,
+                        89,
+                        119,
+                        55,
+                        28,
+                        145,
+                        18,
+                        98});
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
+            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tmp));
+            this.m_aEventSinkHelpers = new System.Collections.ArrayList();
+        }
+        
+        public void add_Fire(IEventEvents_FireEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((this.m_ConnectionPoint == null)) {
+                    this.Init();
+                }
+                MindManager.IEventEvents_SinkHelper tmp;
+                tmp = new MindManager.IEventEvents_SinkHelper();
+                int tmp2;
+                tmp2 = 0;
+                this.m_ConnectionPoint.Advise(tmp, out tmp2);
+                tmp.m_dwCookie = tmp2;
+                tmp.m_FireDelegate = value;
+                this.m_aEventSinkHelpers.Add(tmp);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public void remove_Fire(IEventEvents_FireEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int tmp;
+                tmp = this.m_aEventSinkHelpers.Count;
+                int tmp2;
+                tmp2 = 0;
+                if ((0 < tmp)) {
+                    do  {
+                        MindManager.IEventEvents_SinkHelper tmp3;
+                        tmp3 = ((MindManager.IEventEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp2]));
+                        if (((tmp3.m_FireDelegate != null) 
+                                    && (tmp3.m_FireDelegate.Equals(value) == true))) {
+                            this.m_aEventSinkHelpers.RemoveAt(tmp2);
+                            this.m_ConnectionPoint.Unadvise(tmp3.m_dwCookie);
+                            if ((tmp > 1)) {
+                                break;
+                            }
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                            this.m_ConnectionPoint = null;
+                            this.m_aEventSinkHelpers = null;
+                            break;
+                        }
+                        tmp2 = (tmp2 + 1);
+                    }
+                    while ((tmp2 < tmp));
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public IEventEvents_EventProvider(Object container) {
+            this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.UCOMIConnectionPointContainer)(container));
+        }
+        
+        public void Dispose() {
+            this.Finalize();
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}

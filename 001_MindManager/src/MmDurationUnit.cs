@@ -1,0 +1,8 @@
+namespace MindManager {
+    public enum MmDurationUnit {
+        mmDurationUnitHour = 1,
+        mmDurationUnitDay,
+        mmDurationUnitWeek,
+        mmDurationUnitMonth
+    }
+}

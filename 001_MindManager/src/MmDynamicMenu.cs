@@ -1,0 +1,33 @@
+namespace MindManager {
+    public enum MmDynamicMenu {
+        mmDynamicMenuNone,
+        mmDynamicMenuFile,
+        mmDynamicMenuSendTo,
+        mmDynamicMenuEdit,
+        mmDynamicMenuClear,
+        mmDynamicMenuSelect,
+        mmDynamicMenuView,
+        mmDynamicMenuInsert,
+        mmDynamicMenuFormat,
+        mmDynamicMenuStyle,
+        mmDynamicMenuMapMarker,
+        mmDynamicMenuTools,
+        mmDynamicMenuMacros,
+        mmDynamicMenuActions,
+        mmDynamicMenuFilter,
+        mmDynamicMenuWindow,
+        mmDynamicMenuHelp,
+        mmDynamicMenuContextTopic,
+        mmDynamicMenuContextBoundary,
+        mmDynamicMenuContextRelationship,
+        mmDynamicMenuContextNotes,
+        mmDynamicMenuContextMapPart,
+        mmDynamicMenuContextMapBackground,
+        mmDynamicMenuContextMdiTab,
+        mmDynamicMenuTopic,
+        mmDynamicMenuFileNew,
+        mmDynamicMenuFileOpen,
+        mmDynamicMenuImport,
+        mmDynamicMenuExport
+    }
+}

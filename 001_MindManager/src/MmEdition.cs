@@ -1,0 +1,6 @@
+namespace MindManager {
+    public enum MmEdition {
+        mmEdition6Basic,
+        mmEdition6Pro
+    }
+}

@@ -1,0 +1,6 @@
+namespace MindManager {
+    public enum MmEventTime {
+        mmEventTimeBefore = 1,
+        mmEventTimeAfter
+    }
+}

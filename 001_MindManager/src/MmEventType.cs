@@ -1,0 +1,6 @@
+namespace MindManager {
+    public enum MmEventType {
+        mmEventTypeDocument = 1,
+        mmEventTypeUserInterface
+    }
+}

@@ -1,0 +1,10 @@
+namespace MindManager {
+    public enum MmExecuteShellCommandResult {
+        mmExecuteShellCommandResultNoError,
+        mmExecuteShellCommandResultNoLink,
+        mmExecuteShellCommandResultExecutionError,
+        mmExecuteShellCommandResultBadPath,
+        mmExecuteShellCommandResultAccessDenied,
+        mmExecuteShellCommandResultNoBookmark
+    }
+}

@@ -1,0 +1,7 @@
+namespace MindManager {
+    public enum MmExternalTopicLoadState {
+        mmExternalTopicLoadStateNotLoaded = 1,
+        mmExternalTopicLoadStateLoading,
+        mmExternalTopicLoadStateLoaded
+    }
+}

@@ -1,0 +1,6 @@
+namespace MindManager {
+    public enum MmFileCustomPropertyType {
+        mmFileCustomPropertyTypeFile,
+        mmFileCustomPropertyTypeFolder
+    }
+}

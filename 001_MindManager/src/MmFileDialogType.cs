@@ -1,0 +1,8 @@
+namespace MindManager {
+    public enum MmFileDialogType {
+        mmFileDialogOpen = 1,
+        mmFileDialogSaveAs,
+        mmFileDialogFilePicker,
+        mmFileDialogFolderPicker
+    }
+}

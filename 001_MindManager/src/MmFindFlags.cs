@@ -1,0 +1,6 @@
+namespace MindManager {
+    public enum MmFindFlags {
+        mmFindFlagMatchCase = 1,
+        mmFindFlagMatchWholeWord = 2
+    }
+}

@@ -1,0 +1,9 @@
+namespace MindManager {
+    public enum MmGraphicType {
+        mmGraphicTypeBmp,
+        mmGraphicTypeJpeg,
+        mmGraphicTypeGif,
+        mmGraphicTypePng,
+        mmGraphicTypeEmf
+    }
+}

@@ -1,0 +1,10 @@
+namespace MindManager {
+    public enum MmIconType {
+        mmIconTypeStock = 1,
+        mmIconTypeCustom,
+        mmIconTypeAutomaticTaskPriority,
+        mmIconTypeAutomaticTaskComplete,
+        mmIconTypeAutomaticHyperlink,
+        mmIconTypeAutomaticNotes
+    }
+}

@@ -1,0 +1,10 @@
+namespace MindManager {
+    public enum MmImageTileOption {
+        mmMmImageTileCenter = 1,
+        mmMmImageTileStretchFit,
+        mmMmImageTileNoFlip,
+        mmMmImageTileFlipX,
+        mmMmImageTileFlipY,
+        mmMmImageTileFlipXY
+    }
+}

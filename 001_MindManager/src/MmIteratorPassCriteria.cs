@@ -1,0 +1,6 @@
+namespace MindManager {
+    public enum MmIteratorPassCriteria {
+        mmIteratorPassCriteriaAll = 1,
+        mmIteratorPassCriteriaAny
+    }
+}

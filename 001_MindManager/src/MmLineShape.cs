@@ -1,0 +1,8 @@
+namespace MindManager {
+    public enum MmLineShape {
+        mmLineShapeBezier = 1,
+        mmLineShapeStraight,
+        mmLineShapeAngled,
+        mmLineShapeCurved
+    }
+}

@@ -1,0 +1,7 @@
+namespace MindManager {
+    public enum MmLinkType {
+        mmLinkTypeTopic,
+        mmLinkTypeHyperlink,
+        mmLinkTypeNotes
+    }
+}

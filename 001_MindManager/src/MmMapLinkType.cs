@@ -1,0 +1,7 @@
+namespace MindManager {
+    public enum MmMapLinkType {
+        mmMapLinkTypeUndefined = 1,
+        mmMapLinkTypeDocumentLink,
+        mmMapLinkTypeWebLink
+    }
+}

@@ -1,0 +1,6 @@
+namespace MindManager {
+    public enum MmMdiTabPlacement {
+        mmMdiTabPlacementTop = 1,
+        mmMdiTabPlacementBottom
+    }
+}

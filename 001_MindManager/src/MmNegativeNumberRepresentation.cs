@@ -1,0 +1,8 @@
+namespace MindManager {
+    public enum MmNegativeNumberRepresentation {
+        mmNegativeNumberRepresentationAlwaysNegative = 1,
+        mmNegativeNumberRepresentationRedNoNegative,
+        mmNegativeNumberRepresentationBlackParenthesis,
+        mmNegativeNumberRepresentationRedParenthesis
+    }
+}

@@ -1,0 +1,6 @@
+namespace MindManager {
+    public enum MmNotesWindowPlacement {
+        mmNotesWindowPlacementVertical = 1,
+        mmNotesWindowPlacementHorizontal
+    }
+}

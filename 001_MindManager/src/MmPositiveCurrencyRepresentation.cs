@@ -1,0 +1,8 @@
+namespace MindManager {
+    public enum MmPositiveCurrencyRepresentation {
+        mmPositiveCurrencySymbolNumber = 1,
+        mmPositiveCurrencyNumberSymbol,
+        mmPositiveCurrencySymbolSpaceNumber,
+        mmPositiveCurrencyNumberSpaceSymbol
+    }
+}

@@ -1,0 +1,8 @@
+namespace MindManager {
+    public enum MmRange {
+        mmRangeAll = 1,
+        mmRangeAllTopics,
+        mmRangeAllBoundaries,
+        mmRangeAllRelationships
+    }
+}

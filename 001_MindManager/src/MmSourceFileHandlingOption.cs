@@ -1,0 +1,7 @@
+namespace MindManager {
+    public enum MmSourceFileHandlingOption {
+        mmSourceFileHandlingOptionCopy = 1,
+        mmSourceFileHandlingOptionLinkTo,
+        mmSourceFileHandlingOptionKeepLink
+    }
+}

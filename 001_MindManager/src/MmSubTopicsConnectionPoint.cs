@@ -1,0 +1,7 @@
+namespace MindManager {
+    public enum MmSubTopicsConnectionPoint {
+        mmSubTopicsConnectionPointCenter = 1,
+        mmSubTopicsConnectionPointOutside,
+        mmSubTopicsConnectionPointSpread
+    }
+}

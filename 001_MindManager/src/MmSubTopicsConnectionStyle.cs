@@ -1,0 +1,12 @@
+namespace MindManager {
+    public enum MmSubTopicsConnectionStyle {
+        mmSubTopicsConnectionStyleNoLine = 1,
+        mmSubTopicsConnectionStyleStraight,
+        mmSubTopicsConnectionStyleArc,
+        mmSubTopicsConnectionStyleCurve,
+        mmSubTopicsConnectionStyleElbow,
+        mmSubTopicsConnectionStyleRoundedElbow,
+        mmSubTopicsConnectionStyleShearedElbow,
+        mmSubTopicsConnectionStyleAngle
+    }
+}

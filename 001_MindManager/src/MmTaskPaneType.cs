@@ -1,0 +1,13 @@
+namespace MindManager {
+    public enum MmTaskPaneType {
+        mmTaskPaneTypeCustom = 1,
+        mmTaskPaneTypeMyMaps,
+        mmTaskPaneTypeMapMarkers,
+        mmTaskPaneTypeTaskInfo,
+        mmTaskPaneTypeMapParts,
+        mmTaskPaneTypeLibrary,
+        mmTaskPaneTypeSearch,
+        mmTaskPaneTypeLearningCenter,
+        mmTaskPaneTypeTabletPC
+    }
+}

@@ -1,0 +1,7 @@
+namespace MindManager {
+    public enum MmTextAlignment {
+        mmTextAlignmentLeft = 1,
+        mmTextAlignmentRight,
+        mmTextAlignmentCenter
+    }
+}

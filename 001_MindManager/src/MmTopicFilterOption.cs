@@ -1,0 +1,7 @@
+namespace MindManager {
+    public enum MmTopicFilterOption {
+        mmTopicFilterOptionShowSelectedTopic = 1,
+        mmTopicFilterOptionHideSelectedTopic,
+        mmTopicFilterOptionShowSelectedTopicAndHideSubTopics
+    }
+}

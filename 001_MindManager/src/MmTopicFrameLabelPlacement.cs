@@ -1,0 +1,8 @@
+namespace MindManager {
+    public enum MmTopicFrameLabelPlacement {
+        mmTopicFrameLabelPlacementLeftTop = 1,
+        mmTopicFrameLabelPlacementRightTop,
+        mmTopicFrameLabelPlacementLeftBottom,
+        mmTopicFrameLabelPlacementRightBottom
+    }
+}

@@ -1,0 +1,8 @@
+namespace MindManager {
+    public enum MmTopicGrowthDirection {
+        mmTopicGrowthDirectionMap = 1,
+        mmTopicGrowthDirectionTree,
+        mmTopicGrowthDirectionOrgChart,
+        mmTopicGrowthDirectionAutomatic
+    }
+}

@@ -1,0 +1,5 @@
+namespace MindManager {
+    public enum MmUserInterfaceEventFlags {
+        mmEventFlagIdle = 1
+    }
+}

@@ -1,0 +1,7 @@
+namespace MindManager {
+    public enum MmWebExportHyperlinkType {
+        mmWebExportHyperlinkTypeUrl,
+        mmWebExportHyperlinkTypeFile,
+        mmWebExportHyperlinkTypeExportedMap
+    }
+}

@@ -1,0 +1,7 @@
+namespace MindManager {
+    public enum MmWindowState {
+        mmWindowStateNormal = 1,
+        mmWindowStateMinimize,
+        mmWindowStateMaximize
+    }
+}

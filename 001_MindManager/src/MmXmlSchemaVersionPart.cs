@@ -1,0 +1,8 @@
+namespace MindManager {
+    public enum MmXmlSchemaVersionPart {
+        mmXmlSchemaVersionMajor = 1,
+        mmXmlSchemaVersionMinor,
+        mmXmlSchemaVersionBuild,
+        mmXmlSchemaVersionRevision
+    }
+}

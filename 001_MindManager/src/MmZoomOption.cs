@@ -1,0 +1,7 @@
+namespace MindManager {
+    public enum MmZoomOption {
+        mmZoomOptionFitToMap = 1,
+        mmZoomOptionFitToSelection,
+        mmZoomOptionFit100Percent
+    }
+}

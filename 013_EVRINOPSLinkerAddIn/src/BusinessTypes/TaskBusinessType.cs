@@ -1,0 +1,30 @@
+using System;
+using MindManager;
+
+namespace EVRINO.PSLinkerAddIn.BusinessTypes
+{
+	public class TaskBusinessType:BusinessTypeBase, IDisposable
+	{
+		public TaskBusinessType(Application pApplication):base(pApplication)
+		{
+		}
+		
+		#region "Events/Methoden"
+		protected override void mmBusinessType_Refresh(Document pDocument, Topic pTopic)
+		{
+		}
+		
+		protected override void mmBusinessType_BusinessTopicAdded(Document pDocument, Topic pTopic)
+		{
+		}
+		
+		protected override void mmDataContainerDefinition_SubmitEditor(Topic pTopic)
+		{
+		}
+
+		protected override void mmDataContainerDefinition_CancelEditor(Topic pTopic)
+		{
+		}
+		#endregion
+	}
+}
