@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Xml;
 using System.IO;
-using EVRINO.PSLinker2003.Configuration;
 namespace EVRINO.PSLinker2003.PDSExtension
 {
 	/// <summary>
@@ -29,11 +28,11 @@ namespace EVRINO.PSLinker2003.PDSExtension
 		static ApplicationLog()
 		{
 			//Lade Einstellungen aus der Config-Datei
-			mbolTracingEnabled		= Configuration.Configuration.GetConfigTracingEnabled();
-			mstrTracingTraceFile	= Configuration.Configuration.GetConfigTracingTraceFileName();
-			mstrTracingErrorFile	= Configuration.Configuration.GetConfigTracingErrorFileName();
+			mbolTracingEnabled		= Configuration.GetConfigTracingEnabled();
+			mstrTracingTraceFile	= Configuration.GetConfigTracingTraceFileName();
+			mstrTracingErrorFile	= Configuration.GetConfigTracingErrorFileName();
 
-			mtlvTracingTraceLevel = (TraceLevel)Configuration.Configuration.GetConfigTracingLevel();
+			mtlvTracingTraceLevel = (TraceLevel)Configuration.GetConfigTracingLevel();
 
 			//Tracing einrichten
 			bool error	= true;

@@ -113,7 +113,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
         XmlNode objNode = objDoc.SelectSingleNode("/Request/GetProject/ProjectID");
         intProject = Int32.Parse(objNode.InnerText);
         moSyncFactory = new PSLinkerProjectSynchronizerServerFactory();
-        moProjectSynchronizer = moSyncFactory.CreateProjectSynchronizer(enumProjectServerSystems.PROJECT_SERVER_2003);
+        moProjectSynchronizer = moSyncFactory.CreateProjectSynchronizer(enumProjectServerSystems.enmProject2003Server);
         moProjectSynchronizer.SessionCookie = mstrSessionCookie;
         moProjectSynchronizer.ConnectionString = mstrPDSConnect;
         strXMLDataResult = moProjectSynchronizer.GetProjectXML(intProject);

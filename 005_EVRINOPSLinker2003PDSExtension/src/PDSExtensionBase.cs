@@ -430,7 +430,8 @@ namespace EVRINO.PSLinker2003.PDSExtension
         moXMLWriter.WriteElementString("HRESULT", "0");
         moXMLWriter.WriteElementString("STATUS", Status.ToString());
 
-        moXMLWriter.WriteStartElement(command);
+        // Before the request is parsed (bad configuration, malformed XML) no command is known.
+        if (command != null) moXMLWriter.WriteStartElement(command);
     }
 
     public void ReplyStart()
@@ -443,7 +444,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
     ///
     public String ReplyEnd()
     {
-        moXMLWriter.WriteEndElement();
+        if (command != null) moXMLWriter.WriteEndElement();
         moXMLWriter.WriteEndElement();
 
         moXMLWriter.Close();

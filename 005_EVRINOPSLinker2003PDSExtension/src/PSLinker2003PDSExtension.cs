@@ -6,8 +6,6 @@ namespace EVRINO.PSLinker2003.PDSExtension
 	using System.Xml.XPath;
 	using System.Diagnostics;
 
-	using EVRINO.PSLinker2003.Configuration;
-	using EVRINO.PSLinker2003.Logging;
 	using EVRINO.PSLinker2003.ProjectServer2003Synchronizer;
 
 

@@ -2,7 +2,6 @@ using System;
 
 using EVRINO.PSLinker2003.ProjectSyncFactory;
 using EVRINO.PSLinker2003.ProjectServer2003Synchronizer;
-using EVRINO.PSLinker2003.Logging;
 
 namespace EVRINO.PSLinker2003.PDSExtension
 {
@@ -20,7 +19,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			{
 				switch(enmProjectSystem)
 				{
-					case enumProjectServerSystems.PROJECTSERVER2003:
+					case enumProjectServerSystems.enmProject2003Server:
 						oSync = new ProjectServer2003ProjectSynchronizer(); 
 						break;
 					default:

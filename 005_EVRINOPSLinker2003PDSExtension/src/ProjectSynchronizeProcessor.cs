@@ -5,9 +5,7 @@ using EVRINO.PSLinker2003.ProjectDataModel;
 using EVRINO.PSLinker2003.ProjectServer2003DataLayer;
 using EVRINO.PSLinker2003.PDSConversionHelper;
 using EVRINO.PSLinker2003.ProjectSyncFactory;
-using EVRINO.PSLinker2003.Logging;
 using EVRINO.PSLinker2003.SynchronizeRequestParser;
-using EVRINO.PSLinker2003.Configuration;
 
 namespace EVRINO.PSLinker2003.PDSExtension
 {
@@ -131,7 +129,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			{
 				// Open a project factory and create a projectsynchronizer
 				moSyncFactory		= new PSLinkerProjectSynchronizerServerFactory();
-				moProjectSynchronizer	= moSyncFactory.CreateProjectSynchronizer(enumProjectServerSystems.ProjectServer2003);
+				moProjectSynchronizer	= moSyncFactory.CreateProjectSynchronizer(enumProjectServerSystems.enmProject2003Server);
 				
 				// Set the sessionvalues
 				moProjectSynchronizer.SessionCookie = mstrSessionCookie;
@@ -308,7 +306,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 				{
 					if (oTask.TaskUID < 0)  
 					{
-						moProjectSynchronizer.InsertTask(moSyncProject.ProjectID, oTask, ProjectSynchronizer.enumPositions.After, oTask.TaskIDNew);
+						moProjectSynchronizer.InsertTask(moSyncProject.ProjectID, oTask, ProjectSynchronizer.enumPositions.enmAfter, oTask.TaskIDNew);
 
 						if (oTask.TaskUID < 0)
 						{

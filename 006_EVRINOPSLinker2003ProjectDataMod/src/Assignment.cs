@@ -520,5 +520,28 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 
         #endregion
 
+    
+        /// <summary>
+        /// Resets the assignment to its default values.
+        /// </summary>
+        public void Clear()
+        {
+            mbolIsDirty = false;
+            mstrPSLinkerGUID = "";
+            mstrMMDocObjID = "";
+            mstrMMObjID = "";
+            mintTaskID = -1;
+            mintTaskUID = -1;
+            mstrResourceName = "";
+            mintAssnUID = -1;
+            mintResourceID = -1;
+            mintResourceUID = -1;
+            mintResourceEUID = -1;
+            mdecUnits = 0;
+            mdecWork = 0;
+            mdecActualOvertimeWork = 0;
+            mdtStartDate = new DateTime();
+            mdtFinishDate = new DateTime();
+        }
     }
 }

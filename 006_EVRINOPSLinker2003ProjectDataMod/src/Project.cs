@@ -828,7 +828,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 									oStringBuilder.Append("<Name>" + strNewProjectName + "</Name>");
 
 								oStringBuilder.Append("<ProjectFileName>" + mstrProjectFileName + "</ProjectFileName>");
-								oStringBuilder.Append("<StartDate>" + PDSConversion.PDSConversionService.NetDateTime2PDSDate(StartDate) + "</StartDate>");
+								oStringBuilder.Append("<StartDate>" + PDSConversionService.NetDateTime2PDSDate(StartDate) + "</StartDate>");
 								oStringBuilder.Append("<BaseDur>" + mintBaseDur.ToString() + "</BaseDur>");
 								oStringBuilder.Append("<Duration>" + mintDur.ToString() + "</Duration>");
 								oStringBuilder.Append("<BaseWork>" + mdecBaseWork.ToString() + "</BaseWork>");
@@ -849,10 +849,10 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 										oStringBuilder.Append("<Name>" + oTask.Name + "</Name>");
 
 										if (!oTask.StartDate.Equals(new DateTime(0)))
-											oStringBuilder.Append("<StartDate>" + PDSConversion.PDSConversionService.NetDateTime2PDSDate(oTask.StartDate) + "</StartDate>");
+											oStringBuilder.Append("<StartDate>" + PDSConversionService.NetDateTime2PDSDate(oTask.StartDate) + "</StartDate>");
 
 										if (!oTask.FinishDate.Equals(new DateTime(0)))
-											oStringBuilder.Append("<FinishDate>" + PDSConversion.PDSConversionService.NetDateTime2PDSDate(oTask.FinishDate) + "</FinishDate>");
+											oStringBuilder.Append("<FinishDate>" + PDSConversionService.NetDateTime2PDSDate(oTask.FinishDate) + "</FinishDate>");
 
 										oStringBuilder.Append("<Duration>" + oTask.Duration.ToString() + "</Duration>");
 										oStringBuilder.Append("<DurationFormat>" + oTask.DurationFormat.ToString() + "</DurationFormat>");
@@ -866,7 +866,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 										oStringBuilder.Append("<IsPublished>" + (oTask.IsPublished ? "1" : "0") + "</IsPublished>");
 										
 										if (!oTask.LastUpdate.Equals(new DateTime(0)))
-											oStringBuilder.Append("<LastUpdate>" + PDSConversion.PDSConversionService.NetDateTime2PDSDate(oTask.LastUpdate) + "</LastUpdate>");
+											oStringBuilder.Append("<LastUpdate>" + PDSConversionService.NetDateTime2PDSDate(oTask.LastUpdate) + "</LastUpdate>");
 
 										oStringBuilder.Append("<PredecessorLinks>");
 
@@ -875,7 +875,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 											oStringBuilder.Append("<PredecessorLink>");
 												oStringBuilder.Append("<PredecessorID>" + oPredecessorLink.PredecessorID.ToString() + "</PredecessorID>");
 												oStringBuilder.Append("<Type>" + oPredecessorLink.Type.ToString() + "</Type>");
-												oStringBuilder.Append("<CrossProject>" + (oPredecessorLink.IsCrossProject ? "1" : "0") + "</CrossProject>");
+												oStringBuilder.Append("<IsCrossProject>" + (oPredecessorLink.IsCrossProject ? "1" : "0") + "</IsCrossProject>");
 												oStringBuilder.Append("<LinkLag>" + oPredecessorLink.LinkLag.ToString() + "</LinkLag>");
 												oStringBuilder.Append("<LinkLagFormat>" + oPredecessorLink.LinkLagFormat.ToString() + "</LinkLagFormat>");
 												oStringBuilder.Append("<PredecessorUID>" + oPredecessorLink.PredecessorUID.ToString() + "</PredecessorUID>");
@@ -899,8 +899,8 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 												oStringBuilder.Append("<Units>" + oAssignment.Units.ToString() + "</Units>");
 												oStringBuilder.Append("<Work>" + oAssignment.Work.ToString() + "</Work>");
 												oStringBuilder.Append("<ActualOvertimeWork>" + oAssignment.ActualOvertimeWork.ToString() + "</ActualOvertimeWork>");
-												oStringBuilder.Append("<StartDate>" + PDSConversion.PDSConversionService.NetDateTime2PDSDate(oAssignment.StartDate) + "</StartDate>");
-												oStringBuilder.Append("<FinishDate>" + PDSConversion.PDSConversionService.NetDateTime2PDSDate(oAssignment.FinishDate) + "</FinishDate>");
+												oStringBuilder.Append("<StartDate>" + PDSConversionService.NetDateTime2PDSDate(oAssignment.StartDate) + "</StartDate>");
+												oStringBuilder.Append("<FinishDate>" + PDSConversionService.NetDateTime2PDSDate(oAssignment.FinishDate) + "</FinishDate>");
 											oStringBuilder.Append("</Assignment>");
 										}
 
@@ -975,12 +975,12 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 				oXmlTextWriter.WriteElementString(PROJECT_WPROJECTID_TAG, mintWPROJID.ToString());
 				oXmlTextWriter.WriteElementString(PROJECT_PROJECTNAME_TAG, mstrProjectName);
 				oXmlTextWriter.WriteElementString(PROJECT_PROJECTFILENAME_TAG, mstrProjectFileName);
-				oXmlTextWriter.WriteElementString(PROJECT_STARTDATE_TAG, PDSConversion.PDSConversionService.NetDateTime2PDSDate(mdtStartDate));
-				oXmlTextWriter.WriteElementString(PROJECT_FINISHDATE_TAG, PDSConversion.PDSConversionService.NetDateTime2PDSDate(mdtFinishDate));
-				oXmlTextWriter.WriteElementString(PROJECT_PROJECTLASTSAVED_TAG, PDSConversion.PDSConversionService.NetDateTime2PDSDate(mdtProjectLastSaved));
-				oXmlTextWriter.WriteElementString(PROJECT_MMLASTSAVED_TAG, PDSConversion.PDSConversionService.NetDateTime2PDSDate(mdtMMLastSaved));
-				oXmlTextWriter.WriteElementString(PROJECT_MMLASTUPDATED_TAG, PDSConversion.PDSConversionService.NetDateTime2PDSDate(mdtMMLastUpdated));
-				oXmlTextWriter.WriteElementString(PROJECT_ISCHECKEDOUT_TAG, PDSConversion.PDSConversionService.BoolToNum(mbolIsCheckedout).ToString());
+				oXmlTextWriter.WriteElementString(PROJECT_STARTDATE_TAG, PDSConversionService.NetDateTime2PDSDate(mdtStartDate));
+				oXmlTextWriter.WriteElementString(PROJECT_FINISHDATE_TAG, PDSConversionService.NetDateTime2PDSDate(mdtFinishDate));
+				oXmlTextWriter.WriteElementString(PROJECT_PROJECTLASTSAVED_TAG, PDSConversionService.NetDateTime2PDSDate(mdtProjectLastSaved));
+				oXmlTextWriter.WriteElementString(PROJECT_MMLASTSAVED_TAG, PDSConversionService.NetDateTime2PDSDate(mdtMMLastSaved));
+				oXmlTextWriter.WriteElementString(PROJECT_MMLASTUPDATED_TAG, PDSConversionService.NetDateTime2PDSDate(mdtMMLastUpdated));
+				oXmlTextWriter.WriteElementString(PROJECT_ISCHECKEDOUT_TAG, PDSConversionService.BoolToNum(mbolIsCheckedout).ToString());
 				
 				oXmlTextWriter.WriteElementString(PROJECT_BASE_DUR_TAG, mintBaseDur.ToString());
 				oXmlTextWriter.WriteElementString(PROJECT_DURATION_TAG, mintDur.ToString());
@@ -1035,12 +1035,12 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 				mintWPROJID = int.Parse(oXmlNode.SelectSingleNode(PROJECT_WPROJECTID_TAG).InnerXml);
 				mstrProjectName = oXmlNode.SelectSingleNode(PROJECT_PROJECTNAME_TAG).InnerXml;
 				mstrProjectFileName = oXmlNode.SelectSingleNode(PROJECT_PROJECTFILENAME_TAG).InnerXml;
-				mdtStartDate = PDSConversion.PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_STARTDATE_TAG).InnerXml);
-				mdtFinishDate = PDSConversion.PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_FINISHDATE_TAG).InnerXml);
-				mdtProjectLastSaved = PDSConversion.PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_PROJECTLASTSAVED_TAG).InnerXml);
-				mdtMMLastSaved = PDSConversion.PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_MMLASTSAVED_TAG).InnerXml);
-				mdtMMLastUpdated = PDSConversion.PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_MMLASTUPDATED_TAG).InnerXml);
-				mbolIsCheckedout = PDSConversion.PDSConversionService.NumToBool(int.Parse(oXmlNode.SelectSingleNode(PROJECT_ISCHECKEDOUT_TAG).InnerXml));
+				mdtStartDate = PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_STARTDATE_TAG).InnerXml);
+				mdtFinishDate = PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_FINISHDATE_TAG).InnerXml);
+				mdtProjectLastSaved = PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_PROJECTLASTSAVED_TAG).InnerXml);
+				mdtMMLastSaved = PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_MMLASTSAVED_TAG).InnerXml);
+				mdtMMLastUpdated = PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_MMLASTUPDATED_TAG).InnerXml);
+				mbolIsCheckedout = PDSConversionService.NumToBool(int.Parse(oXmlNode.SelectSingleNode(PROJECT_ISCHECKEDOUT_TAG).InnerXml));
 				mintBaseDur = int.Parse(oXmlNode.SelectSingleNode(PROJECT_BASE_DUR_TAG).InnerXml);
 				mintDur = int.Parse(oXmlNode.SelectSingleNode(PROJECT_DURATION_TAG).InnerXml);
 				mdecBaseWork = decimal.Parse(oXmlNode.SelectSingleNode(PROJECT_BASE_WORK_TAG).InnerXml);
@@ -1089,12 +1089,12 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 				oXmlTextWriter.WriteElementString(PROJECT_WPROJECTID_TAG, mintWPROJID.ToString());
 				oXmlTextWriter.WriteElementString(PROJECT_PROJECTNAME_TAG, mstrProjectName);
 				oXmlTextWriter.WriteElementString(PROJECT_PROJECTFILENAME_TAG, mstrProjectFileName);
-				oXmlTextWriter.WriteElementString(PROJECT_STARTDATE_TAG, PDSConversion.PDSConversionService.NetDateTime2PDSDate(mdtStartDate));
-				oXmlTextWriter.WriteElementString(PROJECT_FINISHDATE_TAG, PDSConversion.PDSConversionService.NetDateTime2PDSDate(mdtFinishDate));
-				oXmlTextWriter.WriteElementString(PROJECT_PROJECTLASTSAVED_TAG, PDSConversion.PDSConversionService.NetDateTime2PDSDate(mdtProjectLastSaved));
-				oXmlTextWriter.WriteElementString(PROJECT_MMLASTSAVED_TAG, PDSConversion.PDSConversionService.NetDateTime2PDSDate(mdtMMLastSaved));
-				oXmlTextWriter.WriteElementString(PROJECT_MMLASTUPDATED_TAG, PDSConversion.PDSConversionService.NetDateTime2PDSDate(mdtMMLastUpdated));
-				oXmlTextWriter.WriteElementString(PROJECT_ISCHECKEDOUT_TAG, PDSConversion.PDSConversionService.BoolToNum(mbolIsCheckedout).ToString());
+				oXmlTextWriter.WriteElementString(PROJECT_STARTDATE_TAG, PDSConversionService.NetDateTime2PDSDate(mdtStartDate));
+				oXmlTextWriter.WriteElementString(PROJECT_FINISHDATE_TAG, PDSConversionService.NetDateTime2PDSDate(mdtFinishDate));
+				oXmlTextWriter.WriteElementString(PROJECT_PROJECTLASTSAVED_TAG, PDSConversionService.NetDateTime2PDSDate(mdtProjectLastSaved));
+				oXmlTextWriter.WriteElementString(PROJECT_MMLASTSAVED_TAG, PDSConversionService.NetDateTime2PDSDate(mdtMMLastSaved));
+				oXmlTextWriter.WriteElementString(PROJECT_MMLASTUPDATED_TAG, PDSConversionService.NetDateTime2PDSDate(mdtMMLastUpdated));
+				oXmlTextWriter.WriteElementString(PROJECT_ISCHECKEDOUT_TAG, PDSConversionService.BoolToNum(mbolIsCheckedout).ToString());
 				
 				oXmlTextWriter.WriteElementString(PROJECT_BASE_DUR_TAG, mintBaseDur.ToString());
 				oXmlTextWriter.WriteElementString(PROJECT_DURATION_TAG, mintDur.ToString());
@@ -1165,12 +1165,12 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 				mintWPROJID = int.Parse(oXmlNode.SelectSingleNode(PROJECT_WPROJECTID_TAG).InnerXml);
 				mstrProjectName = oXmlNode.SelectSingleNode(PROJECT_PROJECTNAME_TAG).InnerXml;
 				mstrProjectFileName = oXmlNode.SelectSingleNode(PROJECT_PROJECTFILENAME_TAG).InnerXml;
-				mdtStartDate = PDSConversion.PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_STARTDATE_TAG).InnerXml);
-				mdtFinishDate = PDSConversion.PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_FINISHDATE_TAG).InnerXml);
-				mdtProjectLastSaved = PDSConversion.PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_PROJECTLASTSAVED_TAG).InnerXml);
-				mdtMMLastSaved = PDSConversion.PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_MMLASTSAVED_TAG).InnerXml);
-				mdtMMLastUpdated = PDSConversion.PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_MMLASTUPDATED_TAG).InnerXml);
-				mbolIsCheckedout = PDSConversion.PDSConversionService.NumToBool(int.Parse(oXmlNode.SelectSingleNode(PROJECT_ISCHECKEDOUT_TAG).InnerXml));
+				mdtStartDate = PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_STARTDATE_TAG).InnerXml);
+				mdtFinishDate = PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_FINISHDATE_TAG).InnerXml);
+				mdtProjectLastSaved = PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_PROJECTLASTSAVED_TAG).InnerXml);
+				mdtMMLastSaved = PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_MMLASTSAVED_TAG).InnerXml);
+				mdtMMLastUpdated = PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_MMLASTUPDATED_TAG).InnerXml);
+				mbolIsCheckedout = PDSConversionService.NumToBool(int.Parse(oXmlNode.SelectSingleNode(PROJECT_ISCHECKEDOUT_TAG).InnerXml));
 				mintBaseDur = int.Parse(oXmlNode.SelectSingleNode(PROJECT_BASE_DUR_TAG).InnerXml);
 				mintDur = int.Parse(oXmlNode.SelectSingleNode(PROJECT_DURATION_TAG).InnerXml);
 				mdecBaseWork = decimal.Parse(oXmlNode.SelectSingleNode(PROJECT_BASE_WORK_TAG).InnerXml);
@@ -1517,6 +1517,43 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 				oFindRow[i]["ParentTaskID"] = newParentTaskID;
 				oFindRow[i]["SortWBS"] = sortWBS;
 			}
+		}
+	
+		/// <summary>
+		/// Resets the project to its default values and empties its tasks and resources.
+		/// </summary>
+		public void Clear()
+		{
+			mstrPSLinkerGUID = "";
+			mstrMMDocObjID = "";
+			mstrMMObjID = "";
+			mintProjectID = -1;
+			mstrProjectName = "";
+			mstrProjectFileName = "";
+			mdtStartDate = new DateTime();
+			mdtFinishDate = new DateTime();
+			mdtProjectLastSaved = new DateTime();
+			mdtMMLastSaved = new DateTime();
+			mdtMMLastUpdated = new DateTime();
+			mbolIsCheckedout = false;
+			mstrAuthor = "";
+			mintMinutesPerDay = 0;
+			mintMinutesPerWeek = 0;
+			mintDaysPerMonth = 0;
+			mintDurationFormat = 0;
+			mintWorkFormat = 0;
+			mintWPROJID = 0;
+			mintBaseDur = 0;
+			mintDur = 0;
+			mdecBaseWork = 0;
+			mdecWork = 0;
+			mdecBaseCost = 0;
+			mdecCost = 0;
+			mdecVAC = 0;
+			mdecPercentComplete = 0;
+			moTasks.Clear();
+			moResources.Clear();
+			moDSTreeStructure.Clear();
 		}
 	}
 }

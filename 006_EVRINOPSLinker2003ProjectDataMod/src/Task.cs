@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Xml;
-using EVRINO.PSLinker2003.PDSConversion;
 
 namespace EVRINO.PSLinker2003.ProjectDataModel
 {
@@ -675,5 +674,42 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 			}
 		}
 		#endregion
+	
+		/// <summary>
+		/// Resets the task to its default values and empties its links and assignments.
+		/// </summary>
+		public virtual void Clear()
+		{
+			mbolIsDirty = false;
+			mstrPSLinkerGUID = "";
+			mstrMMDocObjID = "";
+			mstrMMObjID = "";
+			mintTaskUID = -1;
+			mintTaskID = -1;
+			mintTaskIDOld = -1;
+			mintTaskIDNew = -1;
+			mstrName = "";
+			mstrWBS = "";
+			mintOutlineLevel = 0;
+			mintPriority = 0;
+			mintDuration = 0;
+			mintDurationFormat = 0;
+			mstrTaskNote = "";
+			mdecWork = 0;
+			mdblPercentComplete = 0;
+			mdtStartDate = new DateTime();
+			mdtFinishDate = new DateTime();
+			mbolIsMilestone = false;
+			mbolIsSummary = false;
+			mbolIsPublished = false;
+			mdtLastUpdate = new DateTime();
+			mintBaseDur = 0;
+			mdecBaseWork = 0;
+			mdecBaseCost = 0;
+			mdecCost = 0;
+			mdecVAC = 0;
+			moPredecessorLinks.Clear();
+			moAssignments.Clear();
+		}
 	}
 }

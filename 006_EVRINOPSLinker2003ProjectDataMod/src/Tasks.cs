@@ -110,4 +110,65 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 		}
 		#endregion
 	}
+	/// <summary>
+	/// EVRINO.PSLinker2003.ProjectDataModel.TasksEnumerator
+	/// TasksEnumerator object returned to Tasks.GetEnumerator() method.
+	/// </summary>
+	internal class TasksEnumerator : IEnumerator
+	{
+		private Tasks moTasks;
+		private int position = -1;
+
+		public TasksEnumerator(Tasks oTasks)
+		{
+			moTasks = oTasks;
+		}
+
+		public bool MoveNext()
+		{
+			if(position < moTasks.Count - 1)
+			{
+				position++;
+				return true;
+			}
+			else
+			{
+				return false;
+			}
+		}
+
+		public void Reset()
+		{
+			position = -1;
+		}
+
+		public object Current
+		{
+			get{return moTasks[position];}
+		}
+	}
+
+	/// <summary>
+	/// Compares two Task objects by ascending TaskID.
+	/// </summary>
+	internal class TaskIDComparer : IComparer
+	{
+		public int Compare(object left, object right)
+		{
+			if (left == null && right == null)
+			{
+				return 0;
+			}
+
+			Task taskLeft = left as Task;
+			Task taskRight = right as Task;
+
+			if (taskLeft == null || taskRight == null)
+			{
+				throw new NullReferenceException("Comparing Null Objects!");
+			}
+
+			return taskLeft.TaskID.CompareTo(taskRight.TaskID);
+		}
+	}
 }

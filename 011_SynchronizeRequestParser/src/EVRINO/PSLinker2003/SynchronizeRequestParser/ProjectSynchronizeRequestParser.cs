@@ -432,6 +432,21 @@ namespace EVRINO.PSLinker2003.SynchronizeRequestParser
 									}
 								}
 									break;
+								case TASK_ISMILESTONE_NODENAME:
+								{
+									if (mbolInTasks)
+									{
+										string strValue = reader.ReadString();
+										strValue = strValue.Trim();
+										if (strValue.Equals("")) 
+										{
+											throw new FormatException("<" + TASK_ISMILESTONE_NODENAME + ">" 
+												+ AssemblyResource.Manager["RES_XMLTagInvalidValue"]);
+										}
+										moCurrentTask.IsMilestone = strValue.Equals("1");
+									}
+								}
+									break;
 								case TASK_ISSUMARY_NODENAME:
 								{
 									if (mbolInTasks)
