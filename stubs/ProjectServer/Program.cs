@@ -51,7 +51,8 @@ namespace ProjectServerStandIn
 	{
 		private const string PROJECTSERVER_REGISTRY_KEY =
 			@"SOFTWARE\Microsoft\Office\11.0\MS Project\Services\Configuration\Connector\ProjectServer1";
-		private const string PROJECTSERVER_REGISTRY_URL = "Project Server URL";
+		// Mono's registry keeps the case of value names; 014 asks for this one upper-cased.
+		private const string PROJECTSERVER_REGISTRY_URL = "PROJECT SERVER URL";
 
 		public static int Main(string[] args)
 		{
