@@ -227,6 +227,8 @@ namespace PSLinker.Tests
 			Assert.True(link.IsCrossProject);
 			Assert.Equal(1, link.PredecessorUID);
 			Assert.Equal(101, project.GetTask(1).GetAssignment(3).ResourceEUID);
+			Assert.Equal(new DateTime(2005, 1, 4, 17, 0, 0), project.GetTask(1).GetAssignment(3).FinishDate);
+			Assert.Equal(new DateTime(0), project.GetTask(1).FinishDate);
 			Assert.Equal("Anna", project.GetResource(11).Name);
 		}
 

@@ -331,7 +331,7 @@ namespace EVRINO.PSLinker2003.SynchronizeRequestParser
 									break;
 								case TASK_FINISHDATE_NODENAME:
 								{
-									if (mbolInTasks)
+									if (mbolInTasks && !mbolInAssignments)
 									{
 										string strValue = reader.ReadString();
 										strValue = strValue.Trim();
