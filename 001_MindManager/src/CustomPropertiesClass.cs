@@ -15,5 +15,6 @@ namespace MindManager
         public virtual extern string GetAsHTML([In, MarshalAs(UnmanagedType.BStr)] string pTableId, [In] bool pUseClassCustomProperty);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0xeac7), TypeLibFunc(TypeLibFuncFlags.FReplaceable)]
         public virtual extern void SetFromXmlString([In, MarshalAs(UnmanagedType.BStr)] string pXml, [In, Optional, DefaultParameterValue(true)] bool validate);
+        public virtual extern MmCustomPropertiesViewMode CustomPropertiesViewMode { get; set; }
     }
 }

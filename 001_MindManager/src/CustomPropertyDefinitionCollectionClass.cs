@@ -13,5 +13,7 @@ namespace MindManager
         public virtual extern CustomPropertyDefinition AddCustomPropertyDefinition([In, MarshalAs(UnmanagedType.BStr)] string pCustomPropertyUri, [In, MarshalAs(UnmanagedType.BStr)] string pCustomPropertyName);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0xeac5)]
         public virtual extern void RemoveCustomPropertyDefinition([In, MarshalAs(UnmanagedType.BStr)] string pCustomPropertyUri);
+        public virtual extern int Count { get; }
+        public virtual extern CustomPropertyDefinition this[[In] int index] { [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 }

@@ -19,5 +19,6 @@ namespace MindManager
         public virtual extern string GetListOption([In] int index);
         [DispId(0xeaca), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern int GetListOptionCount();
+        public virtual extern MmCustomPropertyFormatType FormatType { get; set; }
     }
 }

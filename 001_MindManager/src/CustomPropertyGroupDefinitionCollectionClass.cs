@@ -14,5 +14,7 @@ namespace MindManager
         public virtual extern CustomPropertyGroupDefinition AddCustomPropertyGroupDefinition([In, MarshalAs(UnmanagedType.BStr)] string pCustomPropertyGroupUri, [MarshalAs(UnmanagedType.BStr), In] string pCustomPropertyGroupName);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0xeac5)]
         public virtual extern void RemoveCustomPropertyGroupDefinition([In, MarshalAs(UnmanagedType.BStr)] string pCustomPropertyGroupUri);
+        public virtual extern int Count { get; }
+        public virtual extern CustomPropertyGroupDefinition this[[In] int index] { [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 }

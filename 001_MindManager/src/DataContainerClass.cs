@@ -12,5 +12,8 @@ namespace MindManager
         public virtual extern CustomProperties InsertCustomProperties();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0xeac6)]
         public virtual extern void RemoveDataContainer();
+        public virtual extern CustomProperties CustomProperties { get; }
+        public virtual extern MmDataContainerType DataContainerType { get; }
+        public virtual extern bool Visible { get; set; }
     }
 }

@@ -5,8 +5,8 @@ namespace MindManager
     using System.Runtime.InteropServices;
     using System.Security.Permissions;
 
-    [ComImport, TypeLibType((short) 2), ComSourceInterfaces("MindManager.IDocumentEvents\0\0"), ClassInterface(ClassInterfaceType.None), Guid("D28F136E-9B80-4FDC-A2CF-4DB163E203AE")]
-    public class DocumentClass : IDocument, Document
+    [ComSourceInterfaces("MindManager.IDocumentEvents\0\0")]
+    public partial class DocumentClass : IDocument, Document
     {
         // Methods
         [DispId(0x3fa), TypeLibFunc(0x40), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

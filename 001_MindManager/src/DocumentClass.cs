@@ -4,7 +4,7 @@ namespace MindManager
     using System.Runtime.InteropServices;
 
     [Guid("C086F5B1-ECFC-4D77-9D94-0623DBCFAF9D"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), ComImport]
-    public class DocumentClass : IDocument, Document
+    public partial class DocumentClass : IDocument, Document
     {
         [MethodImpl(MethodImplOptions.InternalCall), SpecialName, DispId(0x3ed)]
         public virtual extern bool get_HasAttributesNamespace([In, MarshalAs(UnmanagedType.BStr)] string pNamespaceUri);
@@ -46,5 +46,9 @@ namespace MindManager
         public virtual extern void ExportStyle([In, MarshalAs(UnmanagedType.BStr)] string pFileName);
         [DispId(0xeac7), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void ExportMapMarkers([In, MarshalAs(UnmanagedType.BStr)] string pFileName);
+        public virtual extern Topic CentralTopic { get; }
+        public virtual extern string Guid { get; }
+        public virtual extern Selection Selection { get; }
+        public virtual extern DocumentWindow Window { get; }
     }
 }

@@ -41,5 +41,6 @@ namespace MindManager
         public virtual extern void TransformWithUrlFromUrlXml([In, MarshalAs(UnmanagedType.BStr)] string pInputUrl, [MarshalAs(UnmanagedType.BStr), In] string pTransformationUrl);
         [DispId(0x843), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), TypeLibFunc(0x40)]
         public virtual extern void SetFromXmlString([In, MarshalAs(UnmanagedType.BStr)] string pXml, [In] bool validate = true);
+        public virtual extern MmDocumentObjectType Type { get; }
     }
 }

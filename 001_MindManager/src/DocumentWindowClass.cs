@@ -11,5 +11,6 @@ namespace MindManager
         // Methods
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x65)]
         public virtual extern void Show();
+        public virtual extern int hWnd { get; }
     }
 }

@@ -5,7 +5,7 @@ namespace MindManager
     using System.Security.Permissions;
 
     [Guid("9307A810-171D-4F10-BDC1-C0D4A0F3D833"), TypeLibType((short) 2), CoClass(typeof(EventClass))]
-    public interface Event : IEvent
+    public interface Event : IEvent, IEventEvents_Event
     {
     }
 }

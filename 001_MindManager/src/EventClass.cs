@@ -11,5 +11,7 @@ namespace MindManager
         // Methods
         [DispId(0xc1d), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void Commit();
+        public virtual extern bool Enabled { get; set; }
+        public virtual extern event IEventEvents_FireEventHandler Fire;
     }
 }

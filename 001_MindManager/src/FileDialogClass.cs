@@ -15,5 +15,8 @@ namespace MindManager
         public virtual extern void Execute();
         [DispId(0x66), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void Reset();
+        public virtual extern int FilterIndex { get; set; }
+        public virtual extern string InitialFileName { get; set; }
+        public virtual extern object Item { get; }
     }
 }

@@ -359,6 +359,25 @@ namespace MindManager
                     [System.Runtime.InteropServices.InAttribute()]
                     [System.Runtime.InteropServices.Optional()]
                     [System.Runtime.InteropServices.DefaultParameterValueAttribute(true)] bool validate);
+        public virtual extern string Text { get; set; }
+        public virtual extern Topic ParentTopic { get; }
+        public virtual extern Topics AllSubTopics { get; }
+        public virtual extern int Level { get; }
+        public virtual extern string Guid { get; }
+        public virtual extern Document Document { get; }
+        public virtual extern bool Collapsed { get; set; }
+        public virtual extern Task Task { get; }
+        public virtual extern Notes Notes { get; }
+        public virtual extern DataContainer DataContainer { get; }
+        public virtual extern BusinessTopic BusinessTopic { get; }
+        public virtual extern Icons AllIcons { get; }
+        public virtual extern Relationships AllRelationships { get; }
+        public virtual extern bool HasBoundary { get; }
+        public virtual extern Boundary Boundary { get; }
+        public virtual extern Shape Shape { get; }
+        public virtual extern Color FillColor { get; }
+        public virtual extern TextFont Font { get; }
+        public virtual extern MmDocumentObjectType Type { get; }
     }
     
     /// <summary>Represents a MindManager topic finder. </summary>
@@ -381,6 +400,7 @@ namespace MindManager
         [System.Runtime.InteropServices.DispIdAttribute(101)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void Stop();
+        public virtual extern event ITopicFinderEvents_TopicFoundEventHandler TopicFound;
     }
     
     /// <summary>Represents a collection of MindManager topics. </summary>
@@ -422,6 +442,7 @@ namespace MindManager
         public virtual extern Topic AddWithGuid(
                     [System.Runtime.InteropServices.InAttribute()]
                     [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string pGuid);
+        public virtual extern int Count { get; }
     }
     
     /// <summary>Represents a transaction in MindManager. </summary>
@@ -440,5 +461,6 @@ namespace MindManager
         [System.Runtime.InteropServices.DispIdAttribute(100)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void Start();
+        public virtual extern event ITransactionEvents_ExecuteEventHandler Execute;
     }
 }

@@ -217,11 +217,12 @@ namespace MindManager
 
         public void Dispose()
         {
-            Finalize();
             GC.SuppressFinalize(this);
         }
 
         #endregion
+        event IBusinessTypeEvents_RefreshEventHandler IBusinessTypeEvents_Event.Refresh { add { add_Refresh(value); } remove { remove_Refresh(value); } }
+        event IBusinessTypeEvents_BusinessTopicAddedEventHandler IBusinessTypeEvents_Event.BusinessTopicAdded { add { add_BusinessTopicAdded(value); } remove { remove_BusinessTopicAdded(value); } }
     }
 
 }

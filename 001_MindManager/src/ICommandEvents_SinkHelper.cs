@@ -240,8 +240,9 @@ namespace MindManager {
         }
         
         public void Dispose() {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
+        event ICommandEvents_ClickEventHandler ICommandEvents_Event.Click { add { add_Click(value); } remove { remove_Click(value); } }
+        event ICommandEvents_UpdateStateEventHandler ICommandEvents_Event.UpdateState { add { add_UpdateState(value); } remove { remove_UpdateState(value); } }
     }
 }

@@ -114,8 +114,8 @@ namespace MindManager {
         }
         
         public void Dispose() {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
+        event IEventEvents_FireEventHandler IEventEvents_Event.Fire { add { add_Fire(value); } remove { remove_Fire(value); } }
     }
 }

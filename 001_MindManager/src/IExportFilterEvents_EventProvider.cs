@@ -393,7 +393,6 @@ namespace MindManager
 
         public void Dispose()
         {
-            Finalize();
             GC.SuppressFinalize(this);
         }
 

@@ -114,7 +114,6 @@ namespace MindManager {
         }
         
         public void Dispose() {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }

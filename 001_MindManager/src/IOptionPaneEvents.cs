@@ -14,7 +14,7 @@ namespace MindManager
         [MethodImpl(MethodImplOptions.InternalCall), DispId(3)]
         void InitializeData([In, MarshalAs(UnmanagedType.Interface)] OptionPane pOptionPane);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(4)]
-        void ValidateData([In, MarshalAs(UnmanagedType.Interface)] OptionPane pOptionPane, out bool pIsValid);
+        void ValidateData([In, MarshalAs(UnmanagedType.Interface)] OptionPane pOptionPane, ref bool pIsValid);
     }
 
     [ComVisible(false)]

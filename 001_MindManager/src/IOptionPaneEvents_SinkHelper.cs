@@ -303,8 +303,10 @@ namespace MindManager {
         }
         
         public void Dispose() {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
+        event IOptionPaneEvents_InitializeDataEventHandler IOptionPaneEvents_Event.InitializeData { add { add_InitializeData(value); } remove { remove_InitializeData(value); } }
+        event IOptionPaneEvents_ValidateDataEventHandler IOptionPaneEvents_Event.ValidateData { add { add_ValidateData(value); } remove { remove_ValidateData(value); } }
+        event IOptionPaneEvents_SubmitEventHandler IOptionPaneEvents_Event.Submit { add { add_Submit(value); } remove { remove_Submit(value); } }
     }
 }

@@ -59,5 +59,7 @@ namespace MindManager
         CustomAttributes GetAttributes([In, MarshalAs(UnmanagedType.BStr)] string pNamespaceUri);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0xcb86)]
         bool ContainsAttributesNamespace([In, MarshalAs(UnmanagedType.BStr)] string pNamespaceUri);
+        MmLineDashStyle LineDashStyle { get; set; }
+        float LineWidth { get; set; }
     }
 }

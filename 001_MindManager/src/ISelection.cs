@@ -38,5 +38,6 @@ namespace MindManager
         void PasteSpecial([In] MmPasteSpecialPriority pastePriority, [MarshalAs(UnmanagedType.Struct), DefaultParameterValue(0), Optional, In] object pClipboard);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0xeac7)]
         bool CanPasteSpecial([In] MmPasteSpecialPriority pastePriority, [MarshalAs(UnmanagedType.Struct), Optional, In, DefaultParameterValue(0)] object pClipboard);
+        Topic PrimaryTopic { get; }
     }
 }

@@ -129,11 +129,11 @@ namespace MindManager
 
         public void Dispose()
         {
-            Finalize();
             GC.SuppressFinalize(this);
         }
 
         #endregion
+        event ITransactionEvents_ExecuteEventHandler ITransactionEvents_Event.Execute { add { add_Execute(value); } remove { remove_Execute(value); } }
     }
 
 }

@@ -164,7 +164,6 @@ namespace MindManager {
         }
         
         public void Dispose() {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -307,5 +306,13 @@ namespace MindManager {
         [DispId(60103)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern bool GetCustomAttributeEmitsUndoHistory([In, MarshalAs(UnmanagedType.BStr)] string Uri);
+        public virtual extern Document ActiveDocument { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern TaskPanes TaskPanes { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern CommandBars CommandBars { get; }
+        public virtual extern Commands Commands { get; }
+        public virtual extern Events Events { get; }
+        public virtual extern MapParts MapParts { get; }
+        public virtual extern OptionPanes OptionPanes { get; }
+        public virtual extern BusinessTypeRegistry BusinessTypeRegistry { get; }
     }
 }

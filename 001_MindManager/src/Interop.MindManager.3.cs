@@ -241,6 +241,11 @@ namespace MindManager
         [DispIdAttribute(60101)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Topic CreateSummaryTopic([In(), MarshalAs(UnmanagedType.BStr)] string pText);
+        Color FillColor { get; }
+        Color LineColor { get; }
+        MmLineDashStyle LineDashStyle { get; set; }
+        float LineWidth { get; set; }
+        MmBoundaryShape Shape { get; set; }
     }
 
     [ComImport()]
@@ -254,6 +259,7 @@ namespace MindManager
 
         [DispIdAttribute(60101)]
         void Refresh();
+        string BusinessTypeUri { get; set; }
     }
     
     [ComImport()]
@@ -270,5 +276,6 @@ namespace MindManager
 
         [DispIdAttribute(60101)]
         void SetUiText([In()] MmBusinessTypeUi uiItem, [In(), MarshalAs(UnmanagedType.BStr)] string pText);
+        DataContainerDefinition DataContainerDefinition { get; }
     }
 }

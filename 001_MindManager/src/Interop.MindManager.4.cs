@@ -10,9 +10,9 @@ namespace MindManager
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
         void StartCustomAttributeEditing([In, MarshalAs(UnmanagedType.Interface)] Topic pTopic, [In, MarshalAs(UnmanagedType.Interface)] CustomProperty pCustomProperty, [In] int editorLeft, [In] int editorTop, [In] int editorRight, [In] int editorBottom);
         [DispId(2), MethodImpl(MethodImplOptions.InternalCall)]
-        void CanShowBasicOrAllProperties(out bool pCanShowBasicOrAllProperties);
+        void CanShowBasicOrAllProperties(ref bool pCanShowBasicOrAllProperties);
         [DispId(3), MethodImpl(MethodImplOptions.InternalCall)]
-        void CanDefineProperties(out bool pCanDefineProperties);
+        void CanDefineProperties(ref bool pCanDefineProperties);
     }
 
     [ComVisible(false)]
@@ -71,6 +71,7 @@ namespace MindManager
         string GetListOption([In] int index);
         [DispId(60106), MethodImpl(MethodImplOptions.InternalCall)]
         int GetListOptionCount();
+        MmCustomPropertyFormatType FormatType { get; set; }
     }
 
     [ComImport, Guid("CDA1884B-4686-4242-8305-16435F40F096"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual)]
@@ -92,15 +93,18 @@ namespace MindManager
         CustomProperties InsertCustomProperties();
         [DispId(60102), MethodImpl(MethodImplOptions.InternalCall)]
         void RemoveDataContainer();
+        CustomProperties CustomProperties { get; }
+        MmDataContainerType DataContainerType { get; }
+        bool Visible { get; set; }
     }
 
     [ComImport, Guid("2C61CA42-0AC4-4F5C-8F9D-1249AD98FDE0"), TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IDataContainerDefinitionEvents
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
-        void StartEditor([In, MarshalAs(UnmanagedType.Interface)] Topic pTopic, out bool pCancel);
+        void StartEditor([In, MarshalAs(UnmanagedType.Interface)] Topic pTopic, ref bool pCancel);
         [DispId(2), MethodImpl(MethodImplOptions.InternalCall)]
-        void ValidateEditorData([In, MarshalAs(UnmanagedType.Interface)] Topic pTopic, out bool pIsValid);
+        void ValidateEditorData([In, MarshalAs(UnmanagedType.Interface)] Topic pTopic, ref bool pIsValid);
         [DispId(3), MethodImpl(MethodImplOptions.InternalCall)]
         void SubmitEditor([In, MarshalAs(UnmanagedType.Interface)] Topic pTopic);
         [DispId(4), MethodImpl(MethodImplOptions.InternalCall)]

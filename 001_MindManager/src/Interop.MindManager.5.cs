@@ -55,6 +55,9 @@ namespace MindManager
         void Execute();
         [DispId(0x66), MethodImpl(MethodImplOptions.InternalCall)]
         void Reset();
+        int FilterIndex { get; set; }
+        string InitialFileName { get; set; }
+        object Item { get; }
     }
 
     [ComImport, TypeLibType((short) 0x10c0), Guid("896C8AA3-0D0E-45C5-880E-51C12DD3C626")]
@@ -175,6 +178,7 @@ namespace MindManager
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0xcb88)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Icon GetCustomIcon([In, MarshalAs(UnmanagedType.BStr)] string pSignature);
+        int Count { get; }
     }
 
     [TypeLibType((short) 0x10c0), Guid("B661D647-B16B-4A2F-9669-7D77856DDC0A"), ComImport]
@@ -201,11 +205,11 @@ namespace MindManager
     public interface IImportFilterEvents
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
-        void Import([In, MarshalAs(UnmanagedType.BStr)] string pFileName, out bool pSucceeded);
+        void Import([In, MarshalAs(UnmanagedType.BStr)] string pFileName, ref bool pSucceeded);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2), TypeLibFunc((short) 0x40)]
-        void GetIcon([MarshalAs(UnmanagedType.BStr)] out string ppPathToIcon);
+        void GetIcon([MarshalAs(UnmanagedType.BStr)] ref string ppPathToIcon);
         [DispId(3), TypeLibFunc((short) 0x40), MethodImpl(MethodImplOptions.InternalCall)]
-        void HasTopicOptionsMode(out bool pHasTopicOptionsMode);
+        void HasTopicOptionsMode(ref bool pHasTopicOptionsMode);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(4), TypeLibFunc((short) 0x40)]
         void InvokeTopicOptionsMode();
     }

@@ -61,15 +61,15 @@ namespace MindManager
     public interface IMapPartEvents
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
-        void IsMapPartTopic([In, MarshalAs(UnmanagedType.Interface)] Topic pTopic, out bool pIsMapPartTopic, [MarshalAs(UnmanagedType.BStr)] out string ppName, [MarshalAs(UnmanagedType.BStr)] out string ppUndoCaption);
+        void IsMapPartTopic([In, MarshalAs(UnmanagedType.Interface)] Topic pTopic, ref bool pIsMapPartTopic, [MarshalAs(UnmanagedType.BStr)] ref string ppName, [MarshalAs(UnmanagedType.BStr)] ref string ppUndoCaption);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]
-        void GetRefreshOptions([In, MarshalAs(UnmanagedType.Interface)] Topic pTopic, out bool pProvidesRefreshFunctionality, out bool pIsSilentRefreshEnabled, out bool pIsRefreshAllEnabled);
+        void GetRefreshOptions([In, MarshalAs(UnmanagedType.Interface)] Topic pTopic, ref bool pProvidesRefreshFunctionality, ref bool pIsSilentRefreshEnabled, ref bool pIsRefreshAllEnabled);
         [DispId(3), MethodImpl(MethodImplOptions.InternalCall)]
         void SetRefreshOptions([In, MarshalAs(UnmanagedType.Interface)] Topic pTopic, [In] bool isSilentRefreshEnabled, [In] bool isRefreshAllEnabled);
         [DispId(4), MethodImpl(MethodImplOptions.InternalCall)]
         void BeforeRefresh();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(5)]
-        void Refresh([In, MarshalAs(UnmanagedType.Interface)] Topic pTopic, [In] bool isNewTopic, out bool pSuccess);
+        void Refresh([In, MarshalAs(UnmanagedType.Interface)] Topic pTopic, [In] bool isNewTopic, ref bool pSuccess);
         [DispId(6), MethodImpl(MethodImplOptions.InternalCall)]
         void AfterRefresh();
     }

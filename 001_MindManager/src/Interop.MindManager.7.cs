@@ -301,6 +301,7 @@ namespace MindManager
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
         public virtual extern Icon GetCustomIcon([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] 
                         string pSignature);
+        public virtual extern int Count { get; }
     }
     #endregion
 

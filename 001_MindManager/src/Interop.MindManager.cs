@@ -274,7 +274,6 @@ namespace MindManager {
         }
         public void Dispose()
         {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -698,7 +697,6 @@ namespace MindManager {
         }
         public void Dispose()
         {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -970,7 +968,6 @@ namespace MindManager {
         }
         public void Dispose()
         {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }

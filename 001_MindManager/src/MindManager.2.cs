@@ -1,7 +1,6 @@
 namespace MindManager
 {
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void
         IExportFilterEvents_ExportEventHandler(
             [System.Runtime.InteropServices.InAttribute()]
@@ -13,20 +12,16 @@ namespace MindManager
             out bool pSucceeded);
 
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void IExportFilterEvents_GetIconEventHandler(
             [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] out string ppPathToIcon);
 
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void IExportFilterEvents_HasTopicOptionsModeEventHandler(out bool pHasTopicOptionsMode);
 
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void IExportFilterEvents_InvokeTopicOptionsModeEventHandler();
 
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void
         IEventEvents_FireEventHandler(
             [System.Runtime.InteropServices.InAttribute()]
@@ -132,6 +127,10 @@ namespace MindManager
         [System.Runtime.InteropServices.DispIdAttribute(60103)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void ExportMapMarkers([System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string pFileName);
+        Topic CentralTopic { get; }
+        string Guid { get; }
+        Selection Selection { get; }
+        DocumentWindow Window { get; }
     }
 
     [System.Runtime.InteropServices.ComImportAttribute()]
@@ -142,6 +141,7 @@ namespace MindManager
         [System.Runtime.InteropServices.DispIdAttribute(101)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void Show();
+        int hWnd { get; }
     }
 
     [System.Runtime.InteropServices.ComImportAttribute()]
@@ -189,6 +189,7 @@ namespace MindManager
         [System.Runtime.InteropServices.DispIdAttribute(3101)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void Commit();
+        bool Enabled { get; set; }
     }
 
     [System.Runtime.InteropServices.ComImportAttribute()]
@@ -259,17 +260,17 @@ namespace MindManager
     {
         [System.Runtime.InteropServices.DispIdAttribute(1)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void Export([System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] MindManager.Document pDocument, [System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string pFileName, out bool pSucceeded);
+        void Export([System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] MindManager.Document pDocument, [System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string pFileName, ref bool pSucceeded);
 
         [System.Runtime.InteropServices.DispIdAttribute(2)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.TypeLibFuncAttribute((short)64)]
-        void GetIcon([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] out string ppPathToIcon);
+        void GetIcon([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string ppPathToIcon);
 
         [System.Runtime.InteropServices.DispIdAttribute(3)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.TypeLibFuncAttribute((short)64)]
-        void HasTopicOptionsMode(out bool pHasTopicOptionsMode);
+        void HasTopicOptionsMode(ref bool pHasTopicOptionsMode);
 
         [System.Runtime.InteropServices.DispIdAttribute(4)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]

@@ -284,52 +284,47 @@ public interface ITableDefinitionEvents
     // return true to receive the OnEditSpreadsheet notification
     [System.Runtime.InteropServices.DispIdAttribute(1)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    void CanEditSpreadsheet(out bool pCanEditSpreadsheet);
+    void CanEditSpreadsheet(ref bool pCanEditSpreadsheet);
     
     // return true to receive the OnEditChart notification
     [System.Runtime.InteropServices.DispIdAttribute(2)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    void CanEditChart(out bool pCanEditChart);
+    void CanEditChart(ref bool pCanEditChart);
     
     // return true if table allows it to have a chart
     [System.Runtime.InteropServices.DispIdAttribute(3)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    void CanHaveChart(out bool pCanHaveChart);
+    void CanHaveChart(ref bool pCanHaveChart);
     
     // return true to receive the OnEditSpreadsheetProperties notification
     [System.Runtime.InteropServices.DispIdAttribute(4)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    void CanEditSpreadsheetProperties(out bool pCanEditProperties);
+    void CanEditSpreadsheetProperties(ref bool pCanEditProperties);
     
     // return true to receive the OnEditChartProperties notification
     [System.Runtime.InteropServices.DispIdAttribute(5)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    void CanEditChartProperties(out bool pCanEditProperties);
+    void CanEditChartProperties(ref bool pCanEditProperties);
 }
 
 // Event definition
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
 public delegate void ITableDefinitionEvents_CanEditChartEventHandler(out bool pCanEditChart);
 
 // Event definition
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
 public delegate void ITableDefinitionEvents_CanEditChartPropertiesEventHandler(out bool pCanEditProperties);
 
 // Event definition
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
 public delegate void ITableDefinitionEvents_CanEditSpreadsheetEventHandler(out bool pCanEditSpreadsheet);
 
 // Event definition
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
 public delegate void ITableDefinitionEvents_CanEditSpreadsheetPropertiesEventHandler(out bool pCanEditProperties);
 
 // Event definition
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
 public delegate void ITableDefinitionEvents_CanHaveChartEventHandler(out bool pCanHaveChart);
 
 /// Table transaction. Encapsulates multiple contents changes to the table and Excel
@@ -365,7 +360,6 @@ public interface ITableTransactionEvents
 
 // Event definition
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-[System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
 public delegate void ITableTransactionEvents_ExecuteEventHandler([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] Table pTable);
 
 [System.Runtime.InteropServices.ComImportAttribute()]
@@ -383,6 +377,8 @@ public interface ITask
     [System.Runtime.InteropServices.DispIdAttribute(101)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void SetDuration([System.Runtime.InteropServices.In()] MmDurationUnit unit, [System.Runtime.InteropServices.In()] int duration);
+    int Complete { get; set; }
+    string Resources { get; }
 }
 
 /// Task panes are optional user-defined dialog boxes that can be
@@ -400,6 +396,10 @@ public interface ITaskPane
     [System.Runtime.InteropServices.DispIdAttribute(60101)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void Activate();
+    string Caption { get; set; }
+    string TabCaption { get; set; }
+    bool Visible { get; set; }
+    int hWnd { get; set; }
 }
 
 [System.Runtime.InteropServices.ComImportAttribute()]
@@ -444,6 +444,8 @@ public interface ITextFont
     [System.Runtime.InteropServices.DispIdAttribute(52102)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void SetAttributeAutomatic([System.Runtime.InteropServices.In()] int attributeFlags);
+    bool Bold { get; set; }
+    float Size { get; set; }
 }
 
 [System.Runtime.InteropServices.ComImportAttribute()]

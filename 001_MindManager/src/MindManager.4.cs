@@ -90,6 +90,9 @@ namespace MindManager
         public virtual extern void Commit();
         [DispId(0xc79d), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void RefreshTopic([In, MarshalAs(UnmanagedType.Interface)] Topic pTopic);
+        public virtual extern event IMapPartEvents_IsMapPartTopicEventHandler IsMapPartTopic;
+        public virtual extern event IMapPartEvents_GetRefreshOptionsEventHandler GetRefreshOptions;
+        public virtual extern event IMapPartEvents_RefreshEventHandler Refresh;
     }
 
     [ComImport, Guid("e2c82dcb-bad1-46ad-a487-bb9df2f893bf"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None)]

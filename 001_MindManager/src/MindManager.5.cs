@@ -201,6 +201,9 @@ namespace MindManager {
         [global::System.Runtime.InteropServices.TypeLibFunc(((short)(64)))]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         extern void MindManager.IDocumentObject.SetFromXmlString([global::System.Runtime.InteropServices.In()] [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string pXml, [global::System.Runtime.InteropServices.In()] bool validate = true);
+        public virtual extern MmLineDashStyle LineDashStyle { get; set; }
+        public virtual extern float LineWidth { get; set; }
+        public virtual extern MmDocumentObjectType Type { get; }
     }
     
     [global::System.Runtime.InteropServices.ComImport()]

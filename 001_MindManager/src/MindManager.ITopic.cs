@@ -315,5 +315,23 @@ namespace MindManager {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(60102)]
         bool ContainsControlStripType([In()] [MarshalAs(UnmanagedType.BStr)] string pControlStripTypeUri);
+        string Text { get; set; }
+        Topic ParentTopic { get; }
+        Topics AllSubTopics { get; }
+        int Level { get; }
+        string Guid { get; }
+        Document Document { get; }
+        bool Collapsed { get; set; }
+        Task Task { get; }
+        Notes Notes { get; }
+        DataContainer DataContainer { get; }
+        BusinessTopic BusinessTopic { get; }
+        Icons AllIcons { get; }
+        Relationships AllRelationships { get; }
+        bool HasBoundary { get; }
+        Boundary Boundary { get; }
+        Shape Shape { get; }
+        Color FillColor { get; }
+        TextFont Font { get; }
     }
 }

@@ -47,6 +47,5 @@ namespace MindManager {
     }
 
     [ComVisible(false)]
-    [TypeLibType(((short)(16)))]
     public delegate void ITopicFinderEvents_TopicFoundEventHandler([In()] [MarshalAs(UnmanagedType.Interface)] Topic pTopic);
 }

@@ -43,5 +43,6 @@ namespace MindManager {
         [return: MarshalAs(UnmanagedType.Interface)]
         [DispId(51001)]
         Topic AddWithGuid([In()] [MarshalAs(UnmanagedType.BStr)] string pGuid);
+        int Count { get; }
     }
 }

@@ -40,6 +40,5 @@ namespace MindManager {
     }
 
     [ComVisible(false)]
-    [TypeLibType(((short)(16)))]
     public delegate void ITransactionEvents_ExecuteEventHandler([In()] [MarshalAs(UnmanagedType.Interface)] Document pDocument);
 }

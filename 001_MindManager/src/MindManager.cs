@@ -394,10 +394,14 @@ namespace MindManager
 		/// </summary>
 		public void Dispose()
 		{
-			this.Finalize();
 
 			System.GC.SuppressFinalize(this);
 		}
+		event IDataContainerDefinitionEvents_SubmitEditorEventHandler IDataContainerDefinitionEvents_Event.SubmitEditor { add { add_SubmitEditor(value); } remove { remove_SubmitEditor(value); } }
+		event IDataContainerDefinitionEvents_CancelEditorEventHandler IDataContainerDefinitionEvents_Event.CancelEditor { add { add_CancelEditor(value); } remove { remove_CancelEditor(value); } }
+		event IDataContainerDefinitionEvents_CloseEditorEventHandler IDataContainerDefinitionEvents_Event.CloseEditor { add { add_CloseEditor(value); } remove { remove_CloseEditor(value); } }
+		event IDataContainerDefinitionEvents_StartEditorEventHandler IDataContainerDefinitionEvents_Event.StartEditor { add { add_StartEditor(value); } remove { remove_StartEditor(value); } }
+		event IDataContainerDefinitionEvents_ValidateEditorDataEventHandler IDataContainerDefinitionEvents_Event.ValidateEditorData { add { add_ValidateEditorData(value); } remove { remove_ValidateEditorData(value); } }
 	}
 	#endregion
 
@@ -885,10 +889,12 @@ namespace MindManager
 		/// </summary>
 		public void Dispose()
 		{
-			this.Finalize();
 
 			System.GC.SuppressFinalize(this);
 		}
+		event IMapPartEvents_IsMapPartTopicEventHandler IMapPartEvents_Event.IsMapPartTopic { add { add_IsMapPartTopic(value); } remove { remove_IsMapPartTopic(value); } }
+		event IMapPartEvents_GetRefreshOptionsEventHandler IMapPartEvents_Event.GetRefreshOptions { add { add_GetRefreshOptions(value); } remove { remove_GetRefreshOptions(value); } }
+		event IMapPartEvents_RefreshEventHandler IMapPartEvents_Event.Refresh { add { add_Refresh(value); } remove { remove_Refresh(value); } }
 	}
 	#endregion
 
@@ -1021,10 +1027,10 @@ namespace MindManager
 		/// </summary>
 		public void Dispose()
 		{
-			this.Finalize();
 
 			System.GC.SuppressFinalize(this);
 		}
+		event ITopicFinderEvents_TopicFoundEventHandler ITopicFinderEvents_Event.TopicFound { add { add_TopicFound(value); } remove { remove_TopicFound(value); } }
 	}
 	#endregion
 

@@ -112,6 +112,8 @@ namespace MindManager
         void SetDynamicMenu([In] MmDynamicMenu newMenu, [Optional, In, DefaultParameterValue(false)] bool isMutable);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x66)]
         void GetDynamicMenu(out MmDynamicMenu pMenu, out bool pIsMutable);
+        string Caption { get; set; }
+        bool VisibleInDynamicMenu { get; set; }
     }
 
     [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), ComImport, Guid("ADC7D27B-8F74-49F1-BFDA-2BB77F536BB3")]
@@ -119,6 +121,7 @@ namespace MindManager
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(60101)]
         void Delete();
+        Controls Controls { get; }
     }
 
     [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), ComImport, Guid("C9EC029B-332E-4361-A84D-49CE3573FA70")]

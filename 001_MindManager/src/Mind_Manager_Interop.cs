@@ -14,6 +14,7 @@ namespace MindManager {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(60101)]
         public virtual extern void Refresh();
+        public virtual extern string BusinessTypeUri { get; set; }
     }
     
     
@@ -35,6 +36,9 @@ namespace MindManager {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(60101)]
         public virtual extern void SetUiText([System.Runtime.InteropServices.InAttribute()] MmBusinessTypeUi uiItem, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string pText);
+        public virtual extern event IBusinessTypeEvents_RefreshEventHandler Refresh;
+        public virtual extern event IBusinessTypeEvents_BusinessTopicAddedEventHandler BusinessTopicAdded;
+        public virtual extern DataContainerDefinition DataContainerDefinition { get; }
     }
     
     
@@ -176,6 +180,7 @@ namespace MindManager {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(60101)]
         public virtual extern void Delete();
+        public virtual extern Controls Controls { get; }
     }
     
     
@@ -234,6 +239,10 @@ namespace MindManager {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(102)]
         public virtual extern void GetDynamicMenu(out MmDynamicMenu pMenu, out bool pIsMutable);
+        public virtual extern string Caption { get; set; }
+        public virtual extern bool VisibleInDynamicMenu { get; set; }
+        public virtual extern event ICommandEvents_ClickEventHandler Click;
+        public virtual extern event ICommandEvents_UpdateStateEventHandler UpdateState;
     }
     
     

@@ -12,5 +12,8 @@ namespace MindManager {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(60100)]
         public virtual extern void Delete();
+        public virtual extern event IOptionPaneEvents_InitializeDataEventHandler InitializeData;
+        public virtual extern event IOptionPaneEvents_ValidateDataEventHandler ValidateData;
+        public virtual extern event IOptionPaneEvents_SubmitEventHandler Submit;
     }
 }

@@ -38,5 +38,6 @@ namespace MindManager
         public virtual extern void PasteSpecial([In] MmPasteSpecialPriority pastePriority, [In, Optional, DefaultParameterValue(0), MarshalAs(UnmanagedType.Struct)] object pClipboard);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(101)]
         public virtual extern void Set([In, MarshalAs(UnmanagedType.Interface)] IDocumentObject pObject);
+        public virtual extern Topic PrimaryTopic { get; }
     }
 }

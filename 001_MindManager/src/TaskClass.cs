@@ -11,5 +11,7 @@ namespace MindManager
         public virtual extern int GetDuration([In] MmDurationUnit unit);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x65)]
         public virtual extern void SetDuration([In] MmDurationUnit unit, [In] int duration);
+        public virtual extern int Complete { get; set; }
+        public virtual extern string Resources { get; }
     }
 }

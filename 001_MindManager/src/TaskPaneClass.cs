@@ -11,5 +11,9 @@ namespace MindManager
         public virtual extern void Delete();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0xeac5)]
         public virtual extern void Activate();
+        public virtual extern string Caption { get; set; }
+        public virtual extern string TabCaption { get; set; }
+        public virtual extern bool Visible { get; set; }
+        public virtual extern int hWnd { get; set; }
     }
 }

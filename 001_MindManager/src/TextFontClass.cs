@@ -27,6 +27,8 @@ namespace MindManager
         //     Sets the specific attribute of the object to false.
         [DispId(52102)]
         public virtual extern void SetAttributeAutomatic([In] int attributeFlags);
+        public virtual extern bool Bold { get; set; }
+        public virtual extern float Size { get; set; }
     }
 
 }

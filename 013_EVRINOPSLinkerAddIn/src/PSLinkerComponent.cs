@@ -173,6 +173,12 @@ namespace EVRINO.PSLinkerAddIn
 				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_LICENSE"] + "\n" + ex.Message);
 			}
 
+			InitComponent();
+		}
+
+		// The part of the construction that runs once the licence is granted
+		private void InitComponent()
+		{
 			try {
 				// Hashtable als Eventhandler fr CommandBar
 				mhtEvents = new Hashtable();
@@ -301,7 +307,8 @@ namespace EVRINO.PSLinkerAddIn
 				if (moLinkerTaskPane != null)
 				{
 					moLinkerTaskPane.Delete();
-					Marshal.ReleaseComObject(moLinkerTaskPane);
+					if (Marshal.IsComObject(moLinkerTaskPane))
+						Marshal.ReleaseComObject(moLinkerTaskPane);
 					moLinkerTaskPane = null;
 				}
 
@@ -309,7 +316,8 @@ namespace EVRINO.PSLinkerAddIn
 				if (moOption01Pane != null)
 				{
 					moOption01Pane.Delete();
-					Marshal.ReleaseComObject(moOption01Pane);
+					if (Marshal.IsComObject(moOption01Pane))
+						Marshal.ReleaseComObject(moOption01Pane);
 					moOption01Pane = null;
 				}
 
@@ -390,7 +398,8 @@ namespace EVRINO.PSLinkerAddIn
 				}
 
 				// COM-Objekte ungltig machen
-				Marshal.ReleaseComObject(moMMApp);
+				if (Marshal.IsComObject(moMMApp))
+					Marshal.ReleaseComObject(moMMApp);
 				moMMApp = null;
 
 			}
@@ -414,7 +423,8 @@ namespace EVRINO.PSLinkerAddIn
 			try {
 				foreach (MindManager.Event oEvent in mhtEvents.Values) {
 					oEvent.Enabled = false;
-					Marshal.ReleaseComObject(oEvent);
+					if (Marshal.IsComObject(oEvent))
+						Marshal.ReleaseComObject(oEvent);
 				}
 				mhtEvents.Clear();
 
@@ -432,7 +442,8 @@ namespace EVRINO.PSLinkerAddIn
 
 				foreach (MindManager.Command oCommand in mhtCommands.Values) {
 					oCommand.VisibleInDynamicMenu = false;
-					Marshal.ReleaseComObject(oCommand);
+					if (Marshal.IsComObject(oCommand))
+						Marshal.ReleaseComObject(oCommand);
 				}
 				mhtCommands.Clear();
 
@@ -447,16 +458,19 @@ namespace EVRINO.PSLinkerAddIn
 			try {
 
 				foreach (MindManager.MapPart oMapPart in mhtMapParts.Values) {
-					Marshal.ReleaseComObject(oMapPart);
+					if (Marshal.IsComObject(oMapPart))
+						Marshal.ReleaseComObject(oMapPart);
 				}
 				mhtMapParts.Clear();
 
 				if (moSelectedDocument != null) {
-					Marshal.ReleaseComObject(moSelectedDocument);
+					if (Marshal.IsComObject(moSelectedDocument))
+						Marshal.ReleaseComObject(moSelectedDocument);
 				}
 
 				if (moSelectedTopic != null) {
-					Marshal.ReleaseComObject(moSelectedTopic);
+					if (Marshal.IsComObject(moSelectedTopic))
+						Marshal.ReleaseComObject(moSelectedTopic);
 				}
 
 			}
@@ -712,7 +726,7 @@ namespace EVRINO.PSLinkerAddIn
 
 				// Validate object type
 				MindManager.DocumentObject oDocObject = (MindManager.DocumentObject)pSource;
-				if (oDocObject.Type == MindManager.MmDocumentObjectType.mmDocObjTopic) {
+				if (oDocObject.Type == MindManager.MmDocumentObjectType.mmDocumentObjectTypeTopic) {
 					oAdjustTopic = (MindManager.Topic)oDocObject;
 					if ((oAdjustTopic != null) && (oAdjustTopic.ParentTopic != null)) {
 						strAdjustTopicParentData = oAdjustTopic.ParentTopic.Text;
@@ -1827,7 +1841,8 @@ namespace EVRINO.PSLinkerAddIn
 					fileName = fileDialog.Item.ToString();
 					moMMApp.ActiveDocument.SaveAs(fileName, false);
 				}
-				Marshal.ReleaseComObject(fileDialog);
+				if (Marshal.IsComObject(fileDialog))
+					Marshal.ReleaseComObject(fileDialog);
 				fileDialog = null;
 
 			} catch (ApplicationException exc) {

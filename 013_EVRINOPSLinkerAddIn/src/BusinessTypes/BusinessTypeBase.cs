@@ -34,6 +34,38 @@ namespace EVRINO.PSLinkerAddIn.BusinessTypes
 		}
 		#endregion
 		
+		public void RegisterBusinessType(string pUri, string pImagePath)
+		{
+			try
+			{
+				// Business type in MindManager's registry, with the definition of its data container
+				this.mmBusinessTypeRegistry							=	this.mmApplication.BusinessTypeRegistry;
+				this.mmBusinessType									=	this.mmBusinessTypeRegistry.RegisterBusinessType(pUri, pImagePath);
+				this.mmDataContainerDefinition						=	this.mmBusinessType.DataContainerDefinition;
+
+				// Events of the business type and of its data container editor
+				this.mmBusinessType.Refresh							+=	new IBusinessTypeEvents_RefreshEventHandler(this.mmBusinessType_Refresh);
+				this.mmBusinessType.BusinessTopicAdded				+=	new IBusinessTypeEvents_BusinessTopicAddedEventHandler(this.mmBusinessType_BusinessTopicAdded);
+				this.mmDataContainerDefinition.SubmitEditor			+=	new IDataContainerDefinitionEvents_SubmitEditorEventHandler(this.mmDataContainerDefinition_SubmitEditor);
+				this.mmDataContainerDefinition.CancelEditor			+=	new IDataContainerDefinitionEvents_CancelEditorEventHandler(this.mmDataContainerDefinition_CancelEditor);
+				this.mmDataContainerDefinition.CloseEditor			+=	new IDataContainerDefinitionEvents_CloseEditorEventHandler(this.mmDataContainerDefinition_CloseEditor);
+				this.mmDataContainerDefinition.StartEditor			+=	new IDataContainerDefinitionEvents_StartEditorEventHandler(this.mmDataContainerDefinition_StartEditor);
+				this.mmDataContainerDefinition.ValidateEditorData	+=	new IDataContainerDefinitionEvents_ValidateEditorDataEventHandler(this.mmDataContainerDefinition_ValidateEditorData);
+
+				this.isValid										=	true;
+			}
+			catch(Exception)
+			{
+				// Business type not available: the caller skips its data container
+				this.isValid										=	false;
+			}
+		}
+
+		public void DataContainerType(MmDataContainerType pDataContainerType)
+		{
+			this.mmDataContainerDefinition.DataContainerType		=	pDataContainerType;
+		}
+		
 		public void AddAttribute(string pUri, string pName, bool pIsBasic, string pGroupUri, bool pReadOnly)
 		{
 			// Abfrage, ob die übergebene Gruppe für das Attribut als Gruppe existiert UND ob das Attribut unter einer gesetzten Gruppe zugeordnet werden kann
@@ -61,37 +93,37 @@ namespace EVRINO.PSLinkerAddIn.BusinessTypes
 				
 			if(pType == "nvarchar" || pType == "text")
 			{
-				oFormat.FormatType									=	MmCustomPropertyFormatType.mmCustomPropertyFormatText;
+				oFormat.FormatType									=	MmCustomPropertyFormatType.mmCustomPropertyFormatTypeText;
 			}
 			else
 				if(pType == "int" || pType == "smallint")
 			{
-				oFormat.FormatType									=	MmCustomPropertyFormatType.mmCustomPropertyFormatInteger;
+				oFormat.FormatType									=	MmCustomPropertyFormatType.mmCustomPropertyFormatTypeInteger;
 			}
 			else
 				if(pType == "real" || pType == "float" || pType == "decimal")
 			{
-				oFormat.FormatType									=	MmCustomPropertyFormatType.mmCustomPropertyFormatFloat;
+				oFormat.FormatType									=	MmCustomPropertyFormatType.mmCustomPropertyFormatTypeReal;
 			}
 			else
 				if(pType == "money")
 			{
-				oFormat.FormatType									=	MmCustomPropertyFormatType.mmCustomPropertyFormatDisplay;
+				oFormat.FormatType									=	MmCustomPropertyFormatType.mmCustomPropertyFormatTypeCurrency;
 			}
 			else
 				if(pType == "datetime")
 			{
-				oFormat.FormatType									=	MmCustomPropertyFormatType.mmCustomPropertyFormatDate;
+				oFormat.FormatType									=	MmCustomPropertyFormatType.mmCustomPropertyFormatTypeDate;
 				oAttribute.ReadOnly									=	true;
 			}
 			else
 				if(pType == "bit")
 			{
-				oFormat.FormatType									=	MmCustomPropertyFormatType.mmCustomPropertyFormatBoolean;
+				oFormat.FormatType									=	MmCustomPropertyFormatType.mmCustomPropertyFormatTypeBoolean;
 			}
 			else
 			{
-				oFormat.FormatType									=	MmCustomPropertyFormatType.mmCustomPropertyFormatText;
+				oFormat.FormatType									=	MmCustomPropertyFormatType.mmCustomPropertyFormatTypeText;
 			}
 		}
 		
@@ -176,10 +208,10 @@ namespace EVRINO.PSLinkerAddIn.BusinessTypes
 		{
 			try
 			{
-				if(mmCustomPropertyDefinition != null) { Marshal.ReleaseComObject(mmCustomPropertyDefinition); mmCustomPropertyDefinition = null; }
-				if(mmDataContainerDefinition != null) { Marshal.ReleaseComObject(mmDataContainerDefinition); mmDataContainerDefinition = null; }
-				if(mmBusinessType != null) { Marshal.ReleaseComObject(mmBusinessType); mmBusinessType = null; }
-				if(mmBusinessTypeRegistry != null) { Marshal.ReleaseComObject(mmBusinessTypeRegistry); mmBusinessTypeRegistry = null; }
+				if(mmCustomPropertyDefinition != null) { if(Marshal.IsComObject(mmCustomPropertyDefinition)) Marshal.ReleaseComObject(mmCustomPropertyDefinition); mmCustomPropertyDefinition = null; }
+				if(mmDataContainerDefinition != null) { if(Marshal.IsComObject(mmDataContainerDefinition)) Marshal.ReleaseComObject(mmDataContainerDefinition); mmDataContainerDefinition = null; }
+				if(mmBusinessType != null) { if(Marshal.IsComObject(mmBusinessType)) Marshal.ReleaseComObject(mmBusinessType); mmBusinessType = null; }
+				if(mmBusinessTypeRegistry != null) { if(Marshal.IsComObject(mmBusinessTypeRegistry)) Marshal.ReleaseComObject(mmBusinessTypeRegistry); mmBusinessTypeRegistry = null; }
 
 				mmApplication									= null;
 			}

@@ -1,7 +1,5 @@
 using System;
 using EVRINO.PSLinkerAddIn.Components;
-using EVRINO.PSLinkerAddIn.Interfaces;
-using EVRINO.PSLinkerAddIn.MindManagerDataModel;
 using EVRINO.PSLinker2003.ProjectSyncFactory;
 using EVRINO.PSLinker2003.ProjectDataModel;
 using EVRINO.PSLinker2003.SynchronizeRequestParser;
@@ -96,7 +94,7 @@ namespace EVRINO.PSLinkerAddIn.ClientSynchronize
 			try
 			{
                 moSyncFactory = new Project2003ClientSynchronizerFactory();
-                moProjectSynchronizer = moSyncFactory.CreateProjectSynchronizer(enumProjectClientSystems.enmMSProjectProfessional);
+                moProjectSynchronizer = moSyncFactory.CreateProjectSynchronizer(enumProjectClientSystems.enmProject2003Professional);
 
                 if (moSyncProject.ProjectID < 0 || (moProjectSynchronizer.ExistsProject(moSyncProject.ProjectFileName) == false))
                     CreateNewProjectFile(false);

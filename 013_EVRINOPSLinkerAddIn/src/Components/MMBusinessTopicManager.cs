@@ -242,7 +242,7 @@ namespace EVRINO.PSLinkerAddIn.Components
                 oTopic.DataContainer.Visible = false;
                 // The container is hidden and its view mode switched to follow preferences before
                 // any value is written.
-                oTopic.DataContainer.CustomProperties.CustomPropertiesViewMode = MmCustomPropertiesViewMode.mmPropertiesViewModeUsePrefs;
+                oTopic.DataContainer.CustomProperties.CustomPropertiesViewMode = MmCustomPropertiesViewMode.mmCustomPropertiesViewModeBasicOnly;
 
                 // set data container values
                 //taskname

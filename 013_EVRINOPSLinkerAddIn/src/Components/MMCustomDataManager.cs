@@ -3,7 +3,6 @@ using System;
 using Microsoft.Win32;
 using System.Windows.Forms;
 
-using MindManager.Controller;
 using MindManager;
 
 using EVRINO.PSLinker2003.ProjectSyncFactory;

@@ -883,7 +883,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 
 								//Link topics
 								Relationship oRelationship = oPredTopic.AllRelationships.AddToTopic(oSuccTopic, strRelationLabel);
-								oRelationship.LineDashStyle = MmLineDashStyle.mmLineDashStyleDotted;
+								oRelationship.LineDashStyle = MmLineDashStyle.mmLineDashStyleRoundDot;
 								oRelationship.LineWidth = 1;							
 							}
 						}
@@ -936,7 +936,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 						moMMBusinessTopicManager.SetTaskSMPBusinessTopicValues(oDocument, oTopic);
 					}
 					oTopic.DataContainer.Visible = false;
-					oTopic.DataContainer.CustomProperties.CustomPropertiesViewMode = MindManager.MmCustomPropertiesViewMode.mmCustomPropertiesViewModeOff;
+					oTopic.DataContainer.CustomProperties.CustomPropertiesViewMode = MindManager.MmCustomPropertiesViewMode.mmCustomPropertiesViewModeBasicOnly;
 				}
 			} 
 			catch(Exception ex) 
@@ -1021,7 +1021,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 						}
 						else 
 						{
-							myTopic.DataContainer.CustomProperties.CustomPropertiesViewMode = MindManager.MmCustomPropertiesViewMode.mmCustomPropertiesViewModeOff;
+							myTopic.DataContainer.CustomProperties.CustomPropertiesViewMode = MindManager.MmCustomPropertiesViewMode.mmCustomPropertiesViewModeBasicOnly;
 						}
 					}				
 				}

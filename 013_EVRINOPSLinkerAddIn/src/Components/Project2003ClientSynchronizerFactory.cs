@@ -44,7 +44,7 @@ namespace EVRINO.PSLinkerAddIn.Components
             {
                 switch (enmProjectSystem)
                 {
-                    case enumProjectClientSystems.enmMSProjectProfessional:
+                    case enumProjectClientSystems.enmProject2003Professional:
                         oSynchronizer = (ProjectClientSynchronizer)new Project2003ProfessionalSynchronizerImpl();
                         break;
                     default:

@@ -159,11 +159,11 @@ namespace EVRINO.PSLinkerAddIn.Components
 		{
 			switch(intProjectDurationFormat)
 			{
-				case PROJECT_DURFMT_UNIT_HOURS	:	return MmDurationUnit.mmDurationHours;		
-				case PROJECT_DURFMT_UNIT_DAYS	:	return MmDurationUnit.mmDurationDays;
-				case PROJECT_DURFMT_UNIT_WEEKS	:	return MmDurationUnit.mmDurationWeeks;
-				case PROJECT_DURFMT_UNIT_MONTH	:	return MmDurationUnit.mmDurationMonths;
-				default							:   return MmDurationUnit.mmDurationHours;
+				case PROJECT_DURFMT_UNIT_HOURS	:	return MmDurationUnit.mmDurationUnitHour;		
+				case PROJECT_DURFMT_UNIT_DAYS	:	return MmDurationUnit.mmDurationUnitDay;
+				case PROJECT_DURFMT_UNIT_WEEKS	:	return MmDurationUnit.mmDurationUnitWeek;
+				case PROJECT_DURFMT_UNIT_MONTH	:	return MmDurationUnit.mmDurationUnitMonth;
+				default							:   return MmDurationUnit.mmDurationUnitHour;
 			}
 		}
 

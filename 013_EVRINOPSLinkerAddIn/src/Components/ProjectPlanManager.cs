@@ -34,6 +34,71 @@ namespace EVRINO.PSLinkerAddIn.Components
 		//--------------
 		public delegate void ParseProjectMap2ProjectModelOnTopicFoundHandler(string strTaskName);
 		public event ParseProjectMap2ProjectModelOnTopicFoundHandler ParseProjectMap2ProjectModelOnTopicFoundEvent;
+
+		//============
+		//CONSTRUCTOR
+		//============
+		public ProjectPlanManager()
+		{
+			moProject2003Rules		= new Project2003Rules();
+			moMMDataManager			= new MMCustomDataManager();
+			moMMMapManager			= new MMMapManager();
+			moTempPredTaskAdapter	= new EVRINO.PSLinkerAddIn.Adapter.TaskAdapter();
+			moResultProject			= new Project();
+		}
+
+		//======================================================
+		//SERVICE METHODS
+		//Parses the project topic of the given topic and all its
+		//task topics into one project model
+		//======================================================
+		public Project ParseProjectMap2ProjectModel(MindManager.Document oDocument, MindManager.Topic oTopic)
+		{
+			try
+			{
+				//find the project topic the topic belongs to
+				moMMMapManager.SearchProjectTopic(oTopic);
+				moCurrentProjectTopic	= moMMMapManager.SearchProjectTopicResult;
+				if(moCurrentProjectTopic == null)
+				{
+					throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ProjectTopicNotFound", oTopic.Text]);
+				}
+				moCurrentDocument		= oDocument;
+				mstrCurrentDocumentGUID	= oDocument.Guid;
+
+				//init the parsing state: new tasks get negative UIDs, IDs follow the map order
+				mstrParseTopicErrorMessage	= "";
+				mbolParsingHasStopped		= false;
+				mintNewTaskUIDCounter		= -1;
+				mintNewTaskIDCounter		= 1;
+
+				//project header and resources
+				moResultProject			= new Project();
+				ParseProjectTopic2ProjectModel(moCurrentProjectTopic);
+				mdatCurrentProjectStartDate	= moResultProject.StartDate;
+
+				//tasks
+				moParseTopicFinder		= moCurrentProjectTopic.NewTopicFinder();
+				moParseTopicFinder.TopicFound += new MindManager.ITopicFinderEvents_TopicFoundEventHandler(ParseProjectMap2ProjectModel_OnTopicFound);
+				moParseTopicFinder.Start();
+				moParseTopicFinder.TopicFound -= new MindManager.ITopicFinderEvents_TopicFoundEventHandler(ParseProjectMap2ProjectModel_OnTopicFound);
+
+				if(mbolParsingHasStopped)
+				{
+					throw new ApplicationException(mstrParseTopicErrorMessage);
+				}
+
+				return moResultProject;
+			}
+			catch(ApplicationException oAppExc)
+			{
+				throw oAppExc;
+			}
+			catch(Exception e)
+			{
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_PARSEPROJECTMAP2PROJECTMODEL_EVENT", oTopic.Text] + "\n" + e.Message, e.InnerException);
+			}
+		}
 		
 
 		//======================================================
@@ -780,13 +845,15 @@ namespace EVRINO.PSLinkerAddIn.Components
 
 			if(moCurrentProjectTopic != null)
 			{
-				Marshal.ReleaseComObject(moCurrentProjectTopic);
+				if(Marshal.IsComObject(moCurrentProjectTopic))
+					Marshal.ReleaseComObject(moCurrentProjectTopic);
 				moCurrentProjectTopic = null;
 			}
 
 			if(moCurrentDocument != null)
 			{
-				Marshal.ReleaseComObject(moCurrentDocument);
+				if(Marshal.IsComObject(moCurrentDocument))
+					Marshal.ReleaseComObject(moCurrentDocument);
 				moCurrentDocument = null;
 			}
 

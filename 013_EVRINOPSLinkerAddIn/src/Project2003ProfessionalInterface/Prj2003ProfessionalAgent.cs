@@ -122,7 +122,8 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 				{
 					moProjectApp.Quit(PjSaveType.pjDoNotSave);
 				}
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(moProjectApp);
+				if(System.Runtime.InteropServices.Marshal.IsComObject(moProjectApp))
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(moProjectApp);
 
 				return xmldocResult;
 				
@@ -174,7 +175,8 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 				{
 					moProjectApp.Quit(PjSaveType.pjDoNotSave);
 				}
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(moProjectApp);
+				if(System.Runtime.InteropServices.Marshal.IsComObject(moProjectApp))
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(moProjectApp);
 			}
 		}
 
@@ -219,7 +221,8 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			{
 				moProjectApp.Quit(PjSaveType.pjDoNotSave);
 				Thread.Sleep(3000);
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(moProjectApp);
+				if(System.Runtime.InteropServices.Marshal.IsComObject(moProjectApp))
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(moProjectApp);
 
 				if(bolRenewSourceFile)
 				{
@@ -1284,13 +1287,15 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 		{
 			if(moProjectApp != null)
 			{
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(moProjectApp);
+				if(System.Runtime.InteropServices.Marshal.IsComObject(moProjectApp))
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(moProjectApp);
 				moProjectApp = null;
 			}
 		
 			if(moCurrentProject != null)
 			{
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(moCurrentProject);
+				if(System.Runtime.InteropServices.Marshal.IsComObject(moCurrentProject))
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(moCurrentProject);
 				moCurrentProject = null;
 			}
 		}

@@ -117,7 +117,8 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 				// Runs whether Quit succeeds or fails, releasing this side's reference to the
 				// client's COM object. The field is not cleared, so LaunchProject2003Client has to
 				// run again before any further automation.
-				Marshal.ReleaseComObject(moProjectApp);
+				if(Marshal.IsComObject(moProjectApp))
+					Marshal.ReleaseComObject(moProjectApp);
 			}
 		}
 

@@ -16,7 +16,7 @@ using System.Web;
 
 using EVRINO.PSLinkerAddIn;
 using EVRINO.PSLinkerAddIn.Configuration;
-using EVRINO.PSLinkerAddIn.Prj2003PDSService;
+using EVRINO.PSLinker2003.ProjectServer2003Synchronizer.Prj2003PDSService;
 
 namespace EVRINO.PSLinkerAddIn.Project2003ServerInterface
 {

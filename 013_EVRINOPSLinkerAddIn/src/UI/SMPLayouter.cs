@@ -25,7 +25,7 @@ namespace EVRINO.PSLinkerAddIn.UI
 			{
 				MindManager.ITopic	oITopic2	= (MindManager.ITopic)oTopic;
 
-				oITopic2.Shape.SetTypes(MindManager.MmStandardTopicShape.mmShapeBubble,  MindManager.MmFloatingTopicShape.mmFloatingShapeBox, MindManager.MmCalloutTopicShape.mmCalloutShapeRoundRectangle);
+				oITopic2.Shape.SetTypes(MindManager.MmStandardTopicShape.mmStandardTopicShapeRoundedRectangle,  MindManager.MmFloatingTopicShape.mmFloatingTopicShapeRectangle, MindManager.MmCalloutTopicShape.mmCalloutTopicShapeRoundedRectangleBalloon);
 
 				oITopic2.FillColor.SetARGB(255, 255, 255, 255);
 
@@ -37,11 +37,11 @@ namespace EVRINO.PSLinkerAddIn.UI
 
 				oBoundary.LineColor.SetARGB(255, 91, 165, 249);
 
-				oBoundary.LineDashStyle	= MindManager.MmLineDashStyle.mmLineDashLongDash;
+				oBoundary.LineDashStyle	= MindManager.MmLineDashStyle.mmLineDashStyleLongDash;
 
 				oBoundary.LineWidth		= 1.0f;
 
-				oBoundary.Shape			= MindManager.MmBoundaryShape.mmBoundaryShapeOpenRectangle;
+				oBoundary.Shape			= MindManager.MmBoundaryShape.mmBoundaryShapeRectangle;
 			}
 			catch(Exception ee)
 			{
@@ -56,7 +56,7 @@ namespace EVRINO.PSLinkerAddIn.UI
 			{
 				MindManager.ITopic	oITopic2	= (MindManager.ITopic)oTopic;
 
-				oITopic2.Shape.SetTypes(MindManager.MmStandardTopicShape.mmShapeBox, MindManager.MmFloatingTopicShape.mmFloatingShapeBox, MindManager.MmCalloutTopicShape.mmCalloutShapeBox);
+				oITopic2.Shape.SetTypes(MindManager.MmStandardTopicShape.mmStandardTopicShapeRectangle, MindManager.MmFloatingTopicShape.mmFloatingTopicShapeRectangle, MindManager.MmCalloutTopicShape.mmCalloutTopicShapeRectangle);
 
 				oITopic2.AllIcons.AddCustomIcon(EVRINO.PSLinkerAddIn.Configuration.AppConfiguration.InstallPath + "Project.gif", true);
 
@@ -66,11 +66,11 @@ namespace EVRINO.PSLinkerAddIn.UI
 
 				oBoundary.LineColor.SetARGB(255, 91, 165, 249);
 
-				oBoundary.LineDashStyle	= MindManager.MmLineDashStyle.mmLineDashLongDash;
+				oBoundary.LineDashStyle	= MindManager.MmLineDashStyle.mmLineDashStyleLongDash;
 
 				oBoundary.LineWidth		= 1.0f;
 
-				oBoundary.Shape			= MindManager.MmBoundaryShape.mmBoundaryShapeOpenRectangle;
+				oBoundary.Shape			= MindManager.MmBoundaryShape.mmBoundaryShapeRectangle;
 			}
 			catch(Exception ee)
 			{
@@ -85,7 +85,7 @@ namespace EVRINO.PSLinkerAddIn.UI
 			{
 				MindManager.ITopic	oITopic2	= (MindManager.ITopic)oTopic;
 
-				oITopic2.Shape.SetTypes(MindManager.MmStandardTopicShape.mmShapeNoShape, MindManager.MmFloatingTopicShape.mmFloatingShapeNoShape, MindManager.MmCalloutTopicShape.mmCalloutShapeNoShape);
+				oITopic2.Shape.SetTypes(MindManager.MmStandardTopicShape.mmStandardTopicShapeNone, MindManager.MmFloatingTopicShape.mmFloatingTopicShapeNone, MindManager.MmCalloutTopicShape.mmCalloutTopicShapeNone);
 
 				if(oITopic2.HasBoundary)
 				{
@@ -107,7 +107,7 @@ namespace EVRINO.PSLinkerAddIn.UI
 			{
 				MindManager.ITopic	oITopic2	= (MindManager.ITopic)oTopic;
 
-				oITopic2.Shape.SetTypes(MindManager.MmStandardTopicShape.mmShapeBox, MindManager.MmFloatingTopicShape.mmFloatingShapeSubTopic, MindManager.MmCalloutTopicShape.mmCalloutShapeBox);
+				oITopic2.Shape.SetTypes(MindManager.MmStandardTopicShape.mmStandardTopicShapeRectangle, MindManager.MmFloatingTopicShape.mmFloatingTopicShapeLine, MindManager.MmCalloutTopicShape.mmCalloutTopicShapeRectangle);
 
 				oITopic2.Font.Size = 8.0f;
 
@@ -119,11 +119,11 @@ namespace EVRINO.PSLinkerAddIn.UI
 
 				oBoundary.LineColor.SetARGB(255, 91, 165, 249);
 
-				oBoundary.LineDashStyle	= MindManager.MmLineDashStyle.mmLineDashLongDash;
+				oBoundary.LineDashStyle	= MindManager.MmLineDashStyle.mmLineDashStyleLongDash;
 
 				oBoundary.LineWidth		= 1.0f;
 
-				oBoundary.Shape			= MindManager.MmBoundaryShape.mmBoundaryShapeOpenRectangle;
+				oBoundary.Shape			= MindManager.MmBoundaryShape.mmBoundaryShapeRectangle;
 			}
 			catch(Exception ee)
 			{

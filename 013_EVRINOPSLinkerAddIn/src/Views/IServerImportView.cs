@@ -1,5 +1,5 @@
 using System.Data;
-using EVRINO.PSLinkerAddIn.Components.ProjectPlanManager;
+using static EVRINO.PSLinkerAddIn.Components.ProjectPlanManager;
 
 namespace EVRINO.PSLinkerAddIn.Views
 {

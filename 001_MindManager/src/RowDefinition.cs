@@ -1,0 +1,9 @@
+namespace MindManager
+{
+    using System.Runtime.InteropServices;
+
+    [TypeLibType((short) 2)]
+    public interface RowDefinition
+    {
+    }
+}
