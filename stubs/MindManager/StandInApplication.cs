@@ -155,14 +155,15 @@ namespace MindManager.StandIn
 			return lstNames;
 		}
 
-		/// <summary>The user opens the options dialog and presses OK: InitializeData of every option pane,
-		/// then ValidateData; only if all are valid, Submit. True if submitted.</summary>
-		public bool ShowOptionsDialog()
+		/// <summary>The user opens the options dialog (InitializeData of every option pane), makes the
+		/// entries oUserInput makes, and presses OK: ValidateData; only if all are valid, Submit. True if submitted.</summary>
+		public bool ShowOptionsDialog(Action oUserInput = null)
 		{
 			bool bolSubmitted = false;
 			HostAction(delegate {
 				AppOptionPane[] aPanes = moOptionPanes.Items.ToArray();
 				foreach (AppOptionPane oPane in aPanes) oPane.RaiseInitializeData();
+				if (oUserInput != null) oUserInput();
 				foreach (AppOptionPane oPane in aPanes) {
 					if (!oPane.RaiseValidateData()) return;
 				}
