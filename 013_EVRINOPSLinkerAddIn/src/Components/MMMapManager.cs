@@ -204,14 +204,14 @@ namespace EVRINO.PSLinkerAddIn.Components
 			if (oTopic == null) 
 				return "";
 
-			return oTopic.GetAttributes("http://schemas.pslinker.example/MindManager/PSLinker/2003").GetAttributeValue("SMPID");
+			return oTopic.GetAttributes("http://schemas.vendor.example/MindManager/PSLinker/2003").GetAttributeValue("SMPID");
 		}
 		public string GetPSLinkerGUID(Topic oTopic) 
 		{
 			if (oTopic == null) 
 				return "";
 
-			return oTopic.GetAttributes("http://schemas.pslinker.example/MindManager/PSLinker/2003").GetAttributeValue("PSLINKERGUID");
+			return oTopic.GetAttributes("http://schemas.vendor.example/MindManager/PSLinker/2003").GetAttributeValue("PSLINKERGUID");
 		}
 
 		public bool IsTaskSMP(Topic oTopic) 
@@ -219,7 +219,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			if (oTopic == null)
 				return false;
 
-			if (oTopic.GetAttributes("http://schemas.pslinker.example/MindManager/PSLinker/2003").GetAttributeValue("SMPID") == "TaskSMP") 
+			if (oTopic.GetAttributes("http://schemas.vendor.example/MindManager/PSLinker/2003").GetAttributeValue("SMPID") == "TaskSMP") 
 				return true;
 
 			return false;
@@ -230,7 +230,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			if (oTopic == null)
 				return false;
 
-			if (oTopic.GetAttributes("http://schemas.pslinker.example/MindManager/PSLinker/2003").GetAttributeValue("SMPID") == "ProjectSMP") 
+			if (oTopic.GetAttributes("http://schemas.vendor.example/MindManager/PSLinker/2003").GetAttributeValue("SMPID") == "ProjectSMP") 
 				return true;
 
 			return false;
@@ -485,7 +485,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 
 			if (mstrMapViewType == "VIEWONLY")
 			{
-				oTopic.BusinessTopic.BusinessTypeUri = "http://schemas.pslinker.example/MindManager/PSLinker/2003/Task";
+				oTopic.BusinessTopic.BusinessTypeUri = "http://schemas.vendor.example/MindManager/PSLinker/2003/Task";
 
 				//Hide standard container
 				oTopic.DataContainer.Visible = false;
@@ -798,7 +798,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 					oTask.MMObjID = oMSTask.MMObjID;
 					//----- Set task SMP topic data
 					this.SetTaskSMPTopicData(oTaskTopic, oTask);
-					oTaskTopic.BusinessTopic.BusinessTypeUri = "http://schemas.pslinker.example/MindManager/PSLinker/2003/Task";
+					oTaskTopic.BusinessTopic.BusinessTypeUri = "http://schemas.vendor.example/MindManager/PSLinker/2003/Task";
 					
 					moMMDataManager.SetTaskData(oTaskTopic, oTask);
 					moMMDataManager.SetTaskID(oTaskTopic, oTask.TaskID);
