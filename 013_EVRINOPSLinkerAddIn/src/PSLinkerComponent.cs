@@ -974,7 +974,7 @@ namespace EVRINO.PSLinkerAddIn
 			moMMMapManager.CreateProjectMapBusinessTopics(moMMApp.ActiveDocument, newTopic, "DEFAULTVIEW");
 
 			//display the properties of the new map, too
-			EditFormProjectProperties(false, false);
+			EditFormProjectProperties(true, false);
 			moProjectModel.Update(false);
 			moProgressForm.Presenter.View.UpdateView();
 		}
@@ -1284,7 +1284,7 @@ namespace EVRINO.PSLinkerAddIn
 			moMMMapManager.CreateProjectMapLinks(moMMApp.ActiveDocument, moCurrentLocalProject, moSelectedTopic);
 
 			// Business Topics anlegen
-			moMMMapManager.CreateProjectMapBusinessTopics(moMMApp.ActiveDocument, moSelectedTopic, "DEFAULTVIEW");
+			moMMMapManager.CreateProjectMapBusinessTopics(moMMApp.ActiveDocument, importProjectTopic, "DEFAULTVIEW");
 
 			// the finish information
 			moProgressForm.Presenter.View.Message = AssemblyResource.Manager["RES_INFO_IMPORTPROJECT_FINISHED"];
@@ -1618,7 +1618,7 @@ namespace EVRINO.PSLinkerAddIn
 				moProgressForm.Presenter.View.UpdateView();
 
 				//display the properties UI
-				EditFormProjectProperties(false, false);
+				EditFormProjectProperties(true, false);
 				moProjectModel.Update(false);
 				moProgressForm.Presenter.View.UpdateView();
 			} catch (FormatException) {
@@ -2040,7 +2040,7 @@ namespace EVRINO.PSLinkerAddIn
 				moSMPLayouter.SetTaskSMPDefaultLayout(newTopic);
 
 				// Update des Editors erzwingen
-				moSelectedDocument.Selection.Set(newTopic);
+				moMMApp.ActiveDocument.Selection.Set(newTopic);
 
 			} catch (ApplicationException exc) {
 				ShowErrorMessage(mstrProjectLinkerFriendlyName, exc.Message);

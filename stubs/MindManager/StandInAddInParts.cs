@@ -231,6 +231,9 @@ namespace MindManager.StandIn
 			foreach (AppTaskPane oPane in moPanes.Items) oPane.Active = false;
 			Visible = true;
 			Active = true;
+			// the pane in front shows its window
+			System.Windows.Forms.Control oWindow = System.Windows.Forms.Control.FromHandle(new IntPtr(hWnd));
+			if (oWindow != null) oWindow.Show();
 		}
 
 		public void Delete()

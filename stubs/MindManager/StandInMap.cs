@@ -334,6 +334,7 @@ namespace MindManager.StandIn
 			xmlTopic.SetAttribute("hyperlink", HyperlinkAddress);
 			xmlTopic.SetAttribute("notes", moNotes.TextRTF);
 			xmlTopic.SetAttribute("businessType", moBusinessTopic.BusinessTypeUri);
+			xmlTopic.SetAttribute("boundary", moBoundary != null ? "1" : "0");
 			foreach (KeyValuePair<string, Dictionary<string, string>> kvNamespace in mdicAttributes) {
 				foreach (KeyValuePair<string, string> kvAttribute in kvNamespace.Value) {
 					XmlElement xmlAttribute = xmlParent.OwnerDocument.CreateElement("attribute");
@@ -368,6 +369,7 @@ namespace MindManager.StandIn
 			HyperlinkAddress = xmlTopic.GetAttribute("hyperlink");
 			moNotes.TextRTF = xmlTopic.GetAttribute("notes");
 			moBusinessTopic.Uri = xmlTopic.GetAttribute("businessType");
+			if (xmlTopic.GetAttribute("boundary") == "1") CreateBoundary();
 			foreach (XmlElement xmlChild in xmlTopic.ChildNodes) {
 				switch (xmlChild.Name) {
 					case "attribute":
@@ -533,8 +535,8 @@ namespace MindManager.StandIn
 		}
 	}
 
-	/// <summary>A relationship between two topics.</summary>
-	public partial class MapRelationship : Relationship
+	/// <summary>A relationship between two topics (a document object, as the ObjectAdded event hands it on).</summary>
+	public partial class MapRelationship : Relationship, DocumentObject
 	{
 		internal MapRelationship(MapTopic oFrom, MapTopic oTo, string strLabel)
 		{

@@ -73,6 +73,8 @@ namespace PSLinker.Tests
 	internal sealed class MessageBoxCloser : IDisposable
 	{
 		public readonly List<string> Texts = new List<string>();
+		/// <summary>The texts of the message boxes (Mono's MessageBoxForm keeps it in msgbox_text).</summary>
+		public readonly List<string> Messages = new List<string>();
 		private readonly Timer moTimer = new Timer();
 
 		public MessageBoxCloser()
@@ -84,6 +86,7 @@ namespace PSLinker.Tests
 				foreach (Form oForm in lstForms) {
 					if (oForm.GetType().FullName.Contains("MessageBox")) {
 						Texts.Add(oForm.Text);
+						Messages.Add((string)oForm.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oForm));
 						oForm.Close();
 					}
 				}

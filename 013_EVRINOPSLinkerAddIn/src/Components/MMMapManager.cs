@@ -720,6 +720,8 @@ namespace EVRINO.PSLinkerAddIn.Components
 				// [SET PROJECT SMP_ID, MMOBJID AND DATA]
 				oProject.MMDocObjID = mstrCurrentDocumentGuid;
 				oProject.MMObjID = oProjectTopic.Guid;
+				// the map is updated from the project now
+				oProject.MMLastUpdated = DateTime.Now;
 
 				moMMDataManager.SetProjectID(oProjectTopic, moCurrentProject.ProjectID);
 				moMMDataManager.SetAttribute(oProjectTopic, "SMPID", "ProjectSMP");

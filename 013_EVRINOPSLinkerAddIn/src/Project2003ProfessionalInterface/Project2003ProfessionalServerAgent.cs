@@ -79,9 +79,9 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 
 				moProjectApp = new MSProject.ApplicationClass();
 
-				// Keeps waiting for input idle until the process reports that it responds, so
+				// Waits for input idle when the process does not report that it responds, so
 				// automation only proceeds once the client's window answers messages.
-				while(!moProjectProcess.Responding)
+				if(!moProjectProcess.Responding)
 				{
 					moProjectProcess.WaitForInputIdle();
 				}
@@ -224,7 +224,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 					moProjectProcess.StartInfo.FileName			= strProcessName;
 
 					// The configured server URL is passed to the new client after a /s switch.
-					strArguments  = " /s " + "\"" + AppConfiguration.ProjectServerUrl;
+					strArguments  = " /s " + "\"" + AppConfiguration.ProjectServerUrl + "\"";
 					moProjectProcess.StartInfo.Arguments		= strArguments;
 
 					moProjectProcess.StartInfo.WindowStyle		= System.Diagnostics.ProcessWindowStyle.Minimized;
