@@ -59,8 +59,8 @@ namespace EVRINO.PSLinkerAddIn.Components
 		public const	string  PROJECT_DURFMT_UNIT_DAYS_EST_LABEL	= "d?";
 		public const	string  PROJECT_DURFMT_UNIT_WEEKS_LABEL		= "w";
 		public const	string  PROJECT_DURFMT_UNIT_WEEKS_EST_LABEL	= "w?";
-		public const	string  PROJECT_DURFMT_UNIT_MONTH_LABEL		= "m";
-		public const	string  PROJECT_DURFMT_UNIT_MONTH_EST_LABEL	= "m?";
+		public const	string  PROJECT_DURFMT_UNIT_MONTH_LABEL		= "mo";
+		public const	string  PROJECT_DURFMT_UNIT_MONTH_EST_LABEL	= "mo?";
 
 
         //MS Project Link Types

@@ -1213,7 +1213,8 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 				}
 
 				if(strUnitValue.Equals("M") ||
-					strUnitValue.Equals("MONTH"))
+					strUnitValue.Equals("MONTH") ||
+					strUnitValue.Equals("MONTHS"))
 				{
 					return 11;
 				}
