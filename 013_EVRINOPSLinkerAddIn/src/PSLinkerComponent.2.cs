@@ -149,6 +149,14 @@ namespace EVRINO.PSLinkerAddIn
 				}
 				int intProjectID = oImportForm.Presenter.Model.SelectedProjectID;
 
+				// a checked out project is not imported
+				ProjectStatusData oProjectStatus = moProjectPlanManager.GetProjectStatus(intProjectID);
+				if (oProjectStatus.ProjectCheckedout) {
+					throw new ApplicationException(AssemblyResource.Manager["RES_ERR_IMPORTPROJECT_PROJECTISCHECKEDOUT", new object[] {
+						oProjectStatus.ProjectCheckedoutUser
+					}]);
+				}
+
 				//set progress bar basics
 				CreateProgressForm(2);
 				moProgressForm.Presenter.View.Message = AssemblyResource.Manager["RES_INFO_CALLPDS"];

@@ -909,15 +909,15 @@ namespace EVRINO.PSLinkerAddIn
 				}
 
 				// Start Thread
-				thSyncProject = new Thread(thsSyncProjectStart);
-				thSyncProject.IsBackground = true;
-				thSyncProject.Name = "CmdSyncProjectProcessor";
 				if (mbolSyncProjectThreadIsRunning) {
 					ShowErrorMessage(mstrProjectLinkerFriendlyName, AssemblyResource.Manager["RES_ERR_SyncProjectThreadIsRunning", new object[] {
 						""
 					}]);
 					return;
 				}
+				thSyncProject = new Thread(thsSyncProjectStart);
+				thSyncProject.IsBackground = true;
+				thSyncProject.Name = "CmdSyncProjectProcessor";
 				mbolSyncProjectThreadIsRunning = true;
 				thSyncProject.Start();
 			} catch (Exception exc) {
@@ -1092,15 +1092,15 @@ namespace EVRINO.PSLinkerAddIn
 
 				// Start Thread
 				thsImportServerProjectStart = new ThreadStart(CmdImportServerProjectProcess);
-				thImportServerProject = new Thread(thsImportServerProjectStart);
-				thImportServerProject.IsBackground = true;
-				thImportServerProject.Name = "CmdImportServerProjectProcessor";
 				if (mbolImportServerProjectThreadIsRunning) {
 					ShowErrorMessage(mstrProjectLinkerFriendlyName, AssemblyResource.Manager["RES_ERR_ImportServerProjectThreadIsRunning", new object[] {
 						""
 					}]);
 					return;
 				}
+				thImportServerProject = new Thread(thsImportServerProjectStart);
+				thImportServerProject.IsBackground = true;
+				thImportServerProject.Name = "CmdImportServerProjectProcessor";
 
 				//everything is ok, start import..
 				mbolImportServerProjectThreadIsRunning = true;
@@ -1154,15 +1154,15 @@ namespace EVRINO.PSLinkerAddIn
 					return;
 				}
 				thsCreateMultiProjectViewStart = new ThreadStart(CmdCreateMultiProjectViewProcess);
-				thCreateMultiProjectView = new Thread(thsCreateMultiProjectViewStart);
-				thCreateMultiProjectView.IsBackground = true;
-				thCreateMultiProjectView.Name = "CmdCreateMultiProjectViewProcessor";
 				if (mbolCreateMultiProjectViewThreadIsRunning) {
 					ShowErrorMessage(mstrProjectLinkerFriendlyName, AssemblyResource.Manager["RES_ERR_CreateMultiProjectViewThreadIsRunning", new object[] {
 						""
 					}]);
 					return;
 				}
+				thCreateMultiProjectView = new Thread(thsCreateMultiProjectViewStart);
+				thCreateMultiProjectView.IsBackground = true;
+				thCreateMultiProjectView.Name = "CmdCreateMultiProjectViewProcessor";
 				mbolCreateMultiProjectViewThreadIsRunning = true;
 				thCreateMultiProjectView.Start();
 			} catch (Exception exc) {
@@ -1200,15 +1200,15 @@ namespace EVRINO.PSLinkerAddIn
 					return;
 				}
 				thsUpdateMultiProjectViewStart = new ThreadStart(CmdUpdateMultiProjectViewProcess);
-				thUpdateMultiProjectView = new Thread(thsUpdateMultiProjectViewStart);
-				thUpdateMultiProjectView.IsBackground = true;
-				thUpdateMultiProjectView.Name = "CmdUpdateMultiProjectViewProcessor";
 				if (mbolUpdateMultiProjectViewThreadIsRunning) {
 					ShowErrorMessage(mstrProjectLinkerFriendlyName, AssemblyResource.Manager["RES_ERR_UpdateMultiProjectViewThreadIsRunning", new object[] {
 						""
 					}]);
 					return;
 				}
+				thUpdateMultiProjectView = new Thread(thsUpdateMultiProjectViewStart);
+				thUpdateMultiProjectView.IsBackground = true;
+				thUpdateMultiProjectView.Name = "CmdUpdateMultiProjectViewProcessor";
 				mbolUpdateMultiProjectViewThreadIsRunning = true;
 				thUpdateMultiProjectView.Start();
 			} catch (Exception exc) {
@@ -1251,15 +1251,15 @@ namespace EVRINO.PSLinkerAddIn
 
 				// Start Thread
 				thsImportLocalProjectStart = new ThreadStart(CmdImportLocalProjectProcess);
-				thImportLocalProject = new Thread(thsImportLocalProjectStart);
-				thImportLocalProject.IsBackground = true;
-				thImportLocalProject.Name = "CmdImportLocalProjectProcessor";
 				if (mbolImportLocalProjectThreadIsRunning) {
 					ShowErrorMessage(mstrProjectLinkerFriendlyName, AssemblyResource.Manager["RES_ERR_ImportLocalProjectThreadIsRunning", new object[] {
 						""
 					}]);
 					return;
 				}
+				thImportLocalProject = new Thread(thsImportLocalProjectStart);
+				thImportLocalProject.IsBackground = true;
+				thImportLocalProject.Name = "CmdImportLocalProjectProcessor";
 
 				//everything is ok, start import..
 				mbolImportLocalProjectThreadIsRunning = true;
@@ -1322,15 +1322,15 @@ namespace EVRINO.PSLinkerAddIn
 
 				// Start Thread
 				thsSaveProjectStart = new ThreadStart(CmdSaveServerProjectProcess);
-				thSaveProject = new Thread(thsSaveProjectStart);
-				thSaveProject.IsBackground = true;
-				thSaveProject.Name = "CmdSaveServerProjectProcessor";
 				if (mbolSavingThreadIsRunning) {
 					ShowErrorMessage(mstrProjectLinkerFriendlyName, AssemblyResource.Manager["RES_ERR_SaveProjectThreadIsRunning", new object[] {
 						""
 					}]);
 					return;
 				}
+				thSaveProject = new Thread(thsSaveProjectStart);
+				thSaveProject.IsBackground = true;
+				thSaveProject.Name = "CmdSaveServerProjectProcessor";
 				mbolSavingThreadIsRunning = true;
 				thSaveProject.Start();
 			} catch (Exception exc) {
@@ -1362,7 +1362,7 @@ namespace EVRINO.PSLinkerAddIn
 
 
 				//save only, if the project was changed since the last open/save
-				DateTime mmLastUpdated = currentProject.MMLastUpdated;
+				DateTime mmLastUpdated = (currentProject.MMLastSaved > currentProject.MMLastUpdated) ? currentProject.MMLastSaved : currentProject.MMLastUpdated;
 				if (currentProject.ProjectID != -1) {
 					EVRINO.PSLinkerAddIn.Components.ProjectStatusData currentProjectStatus = moProjectPlanManager.GetProjectStatus(currentProject.ProjectID);
 					if (currentProjectStatus.LastModified > mmLastUpdated) {
@@ -1478,15 +1478,15 @@ namespace EVRINO.PSLinkerAddIn
 
 				// Start Thread
 				thsSaveProjectStart = new ThreadStart(CmdSaveLocalProjectProcess);
-				thSaveProject = new Thread(thsSaveProjectStart);
-				thSaveProject.IsBackground = true;
-				thSaveProject.Name = "CmdSaveLocalProjectProcessor";
 				if (mbolSavingThreadIsRunning) {
 					ShowErrorMessage(mstrProjectLinkerFriendlyName, AssemblyResource.Manager["RES_ERR_SaveProjectThreadIsRunning", new object[] {
 						""
 					}]);
 					return;
 				}
+				thSaveProject = new Thread(thsSaveProjectStart);
+				thSaveProject.IsBackground = true;
+				thSaveProject.Name = "CmdSaveLocalProjectProcessor";
 				mbolSavingThreadIsRunning = true;
 				thSaveProject.Start();
 			} catch (Exception exc) {
@@ -1706,7 +1706,7 @@ namespace EVRINO.PSLinkerAddIn
 				} else {
 					//get the project id
 					int projectId = moMMDataManager.GetProjectID(moMMApp.ActiveDocument.Selection.PrimaryTopic);
-					if (projectId == 0) {
+					if (projectId == 0 || projectId == -1) {
 						ShowErrorMessage(mstrProjectLinkerFriendlyName, AssemblyResource.Manager["RES_ERR_NOPROJECTIDFOUND"]);
 						// activate events
 						((MindManager.Event)mhtEvents[EVENT_NAME_OBJECTADDED]).Enabled = true;
@@ -1785,7 +1785,7 @@ namespace EVRINO.PSLinkerAddIn
 				} else {
 					//get the project id
 					int projectId = moMMDataManager.GetProjectID(moMMApp.ActiveDocument.Selection.PrimaryTopic);
-					if (projectId == 0) {
+					if (projectId == 0 || projectId == -1) {
 						ShowErrorMessage(mstrProjectLinkerFriendlyName, AssemblyResource.Manager["RES_ERR_NOPROJECTIDFOUND"]);
 						// activate events
 						((MindManager.Event)mhtEvents[EVENT_NAME_OBJECTADDED]).Enabled = true;
@@ -1882,15 +1882,15 @@ namespace EVRINO.PSLinkerAddIn
 
 				//set the calulations from server start thread
 				thsRecalcProjectStart = new ThreadStart(CmdRecalcProjectProcess);
-				thRecalcProject = new Thread(thsRecalcProjectStart);
-				thRecalcProject.IsBackground = true;
-				thRecalcProject.Name = "CmdRecalcProjectProcessor";
 				if (mbolRecalcProjectThreadIsRunning) {
 					ShowErrorMessage(mstrProjectLinkerFriendlyName, AssemblyResource.Manager["RES_ERR_RecalcProjectThreadIsRunning", new object[] {
 						""
 					}]);
 					return;
 				}
+				thRecalcProject = new Thread(thsRecalcProjectStart);
+				thRecalcProject.IsBackground = true;
+				thRecalcProject.Name = "CmdRecalcProjectProcessor";
 
 				//everything is ok, start recalc..
 				mbolRecalcProjectThreadIsRunning = true;
@@ -2793,14 +2793,14 @@ namespace EVRINO.PSLinkerAddIn
 			try {
 
 				thsReadResourcePoolStart = new ThreadStart(RefreshResourcePoolCacheProcess);
-				thReadResourcePool = new Thread(thsReadResourcePoolStart);
-				thReadResourcePool.IsBackground = true;
-				thReadResourcePool.Name = "RefreshResourcePoolCacheProcess";
 				//check for another running process
 				if (mbolReadResourcePoolThreadIsRunning) {
 					ShowErrorMessage(mstrProjectLinkerFriendlyName, AssemblyResource.Manager["RES_ERR_RefreshResourcePoolCacheThreadIsRunning"]);
 					return;
 				}
+				thReadResourcePool = new Thread(thsReadResourcePoolStart);
+				thReadResourcePool.IsBackground = true;
+				thReadResourcePool.Name = "RefreshResourcePoolCacheProcess";
 				//start shedule thread
 				mbolReadResourcePoolThreadIsRunning = true;
 				thReadResourcePool.Start();

@@ -36,6 +36,16 @@ namespace ProjectServerStandIn
 				Append(reply, r, "ProjectID", "WPROJID", "ProjectName", "ProjectFileName", "StartDate", "FinishDate", "Author",
 					"MinutesPerDay", "DaysPerMonth", "MinutesPerWeek", "DurationFormat", "WorkFormat", "ProjectLastSaved");
 			}
+			// the project's summary: its top-level tasks rolled up, % complete weighted by duration
+			using (NpgsqlDataReader r = Command(
+				"SELECT coalesce(sum(task_dur), 0)::int, coalesce(sum(task_base_dur), 0)::int, coalesce(sum(task_work), 0), " +
+				"coalesce(sum(task_base_work), 0), coalesce(sum(task_cost), 0), coalesce(sum(task_base_cost), 0), " +
+				"coalesce(sum(task_pct_comp * task_dur) / nullif(sum(task_dur), 0), 0)::int FROM msp_tasks " +
+				"WHERE proj_id = @p AND task_outline_level = 1", "p", projectID).ExecuteReader())
+			{
+				r.Read();
+				Append(reply, r, "Duration", "BaseDur", "Work", "BaseWork", "Cost", "BaseCost", "PercentComplete");
+			}
 			reply.Append("<Tasks>");
 			List<KeyValuePair<int, string>> tasks = new List<KeyValuePair<int, string>>();
 			using (NpgsqlDataReader r = Command(

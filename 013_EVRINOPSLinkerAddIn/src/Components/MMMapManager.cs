@@ -1059,7 +1059,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 						intTempProjectID = oTempProject.ProjectID;
 						strTempProjectName = oTempProject.ProjectName;
 						strTempLocalProjectFilename = oTempProject.ProjectFileName;
-						dtmMMLastUpdated = oTempProject.MMLastUpdated;
+						dtmMMLastUpdated = (oTempProject.MMLastSaved > oTempProject.MMLastUpdated) ? oTempProject.MMLastSaved : oTempProject.MMLastUpdated;
 
 						strTempProjectType = moMMDataManager.GetAttribute(oTopic, "PROJECTTYPE");
 						if (strTempProjectType.Equals("LOCAL")) 
