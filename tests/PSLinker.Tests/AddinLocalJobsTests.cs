@@ -24,23 +24,26 @@ namespace PSLinker.Tests
 	internal sealed class FileDialogAnswerer : IDisposable
 	{
 		public int Count;
-		private readonly System.Windows.Forms.Timer moTimer = new System.Windows.Forms.Timer();
+		private readonly System.Threading.Timer moTimer;
 
+		/// <summary>Looks from a thread of its own and answers on the dialog's thread (as MessageBoxCloser).</summary>
 		public FileDialogAnswerer(string strFileName)
 		{
-			moTimer.Interval = 100;
-			moTimer.Tick += delegate {
-				foreach (Form oForm in Application.OpenForms.Cast<Form>().ToList()) {
+			moTimer = new System.Threading.Timer(delegate {
+				if (!Monitor.TryEnter(this)) return;
+				foreach (Form oForm in MessageBoxCloser.OpenForms()) {
 					FieldInfo oOwner = oForm.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
 					FileDialog oDialog = oOwner == null ? null : oOwner.GetValue(oForm) as FileDialog;
 					if (oDialog == null || !oForm.Visible) continue;
 					Count++;
-					if (strFileName != null) ((ComboBox)Private(oDialog, "fileNameComboBox")).Text = strFileName;
-					typeof(FileDialog).GetMethod(strFileName != null ? "OnClickOpenSaveButton" : "OnClickCancelButton", BindingFlags.Instance | BindingFlags.NonPublic)
-						.Invoke(oDialog, new object[] { null, EventArgs.Empty });
+					oForm.Invoke((MethodInvoker)delegate {
+						if (strFileName != null) ((ComboBox)Private(oDialog, "fileNameComboBox")).Text = strFileName;
+						typeof(FileDialog).GetMethod(strFileName != null ? "OnClickOpenSaveButton" : "OnClickCancelButton", BindingFlags.Instance | BindingFlags.NonPublic)
+							.Invoke(oDialog, new object[] { null, EventArgs.Empty });
+					});
 				}
-			};
-			moTimer.Start();
+				Monitor.Exit(this);
+			}, null, 100, 100);
 		}
 
 		private static object Private(object oObject, string strName)
@@ -50,7 +53,10 @@ namespace PSLinker.Tests
 
 		public void Dispose()
 		{
-			moTimer.Dispose();
+			using (ManualResetEvent oDone = new ManualResetEvent(false)) {
+				moTimer.Dispose(oDone);
+				oDone.WaitOne();
+			}
 		}
 	}
 
@@ -79,7 +85,6 @@ namespace PSLinker.Tests
 		internal static void WaitWhile(PSLinkerComponent oComponent, string strFlag)
 		{
 			for (int i = 0; i < 1200 && AddinTestHost.Field<bool>(oComponent, strFlag); i++) {
-				Application.DoEvents();
 				Thread.Sleep(25);
 			}
 			Assert.False(AddinTestHost.Field<bool>(oComponent, strFlag), strFlag);

@@ -81,22 +81,11 @@ namespace PSLinker.Tests
 		private T WaitForForm<T>() where T : Form
 		{
 			for (int i = 0; i < 400; i++) {
-				T oForm = OpenForms().OfType<T>().FirstOrDefault(f => f.Visible);
+				T oForm = MessageBoxCloser.OpenForms().OfType<T>().FirstOrDefault(f => f.Visible);
 				if (oForm != null) return oForm;
 				Thread.Sleep(25);
 			}
 			throw new TimeoutException(typeof(T).Name);
-		}
-
-		/// <summary>The forms shown on any thread.</summary>
-		internal static Form[] OpenForms()
-		{
-			while (true) {
-				try {
-					return Application.OpenForms.Cast<Form>().ToArray();
-				} catch (InvalidOperationException) {
-				}
-			}
 		}
 
 		/// <summary>The user works with a form on its own thread (oAction), e.g. presses a button.</summary>
@@ -183,9 +172,9 @@ namespace PSLinker.Tests
 		{
 			Start();
 			Topic oProject = MakeProjectMap("Save " + Guid.NewGuid().ToString("N"));
-			using (MessageBoxAnswerer oBoxes = new MessageBoxAnswerer(DialogResult.Yes)) {
+			using (MessageBoxCloser oBoxes = new MessageBoxCloser(DialogResult.Yes)) {
 				int intID = SaveToServer(oProject);
-				Assert.Empty(oBoxes.Texts);
+				Assert.Empty(oBoxes.Messages);
 				Assert.True(intID > 0);
 			}
 			Topic[] aTasks = oProject.AllSubTopics.Cast<Topic>().ToArray();
@@ -222,7 +211,7 @@ namespace PSLinker.Tests
 			moApp.NewDocument("Imported");
 			moApp.SelectTopic(moApp.ActiveDocument.CentralTopic);
 
-			using (MessageBoxAnswerer oBoxes = new MessageBoxAnswerer(DialogResult.OK)) {
+			using (MessageBoxCloser oBoxes = new MessageBoxCloser()) {
 				Assert.True(moApp.InvokeCommand("CmdImportServerProject"));
 				// a second click while the import runs is refused and leaves the running job as it is
 				WaitForForm<ProjectServerImportForm>();
@@ -231,7 +220,7 @@ namespace PSLinker.Tests
 				Assert.Same(oRunning, AddinTestHost.Field<Thread>(moComponent, "thImportServerProject"));
 				ChooseInImportForm(intID);
 				WaitWhile("mbolImportServerProjectThreadIsRunning");
-				Assert.Equal(string.Format(AddinTestHost.Res("RES_ERR_ImportServerProjectThreadIsRunning"), ""), oBoxes.Texts.Single());
+				Assert.Equal(string.Format(AddinTestHost.Res("RES_ERR_ImportServerProjectThreadIsRunning"), ""), oBoxes.Messages.Single());
 			}
 
 			Topic oProject = moApp.ActiveDocument.CentralTopic.AllSubTopics.Cast<Topic>().Single();
@@ -256,11 +245,11 @@ namespace PSLinker.Tests
 				+ "UPDATE msp_projects SET proj_checkedout = 1, proj_checkoutby = (SELECT wres_id FROM o) WHERE proj_id = @p2", strOther, Guid.NewGuid(), intID);
 			moApp.NewDocument("Refused");
 
-			using (MessageBoxAnswerer oBoxes = new MessageBoxAnswerer(DialogResult.OK)) {
+			using (MessageBoxCloser oBoxes = new MessageBoxCloser()) {
 				moApp.InsertMapPart(AddinTestHost.Res("RES_SMP_PROJECTLISTNAME"), moApp.ActiveDocument.CentralTopic);
 				ChooseInImportForm(intID);
 				WaitWhile("mbolImportServerProjectThreadIsRunning");
-				Assert.Equal(string.Format(AddinTestHost.Res("RES_ERR_IMPORTPROJECT_PROJECTISCHECKEDOUT"), strOther), oBoxes.Texts.Single());
+				Assert.Equal(string.Format(AddinTestHost.Res("RES_ERR_IMPORTPROJECT_PROJECTISCHECKEDOUT"), strOther), oBoxes.Messages.Single());
 			}
 			Assert.Equal(0, moApp.ActiveDocument.CentralTopic.AllSubTopics.Count);
 		}
@@ -272,16 +261,16 @@ namespace PSLinker.Tests
 			string strName = "Changed " + Guid.NewGuid().ToString("N");
 			Topic oProject = MakeProjectMap(strName);
 			int intID = SaveToServer(oProject);
-			using (MessageBoxAnswerer oBoxes = new MessageBoxAnswerer(DialogResult.Yes)) {
+			using (MessageBoxCloser oBoxes = new MessageBoxCloser(DialogResult.Yes)) {
 				SaveToServer(oProject);
-				Assert.Empty(oBoxes.Texts);
+				Assert.Empty(oBoxes.Messages);
 
 				Sql("UPDATE msp_projects SET proj_last_saved = now() + interval '1 hour' WHERE proj_id = @p0", intID);
 				Sql("UPDATE msp_tasks SET task_name = 'server' WHERE proj_id = @p0", intID);
 				SaveToServer(oProject);
 				string strQuestion = AddinTestHost.Res("RES_INFO_PROJECTFILECHANGED");
-				Assert.StartsWith(strName, oBoxes.Texts.Single());
-				Assert.Contains(strQuestion.Substring(3, strQuestion.IndexOf("{1}") - 3), oBoxes.Texts[0]);
+				Assert.StartsWith(strName, oBoxes.Messages.Single());
+				Assert.Contains(strQuestion.Substring(3, strQuestion.IndexOf("{1}") - 3), oBoxes.Messages[0]);
 			}
 			Assert.All(new Prj2003PDSManager().ExecuteGetProjectRequest(intID).Tasks.Cast<Task>(), t => Assert.Equal("server", t.Name));
 		}
@@ -296,10 +285,10 @@ namespace PSLinker.Tests
 			Sql("UPDATE msp_tasks SET task_name = 'A2' WHERE proj_id = @p0 AND task_name = 'A'", intID);
 
 			moApp.SelectTopic(oProject);
-			using (MessageBoxAnswerer oBoxes = new MessageBoxAnswerer(DialogResult.OK)) {
+			using (MessageBoxCloser oBoxes = new MessageBoxCloser()) {
 				Assert.True(moApp.InvokeCommand("CmdSyncProject"));
 				WaitWhile("mbolSyncProjectThreadIsRunning");
-				Assert.Empty(oBoxes.Texts);
+				Assert.Empty(oBoxes.Messages);
 			}
 			Assert.Same(oProject, moApp.ActiveDocument.CentralTopic.AllSubTopics.Cast<Topic>().Single());
 			Assert.Equal(new[] { "A2", "B" }, oProject.AllSubTopics.Cast<Topic>().Select(t => t.Text));
@@ -313,22 +302,22 @@ namespace PSLinker.Tests
 			Topic oProject = MakeProjectMap("Checkout " + Guid.NewGuid().ToString("N"));
 			int intID = SaveToServer(oProject);
 			ProjectPlanManager oPlans = new ProjectPlanManager();
-			using (MessageBoxAnswerer oBoxes = new MessageBoxAnswerer(DialogResult.OK)) {
+			using (MessageBoxCloser oBoxes = new MessageBoxCloser()) {
 				moApp.SelectTopic(oProject);
 				Assert.True(moApp.InvokeCommand("CmdCheckoutProject"));
 				Assert.True(oPlans.GetProjectStatus(intID).ProjectCheckedout);
 				Assert.True(moApp.InvokeCommand("CmdCheckinProject"));
 				Assert.False(oPlans.GetProjectStatus(intID).ProjectCheckedout);
-				Assert.Equal(new[] { AddinTestHost.Res("RES_INFO_PROJECT_CHECKEDOUT"), AddinTestHost.Res("RES_INFO_PROJECT_CHECKEDIN") }, oBoxes.Texts);
+				Assert.Equal(new[] { AddinTestHost.Res("RES_INFO_PROJECT_CHECKEDOUT"), AddinTestHost.Res("RES_INFO_PROJECT_CHECKEDIN") }, oBoxes.Messages);
 
-				oBoxes.Texts.Clear();
+				oBoxes.Messages.Clear();
 				moApp.SelectTopic(moApp.ActiveDocument.CentralTopic);
 				Assert.True(moApp.InvokeCommand("CmdAddServerProject"));
 				moApp.SelectTopic(moApp.ActiveDocument.CentralTopic.AllSubTopics.Cast<Topic>().Last());
 				AddinTestHost.Field<ProjectPropertiesForm>(moComponent, "moFrmProjectProperties").Presenter.Save();
 				Assert.True(moApp.InvokeCommand("CmdCheckoutProject"));
 				Assert.True(moApp.InvokeCommand("CmdCheckinProject"));
-				Assert.Equal(new[] { AddinTestHost.Res("RES_ERR_NOPROJECTIDFOUND"), AddinTestHost.Res("RES_ERR_NOPROJECTIDFOUND") }, oBoxes.Texts);
+				Assert.Equal(new[] { AddinTestHost.Res("RES_ERR_NOPROJECTIDFOUND"), AddinTestHost.Res("RES_ERR_NOPROJECTIDFOUND") }, oBoxes.Messages);
 			}
 		}
 
@@ -341,7 +330,7 @@ namespace PSLinker.Tests
 			moApp.NewDocument("Overview");
 			moApp.SelectTopic(moApp.ActiveDocument.CentralTopic);
 
-			using (MessageBoxAnswerer oBoxes = new MessageBoxAnswerer(DialogResult.OK)) {
+			using (MessageBoxCloser oBoxes = new MessageBoxCloser()) {
 				Assert.True(moApp.InvokeCommand("CmdCreateMultiProjectView"));
 				ProjectServerMultiProjectImportForm oForm = WaitForForm<ProjectServerMultiProjectImportForm>();
 				OnForm(oForm, delegate {
@@ -350,7 +339,7 @@ namespace PSLinker.Tests
 				});
 				Press(oForm, "butOpen");
 				WaitWhile("mbolCreateMultiProjectViewThreadIsRunning");
-				Assert.True(oBoxes.Texts.Count == 0, string.Join("|", oBoxes.Texts));
+				Assert.True(oBoxes.Messages.Count == 0, string.Join("|", oBoxes.Messages));
 			}
 
 			MapTopic[] aViews = moApp.ActiveDocument.CentralTopic.AllSubTopics.Cast<MapTopic>().ToArray();
@@ -426,9 +415,9 @@ namespace PSLinker.Tests
 			((MapDocument)moApp.ActiveDocument).SaveAs(strFile);
 			Sql("UPDATE msp_projects SET proj_last_saved = now() + interval '1 hour' WHERE proj_id = @p0", intID);
 
-			using (MessageBoxAnswerer oBoxes = new MessageBoxAnswerer(DialogResult.OK)) {
+			using (MessageBoxCloser oBoxes = new MessageBoxCloser()) {
 				MapDocument oOpened = moApp.OpenDocument(strFile);
-				string strList = oBoxes.Texts.Single();
+				string strList = oBoxes.Messages.Single();
 				Assert.StartsWith(AddinTestHost.Res("RES_LABEL_UPDATECHECKHEADER"), strList);
 				Assert.Single(strList.Split('\n'), l => l.StartsWith(strName));
 				MapTopic[] aProjects = oOpened.CentralTopic.AllSubTopics.Cast<MapTopic>().ToArray();
@@ -442,7 +431,7 @@ namespace PSLinker.Tests
 			Start();
 			TextBox txtUrl = AddinTestHost.Field<Options01Form>(moComponent, "moFrmOptions01").txtProjectServerURL;
 			Form oOptions = AddinTestHost.Field<Options01Form>(moComponent, "moFrmOptions01");
-			using (MessageBoxAnswerer oBoxes = new MessageBoxAnswerer(DialogResult.OK)) {
+			using (MessageBoxCloser oBoxes = new MessageBoxCloser()) {
 				moApp.ShowOptionsDialog(delegate {
 					string strUrl = txtUrl.Text;
 					typeof(Options01Form).GetMethod("butTestConnection_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oOptions, new object[] { null, EventArgs.Empty });
@@ -450,38 +439,8 @@ namespace PSLinker.Tests
 					typeof(Options01Form).GetMethod("butTestConnection_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oOptions, new object[] { null, EventArgs.Empty });
 					txtUrl.Text = strUrl;
 				});
-				Assert.Equal(AddinTestHost.Res("RES_ERR_ExecuteIsProjectserverAlive_SUCCESS"), oBoxes.Texts[0]);
-				Assert.StartsWith(AddinTestHost.Res("RES_ERR_ExecuteIsProjectserverAlive_FAILURE") + "\n", oBoxes.Texts[1]);
-			}
-		}
-	}
-
-	/// <summary>Answers the message boxes shown while it lives and keeps their texts. It looks from a thread
-	/// of its own and answers on the box's thread, so that no two threads draw at once (libgdiplus is not
-	/// safe for that).</summary>
-	internal sealed class MessageBoxAnswerer : IDisposable
-	{
-		public readonly List<string> Texts = new List<string>();
-		private readonly HashSet<Form> moAnswered = new HashSet<Form>();
-		private readonly System.Threading.Timer moTimer;
-
-		public MessageBoxAnswerer(DialogResult enmAnswer)
-		{
-			moTimer = new System.Threading.Timer(delegate {
-				if (!Monitor.TryEnter(moAnswered)) return;
-				foreach (Form oForm in AddinServerJobsTests.OpenForms().Where(f => f.GetType().FullName.Contains("MessageBox") && f.Visible && moAnswered.Add(f))) {
-					lock (Texts) Texts.Add((string)oForm.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oForm));
-					oForm.Invoke((MethodInvoker)delegate { oForm.DialogResult = enmAnswer; });
-				}
-				Monitor.Exit(moAnswered);
-			}, null, 100, 100);
-		}
-
-		public void Dispose()
-		{
-			using (ManualResetEvent oDone = new ManualResetEvent(false)) {
-				moTimer.Dispose(oDone);
-				oDone.WaitOne();
+				Assert.Equal(AddinTestHost.Res("RES_ERR_ExecuteIsProjectserverAlive_SUCCESS"), oBoxes.Messages[0]);
+				Assert.StartsWith(AddinTestHost.Res("RES_ERR_ExecuteIsProjectserverAlive_FAILURE") + "\n", oBoxes.Messages[1]);
 			}
 		}
 	}

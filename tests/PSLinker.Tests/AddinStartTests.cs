@@ -69,34 +69,56 @@ namespace PSLinker.Tests
 		}
 	}
 
-	/// <summary>Closes the message boxes shown while it lives (on this thread's message loop) and keeps their titles.</summary>
+	/// <summary>Answers the message boxes shown while it lives (OK unless told otherwise) and keeps their titles
+	/// and texts. It looks from a thread of its own and answers on the box's thread, so that no two threads
+	/// draw at once (libgdiplus is not safe for that).</summary>
 	internal sealed class MessageBoxCloser : IDisposable
 	{
 		public readonly List<string> Texts = new List<string>();
 		/// <summary>The texts of the message boxes (Mono's MessageBoxForm keeps it in msgbox_text).</summary>
 		public readonly List<string> Messages = new List<string>();
-		private readonly Timer moTimer = new Timer();
+		private readonly HashSet<Form> moAnswered = new HashSet<Form>();
+		private readonly System.Threading.Timer moTimer;
 
-		public MessageBoxCloser()
+		public MessageBoxCloser() : this(DialogResult.OK)
 		{
-			moTimer.Interval = 100;
-			moTimer.Tick += delegate {
-				List<Form> lstForms = new List<Form>();
-				foreach (Form oForm in Application.OpenForms) lstForms.Add(oForm);
-				foreach (Form oForm in lstForms) {
-					if (oForm.GetType().FullName.Contains("MessageBox")) {
+		}
+
+		public MessageBoxCloser(DialogResult enmAnswer)
+		{
+			moTimer = new System.Threading.Timer(delegate {
+				if (!System.Threading.Monitor.TryEnter(moAnswered)) return;
+				foreach (Form oForm in OpenForms()) {
+					if (!oForm.GetType().FullName.Contains("MessageBox") || !oForm.Visible || !moAnswered.Add(oForm)) continue;
+					lock (Messages) {
 						Texts.Add(oForm.Text);
 						Messages.Add((string)oForm.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oForm));
-						oForm.Close();
 					}
+					oForm.Invoke((MethodInvoker)delegate { oForm.DialogResult = enmAnswer; });
 				}
-			};
-			moTimer.Start();
+				System.Threading.Monitor.Exit(moAnswered);
+			}, null, 100, 100);
+		}
+
+		/// <summary>The open forms, read while other threads may open or close theirs.</summary>
+		internal static Form[] OpenForms()
+		{
+			while (true) {
+				try {
+					Form[] oForms = new Form[Application.OpenForms.Count];
+					((System.Collections.ICollection)Application.OpenForms).CopyTo(oForms, 0);
+					return oForms;
+				} catch (Exception) {
+				}
+			}
 		}
 
 		public void Dispose()
 		{
-			moTimer.Dispose();
+			using (System.Threading.ManualResetEvent oDone = new System.Threading.ManualResetEvent(false)) {
+				moTimer.Dispose(oDone);
+				oDone.WaitOne();
+			}
 		}
 	}
 
