@@ -110,38 +110,7 @@ namespace PSLinker.Tests
 		/// <summary>A local project topic below the central topic with tasks A and B, B after A.</summary>
 		private Topic MakeProjectMap(string strName)
 		{
-			moApp.SelectTopic(moApp.ActiveDocument.CentralTopic);
-			Assert.True(moApp.InvokeCommand("CmdAddLocalProject"));
-			Topic oProject = moApp.ActiveDocument.CentralTopic.AllSubTopics.Cast<Topic>().Last();
-			Project oModel = new Project();
-			moData.GetProjectData(oProject, ref oModel);
-			oModel.ProjectName = strName;
-			moData.SetProjectData(oProject, oModel);
-			Topic oA = AddTask(oProject, "A"), oB = AddTask(oProject, "B");
-			TaskAdapter oTaskB = new TaskAdapter();
-			moData.GetTaskData(oB, ref oTaskB);
-			PredecessorLink oLink = new PredecessorLink();
-			oLink.LinkUID = -1;
-			oLink.PredPSLinkerGUID = moData.GetPSLinkerGUID(oA);
-			oLink.SuccPSLinkerGUID = oTaskB.PSLinkerGUID;
-			oLink.Type = 1;
-			oLink.LinkLagFormat = 7;
-			oTaskB.AddPredecessorLink(oLink);
-			moData.SetTaskData(oB, oTaskB);
-			return oProject;
-		}
-
-		private Topic AddTask(Topic oProject, string strName)
-		{
-			moApp.SelectTopic(oProject);
-			Assert.True(moApp.InvokeCommand("CmdAddTask"));
-			Topic oTopic = oProject.AllSubTopics.Cast<Topic>().Last();
-			TaskAdapter oTask = new TaskAdapter();
-			moData.GetTaskData(oTopic, ref oTask);
-			oTask.Name = strName;
-			oTask.StartDate = DateTime.Today.AddHours(8);
-			moData.SetTaskData(oTopic, oTask);
-			return oTopic;
+			return AddinTestHost.MakeProjectMap(moApp, "CmdAddLocalProject", strName);
 		}
 
 		/// <summary>Runs a command on the project topic; the file dialog gets strFileName; returns the messages shown.</summary>

@@ -124,39 +124,9 @@ namespace PSLinker.Tests
 		/// <summary>A server project topic below the central topic with tasks A and B, B after A.</summary>
 		private Topic MakeProjectMap(string strName)
 		{
-			moApp.SelectTopic(moApp.ActiveDocument.CentralTopic);
-			Assert.True(moApp.InvokeCommand("CmdAddServerProject"));
-			Topic oProject = moApp.ActiveDocument.CentralTopic.AllSubTopics.Cast<Topic>().Last();
-			Project oModel = new Project();
-			moData.GetProjectData(oProject, ref oModel);
-			oModel.ProjectName = strName;
-			moData.SetProjectData(oProject, oModel);
-			Topic oA = AddTask(oProject, "A"), oB = AddTask(oProject, "B");
-			TaskAdapter oTaskB = new TaskAdapter();
-			moData.GetTaskData(oB, ref oTaskB);
-			PredecessorLink oLink = new PredecessorLink();
-			oLink.LinkUID = -1;
-			oLink.PredPSLinkerGUID = moData.GetPSLinkerGUID(oA);
-			oLink.SuccPSLinkerGUID = oTaskB.PSLinkerGUID;
-			oLink.Type = 1;
-			oLink.LinkLagFormat = 7;
-			oTaskB.AddPredecessorLink(oLink);
-			moData.SetTaskData(oB, oTaskB);
+			Topic oProject = AddinTestHost.MakeProjectMap(moApp, "CmdAddServerProject", strName);
 			moApp.SelectTopic(oProject);
 			return oProject;
-		}
-
-		private Topic AddTask(Topic oProject, string strName)
-		{
-			moApp.SelectTopic(oProject);
-			Assert.True(moApp.InvokeCommand("CmdAddTask"));
-			Topic oTopic = oProject.AllSubTopics.Cast<Topic>().Last();
-			TaskAdapter oTask = new TaskAdapter();
-			moData.GetTaskData(oTopic, ref oTask);
-			oTask.Name = strName;
-			oTask.StartDate = DateTime.Today.AddHours(8);
-			moData.SetTaskData(oTopic, oTask);
-			return oTopic;
 		}
 
 		private int SaveToServer(Topic oProject)

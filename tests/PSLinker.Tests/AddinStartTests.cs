@@ -3,16 +3,21 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using System.Xml;
+using EVRINO.PSLinker2003.ProjectDataModel;
 using EVRINO.PSLinkerAddIn;
+using EVRINO.PSLinkerAddIn.Adapter;
+using EVRINO.PSLinkerAddIn.Components;
 using EVRINO.PSLinkerAddIn.Configuration;
 using MindManager.StandIn;
 using Microsoft.Win32;
 using Xunit;
+using Topic = MindManager.Topic;
 
 namespace PSLinker.Tests
 {
@@ -66,6 +71,45 @@ namespace PSLinker.Tests
 		internal static T Field<T>(object oObject, string strName)
 		{
 			return (T)oObject.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oObject);
+		}
+
+		/// <summary>A project topic (made by strCommand) below the central topic with tasks A and B, B after A.</summary>
+		internal static Topic MakeProjectMap(StandInApplication oApp, string strCommand, string strName)
+		{
+			MMCustomDataManager oData = new MMCustomDataManager();
+			oApp.SelectTopic(oApp.ActiveDocument.CentralTopic);
+			Assert.True(oApp.InvokeCommand(strCommand));
+			Topic oProject = oApp.ActiveDocument.CentralTopic.AllSubTopics.Cast<Topic>().Last();
+			Project oModel = new Project();
+			oData.GetProjectData(oProject, ref oModel);
+			oModel.ProjectName = strName;
+			oData.SetProjectData(oProject, oModel);
+			Topic oA = AddTask(oApp, oProject, "A"), oB = AddTask(oApp, oProject, "B");
+			TaskAdapter oTaskB = new TaskAdapter();
+			oData.GetTaskData(oB, ref oTaskB);
+			PredecessorLink oLink = new PredecessorLink();
+			oLink.LinkUID = -1;
+			oLink.PredPSLinkerGUID = oData.GetPSLinkerGUID(oA);
+			oLink.SuccPSLinkerGUID = oTaskB.PSLinkerGUID;
+			oLink.Type = 1;
+			oLink.LinkLagFormat = 7;
+			oTaskB.AddPredecessorLink(oLink);
+			oData.SetTaskData(oB, oTaskB);
+			return oProject;
+		}
+
+		internal static Topic AddTask(StandInApplication oApp, Topic oProject, string strName)
+		{
+			MMCustomDataManager oData = new MMCustomDataManager();
+			oApp.SelectTopic(oProject);
+			Assert.True(oApp.InvokeCommand("CmdAddTask"));
+			Topic oTopic = oProject.AllSubTopics.Cast<Topic>().Last();
+			TaskAdapter oTask = new TaskAdapter();
+			oData.GetTaskData(oTopic, ref oTask);
+			oTask.Name = strName;
+			oTask.StartDate = DateTime.Today.AddHours(8);
+			oData.SetTaskData(oTopic, oTask);
+			return oTopic;
 		}
 	}
 
