@@ -1539,7 +1539,7 @@ namespace EVRINO.PSLinkerAddIn
 				} else {
 					// Check project status
 					result = currentProject.ProjectFileName;
-					DateTime mmLastUpdated = currentProject.MMLastUpdated;
+					DateTime mmLastUpdated = (currentProject.MMLastSaved > currentProject.MMLastUpdated) ? currentProject.MMLastSaved : currentProject.MMLastUpdated;
 					DateTime mmLastOpenedLocal = moProjectPlanManager.GetDateLocalProjectLastUpdated(result);
 					if (mmLastOpenedLocal > mmLastUpdated) {
 						if (ShowYesNoDialog(mstrProjectLinkerFriendlyName, AssemblyResource.Manager["RES_INFO_PROJECTFILECHANGED", new object[] {

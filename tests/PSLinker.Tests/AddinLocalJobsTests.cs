@@ -299,6 +299,9 @@ namespace PSLinker.Tests
 			Assert.Equal(new[] { "A1", "B" }, oFile.Tasks.Cast<Task>().Select(t => t.Name).ToArray());
 			// updated, not made anew: what only the file holds stays
 			Assert.Equal("kept", OpenInClient(strFile).ActiveProject.Tasks[2].Text1);
+			// a file not changed since the map's last save: saved without asking
+			File.SetLastWriteTime(strFile, DateTime.Now.AddMinutes(-1));
+			Assert.Empty(RunOnProject(oProject, "CmdSaveLocalProject", "mbolSavingThreadIsRunning"));
 		}
 	}
 
