@@ -79,8 +79,8 @@ namespace PSLinker.Tests
 		[Fact]
 		public void ReportsAMissingFile()
 		{
-			Assert.StartsWith("Configuration file not found", IsolatedConfiguration.Create("/nonexistent-pslinker/none.xml").Error()
-				.Replace("Configuration file xml error", "Configuration file not found"));
+			// Mono reports a missing folder as DirectoryNotFoundException, which 002 files under its XML errors
+			Assert.Matches("^Configuration file (not found|xml error)", IsolatedConfiguration.Create("/nonexistent-pslinker/none.xml").Error());
 			Assert.StartsWith("Configuration file not found", IsolatedConfiguration.Create(Path.Combine(Path.GetTempPath(), "none.xml")).Error());
 		}
 
@@ -170,7 +170,7 @@ namespace PSLinker.Tests
 			Assert.Equal("Task 2", copy.Name);
 			Assert.Equal("note 2", copy.TaskNote);
 			Assert.True(copy.IsMilestone);
-			PredecessorLink link = (PredecessorLink)copy.PredecessorLinks.GetEnumerator().Current2();
+			PredecessorLink link = (PredecessorLink)copy.PredecessorLinks.GetEnumerator().FirstItem();
 			Assert.True(link.IsCrossProject);
 			Assert.Equal(480, link.LinkLag);
 
@@ -222,7 +222,7 @@ namespace PSLinker.Tests
 			Assert.Equal(2, project.Tasks.Count);
 			Assert.True(project.GetTask(2).IsMilestone);
 			Assert.False(project.GetTask(1).IsMilestone);
-			PredecessorLink link = (PredecessorLink)project.GetTask(2).PredecessorLinks.GetEnumerator().Current2();
+			PredecessorLink link = (PredecessorLink)project.GetTask(2).PredecessorLinks.GetEnumerator().FirstItem();
 			Assert.Equal(1, link.Type);
 			Assert.True(link.IsCrossProject);
 			Assert.Equal(1, link.PredecessorUID);
@@ -266,7 +266,7 @@ namespace PSLinker.Tests
 
 			Assert.Equal("Plan.Published", project.ProjectName);
 			Assert.True(project.GetTask(20).IsMilestone);
-			PredecessorLink link = (PredecessorLink)project.GetTask(20).PredecessorLinks.GetEnumerator().Current2();
+			PredecessorLink link = (PredecessorLink)project.GetTask(20).PredecessorLinks.GetEnumerator().FirstItem();
 			Assert.Equal(project.GetTask(10).PSLinkerGUID, link.PredPSLinkerGUID);
 			Assignment assignment = project.GetTask(10).GetAssignment(8);
 			Assert.Equal(101, assignment.ResourceEUID);
@@ -277,7 +277,7 @@ namespace PSLinker.Tests
 
 	internal static class EnumeratorExtensions
 	{
-		public static object Current2(this System.Collections.IEnumerator e)
+		public static object FirstItem(this System.Collections.IEnumerator e)
 		{
 			Assert.True(e.MoveNext());
 			return e.Current;
