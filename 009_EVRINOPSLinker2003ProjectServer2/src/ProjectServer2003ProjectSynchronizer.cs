@@ -53,7 +53,7 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 
 		public override bool IsValidProjectInstallation()
 		{
-			XmlNode oVersion = Send("<Request><PDSInfo/></Request>").SelectSingleNode("Reply/PDSInfo/PDSVersion");
+			XmlNode oVersion = SendRequest("<Request><PDSInfo/></Request>").SelectSingleNode("Reply/PDSInfo/PDSVersion");
 			return oVersion != null && oVersion.InnerText.StartsWith(PDS_VERSION_2003);
 		}
 
@@ -61,7 +61,7 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 		{
 			try
 			{
-				Send("<Request><PDSInfo/></Request>");
+				SendRequest("<Request><PDSInfo/></Request>");
 				return true;
 			}
 			catch (Exception)
@@ -72,20 +72,20 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 
 		public override bool ExistsProject(int intProjectID)
 		{
-			XmlDocument oReply = Send("<Request><ProjectsStatus><ProjectID>" + intProjectID + "</ProjectID></ProjectsStatus></Request>",
+			XmlDocument oReply = SendRequest("<Request><ProjectsStatus><ProjectID>" + intProjectID + "</ProjectID></ProjectsStatus></Request>",
 				PDS_STATUS_PROJECT_NOT_FOUND);
 			return oReply.SelectSingleNode("Reply/ProjectsStatus/Project[ProjectID='" + intProjectID + "']") != null;
 		}
 
 		public override bool CheckoutProject(int intProjectID)
 		{
-			Send("<Request><ProjectsCheckout><Project><ProjectID>" + intProjectID + "</ProjectID></Project></ProjectsCheckout></Request>");
+			SendRequest("<Request><ProjectsCheckout><Project><ProjectID>" + intProjectID + "</ProjectID></Project></ProjectsCheckout></Request>");
 			return true;
 		}
 
 		public override bool CheckinProject(int intProjectID)
 		{
-			Send("<Request><ProjectsCheckin><Project><ProjectID>" + intProjectID + "</ProjectID></Project></ProjectsCheckin></Request>");
+			SendRequest("<Request><ProjectsCheckin><Project><ProjectID>" + intProjectID + "</ProjectID></Project></ProjectsCheckin></Request>");
 			return true;
 		}
 
@@ -99,7 +99,7 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 		/// </summary>
 		public override string GetProjectXML(int intProjectID)
 		{
-			return Send("<Request><ProjectData><ProjectID>" + intProjectID + "</ProjectID></ProjectData></Request>").DocumentElement.OuterXml;
+			return SendRequest("<Request><ProjectData><ProjectID>" + intProjectID + "</ProjectID></ProjectData></Request>").DocumentElement.OuterXml;
 		}
 
 		/// <summary>
@@ -108,35 +108,35 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 		/// </summary>
 		public override int AddProject(Project oProject)
 		{
-			XmlTextWriter w = StartRequest("ProjectCreate", -1);
-			w.WriteElementString("AutoPublish", "1");
-			w.WriteStartElement("Project");
-			WriteProjectHeader(w, oProject);
-			w.WriteStartElement("Tasks");
+			XmlTextWriter oXmlTextWriter = StartRequest("ProjectCreate", -1);
+			oXmlTextWriter.WriteElementString("AutoPublish", "1");
+			oXmlTextWriter.WriteStartElement("Project");
+			WriteProjectHeader(oXmlTextWriter, oProject);
+			oXmlTextWriter.WriteStartElement("Tasks");
 			foreach (Task oTask in oProject.SortByTaskID())
-				WriteTask(w, oTask, oTask.TaskIDNew);
-			w.WriteEndElement();
-			w.WriteStartElement("Resources");
+				WriteTask(oXmlTextWriter, oTask, oTask.TaskIDNew);
+			oXmlTextWriter.WriteEndElement();
+			oXmlTextWriter.WriteStartElement("Resources");
 			foreach (Resource oResource in oProject.Resources)
-				WriteResource(w, oResource);
-			w.WriteEndElement();
-			w.WriteStartElement("Assignments");
+				WriteResource(oXmlTextWriter, oResource);
+			oXmlTextWriter.WriteEndElement();
+			oXmlTextWriter.WriteStartElement("Assignments");
 			foreach (Task oTask in oProject.SortByTaskID())
 				foreach (Assignment oAssignment in oTask.Assignments)
-					WriteAssignment(w, oTask, oAssignment);
-			w.WriteEndElement();
-			w.WriteEndElement();
-			XmlDocument oReply = Send(EndRequest(w));
+					WriteAssignment(oXmlTextWriter, oTask, oAssignment);
+			oXmlTextWriter.WriteEndElement();
+			oXmlTextWriter.WriteEndElement();
+			XmlDocument oReply = SendRequest(EndRequest(oXmlTextWriter));
 			return int.Parse(oReply.SelectSingleNode("Reply/ProjectCreate/ProjectID").InnerText);
 		}
 
 		public override void UpdateProject(Project oProject)
 		{
-			XmlTextWriter w = StartRequest("ProjectUpdate", oProject.ProjectID);
-			w.WriteStartElement("Project");
-			WriteProjectHeader(w, oProject);
-			w.WriteEndElement();
-			Send(EndRequest(w));
+			XmlTextWriter oXmlTextWriter = StartRequest("ProjectUpdate", oProject.ProjectID);
+			oXmlTextWriter.WriteStartElement("Project");
+			WriteProjectHeader(oXmlTextWriter, oProject);
+			oXmlTextWriter.WriteEndElement();
+			SendRequest(EndRequest(oXmlTextWriter));
 		}
 
 		/// <summary>
@@ -146,12 +146,12 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 		/// </summary>
 		public override void InsertTask(int intProjectID, Task oTask, enumPositions enmInsertPosition, int intDestTaskID)
 		{
-			XmlTextWriter w = StartRequest("ProjectTasksCreate", intProjectID);
-			w.WriteElementString("MoveTaskIDs", enmInsertPosition == enumPositions.enmAfter ? "0" : "1");
-			w.WriteStartElement("Tasks");
-			WriteTask(w, oTask, intDestTaskID);
-			w.WriteEndElement();
-			XmlDocument oReply = Send(EndRequest(w));
+			XmlTextWriter oXmlTextWriter = StartRequest("ProjectTasksCreate", intProjectID);
+			oXmlTextWriter.WriteElementString("MoveTaskIDs", enmInsertPosition == enumPositions.enmAfter ? "0" : "1");
+			oXmlTextWriter.WriteStartElement("Tasks");
+			WriteTask(oXmlTextWriter, oTask, intDestTaskID);
+			oXmlTextWriter.WriteEndElement();
+			XmlDocument oReply = SendRequest(EndRequest(oXmlTextWriter));
 			oTask.TaskUID = int.Parse(oReply.SelectSingleNode("Reply/ProjectTasksCreate/Tasks/Task/UID").InnerText);
 		}
 
@@ -160,13 +160,13 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 		/// </summary>
 		public override void DeleteTask(int intProjectID, Task oTask)
 		{
-			XmlTextWriter w = StartRequest("ProjectTasksDelete", intProjectID);
-			w.WriteStartElement("Tasks");
-			w.WriteStartElement("Task");
-			w.WriteElementString("UID", Num(oTask.TaskUID));
-			w.WriteEndElement();
-			w.WriteEndElement();
-			Send(EndRequest(w));
+			XmlTextWriter oXmlTextWriter = StartRequest("ProjectTasksDelete", intProjectID);
+			oXmlTextWriter.WriteStartElement("Tasks");
+			oXmlTextWriter.WriteStartElement("Task");
+			oXmlTextWriter.WriteElementString("UID", FormatPDSNumber(oTask.TaskUID));
+			oXmlTextWriter.WriteEndElement();
+			oXmlTextWriter.WriteEndElement();
+			SendRequest(EndRequest(oXmlTextWriter));
 		}
 
 		/// <summary>
@@ -174,16 +174,16 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 		/// </summary>
 		public override void UpdateTask(int intProjectID, Task oTask)
 		{
-			XmlTextWriter w = StartRequest("ProjectTasksUpdate", intProjectID);
-			w.WriteStartElement("Tasks");
-			WriteTask(w, oTask, oTask.TaskIDNew);
-			w.WriteEndElement();
-			Send(EndRequest(w));
+			XmlTextWriter oXmlTextWriter = StartRequest("ProjectTasksUpdate", intProjectID);
+			oXmlTextWriter.WriteStartElement("Tasks");
+			WriteTask(oXmlTextWriter, oTask, oTask.TaskIDNew);
+			oXmlTextWriter.WriteEndElement();
+			SendRequest(EndRequest(oXmlTextWriter));
 		}
 
 		public override void AddPredecessorLink(int intProjectID, PredecessorLink oPredecessorLink)
 		{
-			XmlDocument oReply = Send(LinkRequest("ProjectLinksCreate", intProjectID, oPredecessorLink));
+			XmlDocument oReply = SendRequest(LinkRequest("ProjectLinksCreate", intProjectID, oPredecessorLink));
 			oPredecessorLink.LinkUID = int.Parse(oReply.SelectSingleNode("Reply/ProjectLinksCreate/Links/Link/LinkUID").InnerText);
 		}
 
@@ -192,7 +192,7 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 		/// </summary>
 		public override void DeletePredecessorLink(int intProjectID, PredecessorLink oPredecessorLink)
 		{
-			Send(LinkRequest("ProjectLinksDelete", intProjectID, oPredecessorLink));
+			SendRequest(LinkRequest("ProjectLinksDelete", intProjectID, oPredecessorLink));
 		}
 
 		/// <summary>
@@ -200,7 +200,7 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 		/// </summary>
 		public override void UpdatePredecessorLink(int intProjectID, PredecessorLink oPredecessorLink)
 		{
-			Send(LinkRequest("ProjectLinksUpdate", intProjectID, oPredecessorLink));
+			SendRequest(LinkRequest("ProjectLinksUpdate", intProjectID, oPredecessorLink));
 		}
 
 		/// <summary>
@@ -209,18 +209,18 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 		/// </summary>
 		public override void AddAssignment(int intProjectID, Task oTask, Assignment oAssignment)
 		{
-			XmlDocument oReply = Send(AssignmentRequest("ProjectAssignmentsCreate", intProjectID, oTask, oAssignment));
+			XmlDocument oReply = SendRequest(AssignmentRequest("ProjectAssignmentsCreate", intProjectID, oTask, oAssignment));
 			oAssignment.AssnUID = int.Parse(oReply.SelectSingleNode("Reply/ProjectAssignmentsCreate/Assignments/Assignment/UID").InnerText);
 		}
 
 		public override void DeleteAssignment(int intProjectID, Assignment oAssignment)
 		{
-			Send(AssignmentRequest("ProjectAssignmentsDelete", intProjectID, null, oAssignment));
+			SendRequest(AssignmentRequest("ProjectAssignmentsDelete", intProjectID, null, oAssignment));
 		}
 
 		public override void UpdateAssignment(int intProjectID, Assignment oAssignment)
 		{
-			Send(AssignmentRequest("ProjectAssignmentsUpdate", intProjectID, null, oAssignment));
+			SendRequest(AssignmentRequest("ProjectAssignmentsUpdate", intProjectID, null, oAssignment));
 		}
 
 		/// <summary>
@@ -228,11 +228,11 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 		/// </summary>
 		public override void AddResourceToProject(int intProjectID, Resource oResource)
 		{
-			XmlTextWriter w = StartRequest("ProjectResourcesAdd", intProjectID);
-			w.WriteStartElement("Resources");
-			WriteResource(w, oResource);
-			w.WriteEndElement();
-			Send(EndRequest(w));
+			XmlTextWriter oXmlTextWriter = StartRequest("ProjectResourcesAdd", intProjectID);
+			oXmlTextWriter.WriteStartElement("Resources");
+			WriteResource(oXmlTextWriter, oResource);
+			oXmlTextWriter.WriteEndElement();
+			SendRequest(EndRequest(oXmlTextWriter));
 		}
 
 		/// <summary>
@@ -240,16 +240,16 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 		/// </summary>
 		public override void DeleteResourceFromProject(int intProjectID, Resource oResource)
 		{
-			XmlTextWriter w = StartRequest("ProjectResourcesDelete", intProjectID);
-			w.WriteStartElement("Resources");
-			WriteResource(w, oResource);
-			w.WriteEndElement();
-			Send(EndRequest(w));
+			XmlTextWriter oXmlTextWriter = StartRequest("ProjectResourcesDelete", intProjectID);
+			oXmlTextWriter.WriteStartElement("Resources");
+			WriteResource(oXmlTextWriter, oResource);
+			oXmlTextWriter.WriteEndElement();
+			SendRequest(EndRequest(oXmlTextWriter));
 		}
 
 		#region PDS request helpers
 
-		private XmlDocument Send(string strRequest, params int[] intValidPDSStatusCodes)
+		private XmlDocument SendRequest(string strRequest, params int[] intValidPDSStatusCodes)
 		{
 			Project2003PDSAgent oAgent = new Project2003PDSAgent();
 			oAgent.SessionCookie = mstrSessionCookie;
@@ -263,115 +263,115 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 		private XmlTextWriter StartRequest(string strName, int intProjectID)
 		{
 			moRequestText = new StringWriter(CultureInfo.InvariantCulture);
-			XmlTextWriter w = new XmlTextWriter(moRequestText);
-			w.WriteStartElement("Request");
-			w.WriteStartElement(strName);
+			XmlTextWriter oXmlTextWriter = new XmlTextWriter(moRequestText);
+			oXmlTextWriter.WriteStartElement("Request");
+			oXmlTextWriter.WriteStartElement(strName);
 			if (intProjectID >= 0)
-				w.WriteElementString("ProjectID", Num(intProjectID));
-			return w;
+				oXmlTextWriter.WriteElementString("ProjectID", FormatPDSNumber(intProjectID));
+			return oXmlTextWriter;
 		}
 
-		private string EndRequest(XmlTextWriter w)
+		private string EndRequest(XmlTextWriter oXmlTextWriter)
 		{
-			w.WriteEndElement();
-			w.WriteEndElement();
-			w.Flush();
+			oXmlTextWriter.WriteEndElement();
+			oXmlTextWriter.WriteEndElement();
+			oXmlTextWriter.Flush();
 			return moRequestText.ToString();
 		}
 
-		private void WriteProjectHeader(XmlTextWriter w, Project oProject)
+		private void WriteProjectHeader(XmlTextWriter oXmlTextWriter, Project oProject)
 		{
-			w.WriteElementString("ProjectName", oProject.ProjectName
+			oXmlTextWriter.WriteElementString("ProjectName", oProject.ProjectName
 				+ EVRINO.PSLinker2003.PDSExtension.Configuration.GetConfigDefaultProjectVersionName());
-			w.WriteElementString("ProjectFileName", oProject.ProjectFileName);
-			w.WriteElementString("StartDate", moPDSConversion.NetDateTime2PDSDate(oProject.StartDate));
+			oXmlTextWriter.WriteElementString("ProjectFileName", oProject.ProjectFileName);
+			oXmlTextWriter.WriteElementString("StartDate", moPDSConversion.NetDateTime2PDSDate(oProject.StartDate));
 		}
 
-		private void WriteTask(XmlTextWriter w, Task oTask, int intTaskID)
+		private void WriteTask(XmlTextWriter oXmlTextWriter, Task oTask, int intTaskID)
 		{
-			w.WriteStartElement("Task");
-			w.WriteElementString("ID", Num(intTaskID));
+			oXmlTextWriter.WriteStartElement("Task");
+			oXmlTextWriter.WriteElementString("ID", FormatPDSNumber(intTaskID));
 			if (oTask.TaskUID >= 0)
-				w.WriteElementString("UID", Num(oTask.TaskUID));
-			w.WriteElementString("Name", oTask.Name);
-			w.WriteElementString("WBS", oTask.WBS);
-			w.WriteElementString("OutlineLevel", Num(oTask.OutlineLevel));
-			w.WriteElementString("Priority", Num(oTask.Priority));
-			w.WriteElementString("Duration", Num(oTask.Duration));
-			w.WriteElementString("DurationFormat", Num(oTask.DurationFormat));
-			w.WriteElementString("TaskNote", oTask.TaskNote);
-			w.WriteElementString("Work", Num(oTask.Work));
-			w.WriteElementString("PercentComplete", Num(oTask.PercentComplete));
-			WriteDate(w, "Start", oTask.StartDate);
-			WriteDate(w, "Finish", oTask.FinishDate);
-			w.WriteElementString("Milestone", oTask.IsMilestone ? "1" : "0");
-			w.WriteElementString("Summary", oTask.IsSummary ? "1" : "0");
-			w.WriteElementString("IsPublished", oTask.IsPublished ? "1" : "0");
-			w.WriteEndElement();
+				oXmlTextWriter.WriteElementString("UID", FormatPDSNumber(oTask.TaskUID));
+			oXmlTextWriter.WriteElementString("Name", oTask.Name);
+			oXmlTextWriter.WriteElementString("WBS", oTask.WBS);
+			oXmlTextWriter.WriteElementString("OutlineLevel", FormatPDSNumber(oTask.OutlineLevel));
+			oXmlTextWriter.WriteElementString("Priority", FormatPDSNumber(oTask.Priority));
+			oXmlTextWriter.WriteElementString("Duration", FormatPDSNumber(oTask.Duration));
+			oXmlTextWriter.WriteElementString("DurationFormat", FormatPDSNumber(oTask.DurationFormat));
+			oXmlTextWriter.WriteElementString("TaskNote", oTask.TaskNote);
+			oXmlTextWriter.WriteElementString("Work", FormatPDSNumber(oTask.Work));
+			oXmlTextWriter.WriteElementString("PercentComplete", FormatPDSNumber(oTask.PercentComplete));
+			WriteDate(oXmlTextWriter, "Start", oTask.StartDate);
+			WriteDate(oXmlTextWriter, "Finish", oTask.FinishDate);
+			oXmlTextWriter.WriteElementString("Milestone", oTask.IsMilestone ? "1" : "0");
+			oXmlTextWriter.WriteElementString("Summary", oTask.IsSummary ? "1" : "0");
+			oXmlTextWriter.WriteElementString("IsPublished", oTask.IsPublished ? "1" : "0");
+			oXmlTextWriter.WriteEndElement();
 		}
 
-		private void WriteResource(XmlTextWriter w, Resource oResource)
+		private void WriteResource(XmlTextWriter oXmlTextWriter, Resource oResource)
 		{
-			w.WriteStartElement("Resource");
-			w.WriteElementString("ID", Num(oResource.ID));
-			w.WriteElementString("UID", Num(oResource.UID));
-			w.WriteElementString("EUID", Num(oResource.EUID));
-			w.WriteElementString("Type", Num(oResource.Type));
-			w.WriteElementString("Name", oResource.Name);
-			w.WriteEndElement();
+			oXmlTextWriter.WriteStartElement("Resource");
+			oXmlTextWriter.WriteElementString("ID", FormatPDSNumber(oResource.ID));
+			oXmlTextWriter.WriteElementString("UID", FormatPDSNumber(oResource.UID));
+			oXmlTextWriter.WriteElementString("EUID", FormatPDSNumber(oResource.EUID));
+			oXmlTextWriter.WriteElementString("Type", FormatPDSNumber(oResource.Type));
+			oXmlTextWriter.WriteElementString("Name", oResource.Name);
+			oXmlTextWriter.WriteEndElement();
 		}
 
-		private void WriteAssignment(XmlTextWriter w, Task oTask, Assignment oAssignment)
+		private void WriteAssignment(XmlTextWriter oXmlTextWriter, Task oTask, Assignment oAssignment)
 		{
-			w.WriteStartElement("Assignment");
+			oXmlTextWriter.WriteStartElement("Assignment");
 			if (oTask != null)
 			{
-				w.WriteElementString("TaskID", Num(oTask.TaskIDNew));
-				w.WriteElementString("TaskUID", Num(oTask.TaskUID));
+				oXmlTextWriter.WriteElementString("TaskID", FormatPDSNumber(oTask.TaskIDNew));
+				oXmlTextWriter.WriteElementString("TaskUID", FormatPDSNumber(oTask.TaskUID));
 			}
-			w.WriteElementString("UID", Num(oAssignment.AssnUID));
-			w.WriteElementString("ResourceID", Num(oAssignment.ResourceID));
-			w.WriteElementString("ResourceUID", Num(oAssignment.ResourceUID));
-			w.WriteElementString("Units", Num(oAssignment.Units));
-			w.WriteElementString("Work", Num(oAssignment.Work));
-			w.WriteElementString("ActualOvertimeWork", Num(oAssignment.ActualOvertimeWork));
-			WriteDate(w, "Start", oAssignment.StartDate);
-			WriteDate(w, "Finish", oAssignment.FinishDate);
-			w.WriteEndElement();
+			oXmlTextWriter.WriteElementString("UID", FormatPDSNumber(oAssignment.AssnUID));
+			oXmlTextWriter.WriteElementString("ResourceID", FormatPDSNumber(oAssignment.ResourceID));
+			oXmlTextWriter.WriteElementString("ResourceUID", FormatPDSNumber(oAssignment.ResourceUID));
+			oXmlTextWriter.WriteElementString("Units", FormatPDSNumber(oAssignment.Units));
+			oXmlTextWriter.WriteElementString("Work", FormatPDSNumber(oAssignment.Work));
+			oXmlTextWriter.WriteElementString("ActualOvertimeWork", FormatPDSNumber(oAssignment.ActualOvertimeWork));
+			WriteDate(oXmlTextWriter, "Start", oAssignment.StartDate);
+			WriteDate(oXmlTextWriter, "Finish", oAssignment.FinishDate);
+			oXmlTextWriter.WriteEndElement();
 		}
 
 		private string AssignmentRequest(string strName, int intProjectID, Task oTask, Assignment oAssignment)
 		{
-			XmlTextWriter w = StartRequest(strName, intProjectID);
-			w.WriteStartElement("Assignments");
-			WriteAssignment(w, oTask, oAssignment);
-			w.WriteEndElement();
-			return EndRequest(w);
+			XmlTextWriter oXmlTextWriter = StartRequest(strName, intProjectID);
+			oXmlTextWriter.WriteStartElement("Assignments");
+			WriteAssignment(oXmlTextWriter, oTask, oAssignment);
+			oXmlTextWriter.WriteEndElement();
+			return EndRequest(oXmlTextWriter);
 		}
 
 		private string LinkRequest(string strName, int intProjectID, PredecessorLink oLink)
 		{
-			XmlTextWriter w = StartRequest(strName, intProjectID);
-			w.WriteStartElement("Links");
-			w.WriteStartElement("Link");
-			w.WriteElementString("PredecessorUID", Num(oLink.PredecessorUID));
-			w.WriteElementString("SuccessorUID", Num(oLink.SuccessorUID));
-			w.WriteElementString("Type", Num(oLink.Type));
-			w.WriteElementString("LinkLag", Num(oLink.LinkLag));
-			w.WriteElementString("LinkLagFormat", Num(oLink.LinkLagFormat));
-			w.WriteElementString("CrossProject", oLink.IsCrossProject ? "1" : "0");
-			w.WriteEndElement();
-			w.WriteEndElement();
-			return EndRequest(w);
+			XmlTextWriter oXmlTextWriter = StartRequest(strName, intProjectID);
+			oXmlTextWriter.WriteStartElement("Links");
+			oXmlTextWriter.WriteStartElement("Link");
+			oXmlTextWriter.WriteElementString("PredecessorUID", FormatPDSNumber(oLink.PredecessorUID));
+			oXmlTextWriter.WriteElementString("SuccessorUID", FormatPDSNumber(oLink.SuccessorUID));
+			oXmlTextWriter.WriteElementString("Type", FormatPDSNumber(oLink.Type));
+			oXmlTextWriter.WriteElementString("LinkLag", FormatPDSNumber(oLink.LinkLag));
+			oXmlTextWriter.WriteElementString("LinkLagFormat", FormatPDSNumber(oLink.LinkLagFormat));
+			oXmlTextWriter.WriteElementString("CrossProject", oLink.IsCrossProject ? "1" : "0");
+			oXmlTextWriter.WriteEndElement();
+			oXmlTextWriter.WriteEndElement();
+			return EndRequest(oXmlTextWriter);
 		}
 
-		private void WriteDate(XmlTextWriter w, string strName, DateTime dtValue)
+		private void WriteDate(XmlTextWriter oXmlTextWriter, string strName, DateTime dtValue)
 		{
 			if (!dtValue.Equals(new DateTime(0)))
-				w.WriteElementString(strName, moPDSConversion.NetDateTime2PDSDate(dtValue));
+				oXmlTextWriter.WriteElementString(strName, moPDSConversion.NetDateTime2PDSDate(dtValue));
 		}
 
-		private static string Num(IFormattable oValue)
+		private static string FormatPDSNumber(IFormattable oValue)
 		{
 			return oValue.ToString(null, CultureInfo.InvariantCulture);
 		}

@@ -376,29 +376,5 @@ namespace PSLinker.Tests
 				Assert.Equal(new[] { string.Format(AddinTestHost.Res("RES_ERR_HELPFILENOTFOUND"), "pslinker2006help_de.chm") }, oCloser.Messages);
 			}
 		}
-
-		[Fact]
-		public void ImportAndSaveStepsReportEachTaskInTheProgressForm()
-		{
-			Connect();
-			Topic oProject = Invoke("CmdAddLocalProject", Central);
-			Invoke("CmdAddTask", oProject);
-			ProgressForm oProgress = new ProgressForm();
-			typeof(PSLinkerComponent).GetField("moProgressForm", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(moComponent, oProgress);
-			Label lblInfo = AddinTestHost.Field<Label>(oProgress, "lblInfo");
-			string strTask = AddinTestHost.Res("RES_DEFAULTS_TASKNAME");
-
-			Project oParsed = AddinTestHost.Field<ProjectPlanManager>(moComponent, "moProjectPlanManager").ParseProjectMap2ProjectModel(moApp.ActiveDocument, oProject);
-			Assert.Equal(string.Format(AddinTestHost.Res("RES_INFO_SAVEPROJECT_ADDTASK"), strTask), lblInfo.Text);
-
-			Assert.Equal(1, oParsed.Tasks.Count);
-
-			Project oImported = new Project();
-			oImported.AddTask(new Task { Name = "Dig", TaskID = 1, TaskUID = 1, OutlineLevel = 1 });
-			oImported.BuildTreeStructure();
-			AddinTestHost.Field<MMMapManager>(moComponent, "moMMMapManager").CreateProjectMap(moApp.ActiveDocument.Guid, Central, oImported, 0, "DEFAULTVIEW", 0);
-			Assert.Equal(string.Format(AddinTestHost.Res("RES_INFO_IMPORTPROJECT_ADDTASK"), "Dig"), lblInfo.Text);
-			oProgress.Dispose();
-		}
 	}
 }

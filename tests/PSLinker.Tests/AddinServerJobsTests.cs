@@ -159,6 +159,30 @@ namespace PSLinker.Tests
 		}
 
 		[Fact]
+		public void ImportAndSaveStepsReportEachTaskInTheProgressForm()
+		{
+			Start();
+			// what the job's progress form shows when the job reaches each task
+			List<string> lstShown = new List<string>();
+			Action<string> fnShown = s => lstShown.Add(AddinTestHost.Field<Label>(AddinTestHost.Field<ProgressForm>(moComponent, "moProgressForm"), "lblInfo").Text);
+			AddinTestHost.Field<ProjectPlanManager>(moComponent, "moProjectPlanManager").ParseProjectMap2ProjectModelOnTopicFoundEvent += s => fnShown(s);
+			AddinTestHost.Field<MMMapManager>(moComponent, "moMMMapManager").MapAddTaskTopicsEvent += s => fnShown(s);
+
+			int intID = SaveToServer(MakeProjectMap("Steps " + Guid.NewGuid().ToString("N")));
+			moApp.NewDocument("Steps");
+			moApp.SelectTopic(moApp.ActiveDocument.CentralTopic);
+			using (MessageBoxCloser oBoxes = new MessageBoxCloser()) {
+				Assert.True(moApp.InvokeCommand("CmdImportServerProject"));
+				ChooseInImportForm(intID);
+				WaitWhile("mbolImportServerProjectThreadIsRunning");
+				Assert.Empty(oBoxes.Messages);
+			}
+			string[] aTasks = { "A", "B" };
+			Assert.Equal(aTasks.Select(t => string.Format(AddinTestHost.Res("RES_INFO_SAVEPROJECT_ADDTASK"), t))
+				.Concat(aTasks.Select(t => string.Format(AddinTestHost.Res("RES_INFO_IMPORTPROJECT_ADDTASK"), t))), lstShown);
+		}
+
+		[Fact]
 		public void ConnectLoadsTheServerResourcePoolThatTheTaskPaneOffers()
 		{
 			string strName = "Pool " + Guid.NewGuid().ToString("N");

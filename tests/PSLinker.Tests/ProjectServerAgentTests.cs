@@ -39,6 +39,9 @@ namespace PSLinker.Tests
 				start.RedirectStandardOutput = true;
 				start.RedirectStandardError = true;
 				started = Process.Start(start);
+				string pidFile = Environment.GetEnvironmentVariable("PSLINKER_SERVER_PID_FILE");
+				if (pidFile != null)
+					File.WriteAllText(pidFile, started.Id.ToString());
 				started.OutputDataReceived += delegate { };
 				started.ErrorDataReceived += delegate { };
 				started.BeginOutputReadLine();

@@ -240,8 +240,8 @@ namespace EVRINO.PSLinkerAddIn.Components
 
                 // Take it easy, don't see datacontainer (might cause crashes on toggel ci)! 
                 oTopic.DataContainer.Visible = false;
-                // The container is hidden and its view mode switched to follow preferences before
-                // any value is written.
+                // The container is hidden and its view mode set to basic only before any value
+                // is written.
                 oTopic.DataContainer.CustomProperties.CustomPropertiesViewMode = MmCustomPropertiesViewMode.mmCustomPropertiesViewModeBasicOnly;
 
                 // set data container values
