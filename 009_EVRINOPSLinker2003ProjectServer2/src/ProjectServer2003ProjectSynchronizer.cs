@@ -23,6 +23,8 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 		private const string PDS_VERSION_2003 = "11.";
 		// The STATUS of a ProjectsStatus request for a ProjectID that does not exist.
 		private const int PDS_STATUS_PROJECT_NOT_FOUND = 6;
+		// The working minutes of a day, as Project's default calendar has them.
+		private const int MINUTES_PER_DAY = 480;
 
 		private string mstrResult = "";
 		private string mstrSessionCookie = "";
@@ -279,10 +281,15 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 			return moRequestText.ToString();
 		}
 
+		/// <summary>
+		/// The project's name gets the default version name, unless it has it already: the map
+		/// takes the server's name, version name included.
+		/// </summary>
 		private void WriteProjectHeader(XmlTextWriter oXmlTextWriter, Project oProject)
 		{
-			oXmlTextWriter.WriteElementString("ProjectName", oProject.ProjectName
-				+ EVRINO.PSLinker2003.PDSExtension.Configuration.GetConfigDefaultProjectVersionName());
+			string strVersionName = EVRINO.PSLinker2003.PDSExtension.Configuration.GetConfigDefaultProjectVersionName();
+			oXmlTextWriter.WriteElementString("ProjectName", oProject.ProjectName.EndsWith(strVersionName)
+				? oProject.ProjectName : oProject.ProjectName + strVersionName);
 			oXmlTextWriter.WriteElementString("ProjectFileName", oProject.ProjectFileName);
 			oXmlTextWriter.WriteElementString("StartDate", moPDSConversion.NetDateTime2PDSDate(oProject.StartDate));
 		}
@@ -323,6 +330,16 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 
 		private void WriteAssignment(XmlTextWriter oXmlTextWriter, Task oTask, Assignment oAssignment)
 		{
+			// An assignment without units and work (the task pane gives it its resource only) gets what
+			// Project gives a new one: 100 % units, the task's duration as work (in thousandths of a
+			// minute, as the timephased work), the task's start and finish.
+			if (oTask != null && oAssignment.Units == 0 && oAssignment.Work == 0)
+			{
+				oAssignment.Units = 1;
+				oAssignment.Work = oTask.Duration * 1000m;
+				oAssignment.StartDate = oTask.StartDate;
+				oAssignment.FinishDate = TaskFinishDate(oTask);
+			}
 			oXmlTextWriter.WriteStartElement("Assignment");
 			if (oTask != null)
 			{
@@ -338,6 +355,25 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 			WriteDate(oXmlTextWriter, "Start", oAssignment.StartDate);
 			WriteDate(oXmlTextWriter, "Finish", oAssignment.FinishDate);
 			oXmlTextWriter.WriteEndElement();
+		}
+
+		/// <summary>
+		/// The task's finish. A task made on the map has none until Project calculates the project:
+		/// then its start plus its duration in working days (Monday to Friday) of MINUTES_PER_DAY.
+		/// </summary>
+		private static DateTime TaskFinishDate(Task oTask)
+		{
+			if (!oTask.FinishDate.Equals(new DateTime(0)) || oTask.StartDate.Equals(new DateTime(0)))
+				return oTask.FinishDate;
+			DateTime dtFinish = oTask.StartDate;
+			int intMinutes = oTask.Duration;
+			for (; intMinutes > MINUTES_PER_DAY; intMinutes -= MINUTES_PER_DAY)
+			{
+				do
+					dtFinish = dtFinish.AddDays(1);
+				while (dtFinish.DayOfWeek == DayOfWeek.Saturday || dtFinish.DayOfWeek == DayOfWeek.Sunday);
+			}
+			return dtFinish.AddMinutes(intMinutes);
 		}
 
 		private string AssignmentRequest(string strName, int intProjectID, Task oTask, Assignment oAssignment)

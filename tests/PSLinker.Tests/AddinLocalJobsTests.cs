@@ -303,6 +303,18 @@ namespace PSLinker.Tests
 			File.SetLastWriteTime(strFile, DateTime.Now.AddMinutes(-1));
 			Assert.Empty(RunOnProject(oProject, "CmdSaveLocalProject", "mbolSavingThreadIsRunning"));
 		}
+
+		[Fact]
+		public void SavingALocalProjectAgainAtOnceAsksNothingButAFileChangedSinceAsks()
+		{
+			Topic oProject = MakeProjectMap("Again");
+			string strFile = Path.Combine(mstrFolder, "Again.mpp");
+			Assert.Empty(RunOnProject(oProject, "CmdSaveLocalProject", "mbolSavingThreadIsRunning", strFile));
+
+			Assert.Empty(RunOnProject(oProject, "CmdSaveLocalProject", "mbolSavingThreadIsRunning"));
+			File.SetLastWriteTime(strFile, DateTime.Now.AddSeconds(2));
+			Assert.Contains("after the map was last updated", Assert.Single(RunOnProject(oProject, "CmdSaveLocalProject", "mbolSavingThreadIsRunning")));
+		}
 	}
 
 	/// <summary>Recalculate (issue 8): a server project opened in the client (the WINPROJ stand-in) and saved back.</summary>

@@ -137,6 +137,26 @@ namespace PSLinker.Tests
 			return moData.GetProjectID(oProject);
 		}
 
+		/// <summary>In the task pane the user ticks these pool resources, presses + and OK.</summary>
+		private void Assign(Topic oTask, params int[] aEUIDs)
+		{
+			moApp.SelectTopic(oTask);
+			TaskPropertiesForm oPane = AddinTestHost.Field<TaskPropertiesForm>(moComponent, "moFrmTaskProperties");
+			foreach (System.Data.DataRow oRow in oPane.Presenter.ResourcePool.Tables[0].Rows)
+				oRow["IsSelected"] = aEUIDs.Contains((int)oRow["EUID"]);
+			oPane.Presenter.AddAssignment();
+			Assert.True(oPane.Presenter.Save());
+		}
+
+		/// <summary>The server project's assignments as "task: resource", in that order.</summary>
+		private string[] ServerAssignments(int intID)
+		{
+			object oList = Sql("SELECT string_agg(t.task_name || ': ' || r.res_name, '|' ORDER BY t.task_name, r.res_name) FROM msp_assignments a "
+				+ "JOIN msp_tasks t ON t.proj_id = a.proj_id AND t.task_uid = a.task_uid JOIN msp_resources r ON r.proj_id = a.proj_id AND r.res_uid = a.res_uid "
+				+ "WHERE a.proj_id = @p0", intID);
+			return oList is string ? ((string)oList).Split('|') : new string[0];
+		}
+
 		[Fact]
 		public void SaveSendsTheMapProjectAndWritesServerIdsBack()
 		{
@@ -180,6 +200,79 @@ namespace PSLinker.Tests
 			string[] aTasks = { "A", "B" };
 			Assert.Equal(aTasks.Select(t => string.Format(AddinTestHost.Res("RES_INFO_SAVEPROJECT_ADDTASK"), t))
 				.Concat(aTasks.Select(t => string.Format(AddinTestHost.Res("RES_INFO_IMPORTPROJECT_ADDTASK"), t))), lstShown);
+		}
+
+		[Fact]
+		public void SavingAgainKeepsTheServerProjectsNameAndARenameInThePaneRenamesIt()
+		{
+			Start();
+			string strName = "Named " + Guid.NewGuid().ToString("N");
+			Topic oProject = MakeProjectMap(strName);
+			int intID = SaveToServer(oProject);
+			using (MessageBoxCloser oBoxes = new MessageBoxCloser(DialogResult.Yes)) {
+				SaveToServer(oProject);
+				SaveToServer(oProject);
+				Assert.Empty(oBoxes.Messages);
+			}
+			Assert.Equal(strName + ".Published", Sql("SELECT proj_name FROM msp_projects WHERE proj_id = @p0", intID));
+
+			moApp.SelectTopic(oProject);
+			ProjectPropertiesForm oPane = AddinTestHost.Field<ProjectPropertiesForm>(moComponent, "moFrmProjectProperties");
+			oPane.txtProjectName.Text = "Renamed " + strName;
+			oPane.Presenter.Save();
+			SaveToServer(oProject);
+			Assert.Equal("Renamed " + strName + ".Published", Sql("SELECT proj_name FROM msp_projects WHERE proj_id = @p0", intID));
+		}
+
+		[Fact]
+		public void SavingAgainKeepsTheMapsAssignmentsOnTheServerAddsTheNewAndDeletesTheRemoved()
+		{
+			string strAnna = "Anna " + Guid.NewGuid().ToString("N"), strBert = "Bert " + Guid.NewGuid().ToString("N");
+			int intAnna = AddPoolResource(strAnna), intBert = AddPoolResource(strBert);
+			Start();
+			Topic oProject = MakeProjectMap("Team " + Guid.NewGuid().ToString("N"));
+			Topic[] aTasks = oProject.AllSubTopics.Cast<Topic>().ToArray();
+			Assign(aTasks[0], intAnna);
+			Assign(aTasks[1], intAnna, intBert);
+			int intID = SaveToServer(oProject);
+			Assert.Equal(new[] { "A: " + strAnna, "B: " + strAnna, "B: " + strBert }, ServerAssignments(intID));
+
+			// A deleted, B renamed, C added with Anna
+			aTasks[0].Delete();
+			TaskAdapter oTaskB = new TaskAdapter();
+			moData.GetTaskData(aTasks[1], ref oTaskB);
+			oTaskB.Name = "B2";
+			moData.SetTaskData(aTasks[1], oTaskB);
+			Assign(AddinTestHost.AddTask(moApp, oProject, "C"), intAnna);
+			using (MessageBoxCloser oBoxes = new MessageBoxCloser(DialogResult.Yes)) {
+				SaveToServer(oProject);
+				Assert.Empty(oBoxes.Messages);
+			}
+			Assert.Equal(new[] { "B2: " + strAnna, "B2: " + strBert, "C: " + strAnna }, ServerAssignments(intID));
+		}
+
+		[Fact]
+		public void AnAssignmentMadeInTheTaskPaneTakesTheTasksDaysInTheAvailability()
+		{
+			string strName = "Anna " + Guid.NewGuid().ToString("N");
+			int intEUID = AddPoolResource(strName);
+			Start();
+			Topic oTopic = MakeProjectMap("Work " + Guid.NewGuid().ToString("N")).AllSubTopics.Cast<Topic>().First();
+			// a task of two days from next Monday
+			DateTime dtMonday = DateTime.Today.AddDays(7 - ((int)DateTime.Today.DayOfWeek + 6) % 7);
+			TaskAdapter oTask = new TaskAdapter();
+			moData.GetTaskData(oTopic, ref oTask);
+			oTask.StartDate = dtMonday.AddHours(8);
+			oTask.DurationUI = 2;
+			moData.SetTaskData(oTopic, oTask);
+			Assign(oTopic, intEUID);
+			SaveToServer((Topic)oTopic.ParentTopic);
+
+			moApp.SelectTopic(oTopic);
+			TaskPropertiesForm oPane = AddinTestHost.Field<TaskPropertiesForm>(moComponent, "moFrmTaskProperties");
+			oPane.Presenter.ResourcePool.Tables[0].Select("EUID = " + intEUID)[0]["IsSelected"] = true;
+			System.Data.DataRow oRow = oPane.Presenter.BuildResourcepoolAvaibilityOverview().Tables[0].Rows.Cast<System.Data.DataRow>().Single();
+			Assert.Equal(new object[] { "", "" }, new[] { oRow[dtMonday.ToString("ddMMyyyy")], oRow[dtMonday.AddDays(1).ToString("ddMMyyyy")] });
 		}
 
 		[Fact]

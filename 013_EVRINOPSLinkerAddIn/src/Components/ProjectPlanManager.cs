@@ -667,10 +667,12 @@ namespace EVRINO.PSLinkerAddIn.Components
 							oNewResource.Name	= strResName;
 							oProject.AddResource(oNewResource);
 							oAssignment.ResourceID	= oNewResource.ID;
+							oAssignment.ResourceUID	= oNewResource.UID;
 						}
 						else if(oProjectResource.Name == strResName)
 						{
 							oAssignment.ResourceID	= oProjectResource.ID;
+							oAssignment.ResourceUID	= oProjectResource.UID;
 						}
 					}
 				}

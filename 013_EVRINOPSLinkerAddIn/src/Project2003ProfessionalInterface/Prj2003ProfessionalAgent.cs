@@ -294,7 +294,9 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 		{
 			try
 			{
-				return File.GetLastWriteTime(strProjectFileName);
+				// to the whole second, as the map keeps its dates
+				DateTime dtLastWriteTime = File.GetLastWriteTime(strProjectFileName);
+				return dtLastWriteTime.AddTicks(-(dtLastWriteTime.Ticks % TimeSpan.TicksPerSecond));
 			}
 			catch(Exception ex)
 			{
