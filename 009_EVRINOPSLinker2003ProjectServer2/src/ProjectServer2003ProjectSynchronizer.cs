@@ -358,8 +358,9 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 		}
 
 		/// <summary>
-		/// The task's finish. A task made on the map has none until Project calculates the project:
-		/// then its start plus its duration in working days (Monday to Friday) of MINUTES_PER_DAY.
+		/// The task's finish. A task made on the map has none (Project calculates it on opening the
+		/// project): it is taken as its start plus its duration in working days (Monday to Friday)
+		/// of MINUTES_PER_DAY.
 		/// </summary>
 		private static DateTime TaskFinishDate(Task oTask)
 		{
