@@ -100,7 +100,7 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try {
                 int tmp;
-                tmp = this.m_aEventSinkHelpers.Count;
+                tmp = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int tmp2;
                 tmp2 = 0;
                 if ((0 < tmp)) {
@@ -153,7 +153,7 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try {
                 int tmp;
-                tmp = this.m_aEventSinkHelpers.Count;
+                tmp = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int tmp2;
                 tmp2 = 0;
                 if ((0 < tmp)) {
@@ -206,7 +206,7 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try {
                 int tmp;
-                tmp = this.m_aEventSinkHelpers.Count;
+                tmp = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int tmp2;
                 tmp2 = 0;
                 if ((0 < tmp)) {
