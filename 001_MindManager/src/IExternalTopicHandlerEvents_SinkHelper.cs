@@ -79,6 +79,9 @@ namespace MindManager {
         public void remove_OnLoadSubTopics(IExternalTopicHandlerEvents_OnLoadSubTopicsEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int tmp;
                 tmp = this.m_aEventSinkHelpers.Count;
                 int tmp2;
