@@ -138,6 +138,9 @@ namespace MindManager {
         public void remove_Execute(ITableTransactionEvents_ExecuteEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
+                if ((m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int helperCount = m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < helperCount); index = (index + 1)) {
                     ITableTransactionEvents_SinkHelper _SinkHelper = ((ITableTransactionEvents_SinkHelper)(m_aEventSinkHelpers[index]));
