@@ -43,7 +43,7 @@ namespace MindManager {
             try
             {
                 int eventIdx;
-                eventIdx = m_aEventSinkHelpers.Count;
+                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
                 if ((0 < eventIdx))
@@ -403,7 +403,7 @@ namespace MindManager {
             try
             {
                 int eventIdx;
-                eventIdx = m_aEventSinkHelpers.Count;
+                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
                 if ((0 < eventIdx))
@@ -800,7 +800,7 @@ namespace MindManager {
             try
             {
                 int eventIdx;
-                eventIdx = m_aEventSinkHelpers.Count;
+                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
                 if ((0 < eventIdx))
