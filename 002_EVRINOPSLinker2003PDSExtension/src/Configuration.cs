@@ -143,9 +143,9 @@ namespace EVRINO.PSLinker2003.PDSExtension
 
                 /* Read Trace File Names */
                 mstrConfigTracingTraceFileName = oXmlNodeSystem.SelectSingleNode("child::" + ConfigTracingTagName + "/" +
-                ConfigTracingTraceFileTagName).InnerXml;
+                ConfigTracingTraceFileTagName).InnerText;
                 mstrConfigTracingErrorFileName = oXmlNodeSystem.SelectSingleNode("child::" + ConfigTracingTagName + "/" +
-                ConfigTracingErrorFileTagName).InnerXml;
+                ConfigTracingErrorFileTagName).InnerText;
                 mintConfigTracingLevel = int.Parse(oXmlNodeSystem.SelectSingleNode("child::" + ConfigTracingTagName + "/" +
                 ConfigTracingLevelTagName).InnerXml);
                 mbolConfigTracingEnabled = (oXmlNodeSystem.SelectSingleNode("child::" + ConfigTracingTagName + "/" + ConfigTracingEnabledTagName).InnerXml.ToLower()
@@ -153,16 +153,16 @@ namespace EVRINO.PSLinker2003.PDSExtension
                 
 
                 /*Lese Projectserver Werte */
-                mstrConfigProjectServerPDSUrl = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerPDSUrlTagName).InnerXml;
-                mstrConfigProjectServerPDSUsername = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerPDSUsernameTagName).InnerXml;
-                mstrConfigProjectServerPDSPassword = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerPDSPasswordTagName).InnerXml;
-                mstrConfigDefaultProjectVersionName = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerDefaultProjectVersionNameTagName).InnerXml;
+                mstrConfigProjectServerPDSUrl = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerPDSUrlTagName).InnerText;
+                mstrConfigProjectServerPDSUsername = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerPDSUsernameTagName).InnerText;
+                mstrConfigProjectServerPDSPassword = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerPDSPasswordTagName).InnerText;
+                mstrConfigDefaultProjectVersionName = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerDefaultProjectVersionNameTagName).InnerText;
                 mbolConfigNetCredEnabled = (oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerNetCredEnabledTagName).InnerXml.ToLower()
                     == "true") ? true : false;
-                mstrConfigNetCredUsername = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerNetCredUsernameTagName).InnerXml;
-                mstrConfigNetCredPassword = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerNetCredPasswordTagName).InnerXml;
-                mstrConfigNetCredDomain = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerNetCredDomainTagName).InnerXml;
-                mstrConfigNetCredAuthType = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerNetCredAuthTypeTagName).InnerXml;
+                mstrConfigNetCredUsername = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerNetCredUsernameTagName).InnerText;
+                mstrConfigNetCredPassword = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerNetCredPasswordTagName).InnerText;
+                mstrConfigNetCredDomain = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerNetCredDomainTagName).InnerText;
+                mstrConfigNetCredAuthType = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerNetCredAuthTypeTagName).InnerText;
 
             }
             catch (FileNotFoundException FNFException)
@@ -194,6 +194,10 @@ namespace EVRINO.PSLinker2003.PDSExtension
             {
                 mstrErrorMessage = "Error while read registryentry: " + key + " " + valueName;
                 return null;
+            }
+            finally
+            {
+                sk1.Close();
             }
         }
     }
