@@ -72,6 +72,8 @@ namespace EVRINO.PSLinker2003.PDSExtension
 
 				if (error)
 				{
+					if (mDebugWriter != null)
+						mDebugWriter.Close();
 					mDebugSwitch		= null;
 					mDebugWriter		= null;
 					mDebugErrorWriter	= null;
