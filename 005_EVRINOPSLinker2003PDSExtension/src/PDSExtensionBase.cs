@@ -278,7 +278,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
         {
 	        if ( Count == Index )
 	        {
-	  	    return( ( (XmlNode) node.Attributes[Attribute]).Value );
+	  	    return( node.Attributes[Attribute] == null ? "" : ( (XmlNode) node.Attributes[Attribute]).Value );
 	        }
 	        Count += 1;
 	    }
@@ -317,7 +317,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
             return( true );
         }
 
-        XmlNode RootNode = requestDoc.FirstChild;
+        XmlNode RootNode = requestDoc.DocumentElement;
         if (RootNode == null)
         {
             errorMessage = AssemblyResource.Manager["RES_ERR_RootNodeNotFound"];   
