@@ -33,7 +33,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch(Exception ex)
 			{
-				throw new ApplicationException (CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateProjectSynchronizer", new object[] {"ProjectServer2003ProjectSynchronizer"}] + ex.Message, ex.InnerException);
+				throw new ApplicationException (CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateProjectSynchronizer", new object[] {"ProjectServer2003ProjectSynchronizer"}] + ex.Message, ex);
 			}
 			return oSync;
 		}
