@@ -987,7 +987,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			{
 				// EUID Exchange Unique Identifier 
 				// EUID = 0 means that this resource object is made at the client but not yet sent to the server
-				if (oResource.Name.Equals(strResourceName) || oResource.EUID <= 0)
+				if (oResource.Name.Equals(strResourceName))
 				{
 					return true;
 				}
