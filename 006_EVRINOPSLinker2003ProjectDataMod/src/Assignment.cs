@@ -37,7 +37,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
         /// <summary>
         /// method name for debug information
         /// </summary>
-        private const string CLASSNAME = "[PredecessorLink] ";
+        private const string CLASSNAME = "[Assignment] ";
         /// <summary>
         /// Tag name for XML
         /// </summary>
@@ -482,7 +482,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
                 this.mintResourceID = int.Parse(xmlNode.SelectSingleNode(ASSN_RESOURCEID_TAG).InnerXml);
                 this.mintResourceUID = int.Parse(xmlNode.SelectSingleNode(ASSN_RESOURCEUID_TAG).InnerXml);
                 this.mintResourceEUID = int.Parse(xmlNode.SelectSingleNode(ASSN_RESOURCEEUID_TAG).InnerXml);
-                this.mstrResourceName = xmlNode.SelectSingleNode(ASSN_RESOURCENAME_TAG).InnerXml;
+                this.mstrResourceName = xmlNode.SelectSingleNode(ASSN_RESOURCENAME_TAG).InnerText;
                 // decimal.Parse uses the current culture, matching the culture-dependent ToString
                 // used when the value was written.
                 this.mdecUnits = decimal.Parse(xmlNode.SelectSingleNode(ASSN_UNITS_TAG).InnerXml);
@@ -514,8 +514,9 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
         {
             // Does nothing when no listener is registered. Listeners run synchronously on the
             // calling thread, with this assignment as sender.
-            if (mUpdateHandler != null)
-                mUpdateHandler(this);
+            UpdateHandler handler = mUpdateHandler;
+            if (handler != null)
+                handler(this);
         }
 
         #endregion
