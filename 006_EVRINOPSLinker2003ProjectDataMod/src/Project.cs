@@ -3,6 +3,7 @@ using System.Collections ;
 using System.Data ;
 using System.Globalization;
 using System.IO ;
+using System.Security;
 using System.Text;
 using System.Xml ;
 
@@ -823,9 +824,9 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 								oStringBuilder.Append("<ProjectUID>" + "-1" + "</ProjectUID>");
 
 								if (strNewProjectName.Equals(""))
-									oStringBuilder.Append("<Name>" + ProjectName + "</Name>");
+									oStringBuilder.Append("<Name>" + SecurityElement.Escape(ProjectName) + "</Name>");
 								else
-									oStringBuilder.Append("<Name>" + strNewProjectName + "</Name>");
+									oStringBuilder.Append("<Name>" + SecurityElement.Escape(strNewProjectName) + "</Name>");
 
 								oStringBuilder.Append("<ProjectFileName>" + mstrProjectFileName + "</ProjectFileName>");
 								oStringBuilder.Append("<StartDate>" + PDSConversionService.NetDateTime2PDSDate(StartDate) + "</StartDate>");
@@ -846,7 +847,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 										oStringBuilder.Append("<TaskIDOld>" + oTask.TaskIDOld.ToString() + "</TaskIDOld>");
 										oStringBuilder.Append("<TaskIDNew>" + oTask.TaskIDNew.ToString() + "</TaskIDNew>");
 										oStringBuilder.Append("<TaskUID>" + oTask.TaskUID.ToString() + "</TaskUID>");
-										oStringBuilder.Append("<Name>" + oTask.Name + "</Name>");
+										oStringBuilder.Append("<Name>" + SecurityElement.Escape(oTask.Name) + "</Name>");
 
 										if (!oTask.StartDate.Equals(new DateTime(0)))
 											oStringBuilder.Append("<StartDate>" + PDSConversionService.NetDateTime2PDSDate(oTask.StartDate) + "</StartDate>");
@@ -921,7 +922,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 										oStringBuilder.Append("<ResourceUID>" + oResource.UID.ToString() + "</ResourceUID>");
 										oStringBuilder.Append("<ResourceEUID>" + oResource.EUID.ToString() + "</ResourceEUID>");
 										oStringBuilder.Append("<Type>" + oResource.Type.ToString() + "</Type>");
-										oStringBuilder.Append("<Name>" + oResource.Name + "</Name>");
+										oStringBuilder.Append("<Name>" + SecurityElement.Escape(oResource.Name) + "</Name>");
 									oStringBuilder.Append("</Resource>");
 								}
 
@@ -1028,13 +1029,13 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 				// Get hole Document
 				oXmlNode	= oXmlDocument.SelectSingleNode(@"/" + PROJECT_TAG);
 
-				mstrPSLinkerGUID = oXmlNode.SelectSingleNode(PROJECT_PSLINKERGUID).InnerXml;
-				mstrMMDocObjID = oXmlNode.SelectSingleNode(PROJECT_MMDOCOBJID_TAG).InnerXml;
-				mstrMMObjID = oXmlNode.SelectSingleNode(PROJECT_MMOBJID_TAG).InnerXml;
+				mstrPSLinkerGUID = oXmlNode.SelectSingleNode(PROJECT_PSLINKERGUID).InnerText;
+				mstrMMDocObjID = oXmlNode.SelectSingleNode(PROJECT_MMDOCOBJID_TAG).InnerText;
+				mstrMMObjID = oXmlNode.SelectSingleNode(PROJECT_MMOBJID_TAG).InnerText;
 				mintProjectID = int.Parse(oXmlNode.SelectSingleNode(PROJECT_PROJECTID_TAG).InnerXml);
 				mintWPROJID = int.Parse(oXmlNode.SelectSingleNode(PROJECT_WPROJECTID_TAG).InnerXml);
-				mstrProjectName = oXmlNode.SelectSingleNode(PROJECT_PROJECTNAME_TAG).InnerXml;
-				mstrProjectFileName = oXmlNode.SelectSingleNode(PROJECT_PROJECTFILENAME_TAG).InnerXml;
+				mstrProjectName = oXmlNode.SelectSingleNode(PROJECT_PROJECTNAME_TAG).InnerText;
+				mstrProjectFileName = oXmlNode.SelectSingleNode(PROJECT_PROJECTFILENAME_TAG).InnerText;
 				mdtStartDate = PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_STARTDATE_TAG).InnerXml);
 				mdtFinishDate = PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_FINISHDATE_TAG).InnerXml);
 				mdtProjectLastSaved = PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_PROJECTLASTSAVED_TAG).InnerXml);
@@ -1158,13 +1159,13 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 				// Get hole Document
 				oXmlNode	= oXmlDocument.SelectSingleNode(@"/" + PROJECT_TAG);
 
-				mstrPSLinkerGUID = oXmlNode.SelectSingleNode(PROJECT_PSLINKERGUID).InnerXml;
-				mstrMMDocObjID = oXmlNode.SelectSingleNode(PROJECT_MMDOCOBJID_TAG).InnerXml;
-				mstrMMObjID = oXmlNode.SelectSingleNode(PROJECT_MMOBJID_TAG).InnerXml;
+				mstrPSLinkerGUID = oXmlNode.SelectSingleNode(PROJECT_PSLINKERGUID).InnerText;
+				mstrMMDocObjID = oXmlNode.SelectSingleNode(PROJECT_MMDOCOBJID_TAG).InnerText;
+				mstrMMObjID = oXmlNode.SelectSingleNode(PROJECT_MMOBJID_TAG).InnerText;
 				mintProjectID = int.Parse(oXmlNode.SelectSingleNode(PROJECT_PROJECTID_TAG).InnerXml);
 				mintWPROJID = int.Parse(oXmlNode.SelectSingleNode(PROJECT_WPROJECTID_TAG).InnerXml);
-				mstrProjectName = oXmlNode.SelectSingleNode(PROJECT_PROJECTNAME_TAG).InnerXml;
-				mstrProjectFileName = oXmlNode.SelectSingleNode(PROJECT_PROJECTFILENAME_TAG).InnerXml;
+				mstrProjectName = oXmlNode.SelectSingleNode(PROJECT_PROJECTNAME_TAG).InnerText;
+				mstrProjectFileName = oXmlNode.SelectSingleNode(PROJECT_PROJECTFILENAME_TAG).InnerText;
 				mdtStartDate = PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_STARTDATE_TAG).InnerXml);
 				mdtFinishDate = PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_FINISHDATE_TAG).InnerXml);
 				mdtProjectLastSaved = PDSConversionService.PDSDate2NetDateTime(oXmlNode.SelectSingleNode(PROJECT_PROJECTLASTSAVED_TAG).InnerXml);
