@@ -178,14 +178,14 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 				oXML.XmlResolver = null;
 				oXML.LoadXml(strXML);
 				XmlNode oResource = oXML.SelectSingleNode("/" + RESOURCE_TAG);
-				mstrPSLinkerGUID = oResource.SelectSingleNode(RESOURCE_PSLINKERGUID_TAG).InnerXml;
-				mstrMMDocObjID = oResource.SelectSingleNode(RESOURCE_MMDOCOBJID_TAG).InnerXml;
-				mstrMMObjID = oResource.SelectSingleNode(RESOURCE_MMOBJID_TAG).InnerXml;
+				mstrPSLinkerGUID = oResource.SelectSingleNode(RESOURCE_PSLINKERGUID_TAG).InnerText;
+				mstrMMDocObjID = oResource.SelectSingleNode(RESOURCE_MMDOCOBJID_TAG).InnerText;
+				mstrMMObjID = oResource.SelectSingleNode(RESOURCE_MMOBJID_TAG).InnerText;
 				mintID = Int32.Parse(oResource.SelectSingleNode(RESOURCE_RESOURCEID_TAG).InnerXml);
 				mintUID = Int32.Parse(oResource.SelectSingleNode(RESOURCE_RESOURCUID_TAG).InnerXml);
 				mintEUID = Int32.Parse(oResource.SelectSingleNode(RESOURCE_RESOURCEUID_TAG).InnerXml);
 				mintType = Int32.Parse(oResource.SelectSingleNode(RESOURCE_TYPE_TAG).InnerXml);
-				mstrName = oResource.SelectSingleNode(RESOURCE_NAME).InnerXml;
+				mstrName = oResource.SelectSingleNode(RESOURCE_NAME).InnerText;
 				oResource = null;
 				oXML = null;
 			}
