@@ -35,10 +35,10 @@ namespace EVRINO.PSLinker2003.ProjectDataParser
 					tmpProject.WPROJID = int.Parse(ProjectNode.SelectSingleNode("WPROJID").InnerXml);
 				else
 					tmpProject.WPROJID = 0;
-				tmpProject.ProjectName = ProjectNode.SelectSingleNode("ProjectName").InnerXml;
+				tmpProject.ProjectName = ProjectNode.SelectSingleNode("ProjectName").InnerText;
 				tmpProject.StartDate = PDSConv.PDSDate2NetDateTime(ProjectNode.SelectSingleNode("StartDate").InnerXml);
 				tmpProject.FinishDate = PDSConv.PDSDate2NetDateTime(ProjectNode.SelectSingleNode("FinishDate").InnerXml);
-				tmpProject.Author = ProjectNode.SelectSingleNode("Author").InnerXml;
+				tmpProject.Author = ProjectNode.SelectSingleNode("Author").InnerText;
 				tmpProject.MinutesPerDay = int.Parse(ProjectNode.SelectSingleNode("MinutesPerDay").InnerXml);
 				tmpProject.DaysPerMonth = int.Parse(ProjectNode.SelectSingleNode("DaysPerMonth").InnerXml);
 				tmpProject.MinutesPerWeek = int.Parse(ProjectNode.SelectSingleNode("MinutesPerWeek").InnerXml);
@@ -75,9 +75,9 @@ namespace EVRINO.PSLinker2003.ProjectDataParser
 					tmpTask.TaskIDOld = tmpTask.TaskID;
 					tmpTask.TaskIDNew = tmpTask.TaskID;
 					tmpTask.TaskUID = int.Parse(TaskNode.SelectSingleNode("UID").InnerXml);
-					tmpTask.Name = TaskNode.SelectSingleNode("Name").InnerXml;
+					tmpTask.Name = TaskNode.SelectSingleNode("Name").InnerText;
 					tmpTask.MMObjID = "";
-					tmpTask.WBS = TaskNode.SelectSingleNode("WBS").InnerXml;
+					tmpTask.WBS = TaskNode.SelectSingleNode("WBS").InnerText;
 					tmpTask.OutlineLevel = int.Parse(TaskNode.SelectSingleNode("OutlineLevel").InnerXml);
 					tmpTask.Priority = int.Parse(TaskNode.SelectSingleNode("Priority").InnerXml);
 					tmpTask.Duration = int.Parse(TaskNode.SelectSingleNode("Duration").InnerXml);
@@ -142,9 +142,9 @@ namespace EVRINO.PSLinker2003.ProjectDataParser
 							tmpAssignment.ResourceEUID = -1;
 						XmlNode ResourceNameNode = XmlDoc.SelectSingleNode("/Reply/ProjectData/Project/Resources/Resource[ID=" + tmpAssignment.ResourceID.ToString() + "]/Name");
 						if( ResourceNameNode != null )
-							tmpAssignment.ResourceName = ResourceNameNode.InnerXml.ToString();
+							tmpAssignment.ResourceName = ResourceNameNode.InnerText.ToString();
 						
-						tmpAssignment.Units = decimal.Parse(AssignmentNode.SelectSingleNode("Units").InnerXml);
+						tmpAssignment.Units = decimal.Parse(AssignmentNode.SelectSingleNode("Units").InnerXml, System.Globalization.CultureInfo.InvariantCulture);
 						tmpAssignment.Work = decimal.Parse(AssignmentNode.SelectSingleNode("Work").InnerXml);
 						tmpAssignment.ActualOvertimeWork = decimal.Parse(AssignmentNode.SelectSingleNode("ActualOvertimeWork").InnerXml);
 						
@@ -180,7 +180,7 @@ namespace EVRINO.PSLinker2003.ProjectDataParser
 						else
 							tmpResource.EUID = -1;
 						tmpResource.Type = int.Parse(ResourceNode.SelectSingleNode("Type").InnerXml);
-						tmpResource.Name = ResourceNode.SelectSingleNode("Name").InnerXml;
+						tmpResource.Name = ResourceNode.SelectSingleNode("Name").InnerText;
 
 						//INVENTION:
 						tmpResource.PSLinkerGUID = Guid.NewGuid().ToString();
@@ -206,7 +206,7 @@ namespace EVRINO.PSLinker2003.ProjectDataParser
 			} 
 			catch (Exception e)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ParseResponseFailed"] + e.Message, e.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ParseResponseFailed"] + e.Message, e);
 			}
 			return tmpProject;
 		}
