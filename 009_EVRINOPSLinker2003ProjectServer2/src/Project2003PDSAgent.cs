@@ -153,8 +153,8 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
                     AssemblyResource.Manager["RES_ERR_PDSUrlNeeded"]);
 
 			string strLogonURL = this.mstrPDSUrl + "LgnPsAu.asp?un=" + 
-                EVRINO.PSLinker2003.PDSExtension.Configuration.GetPDSUsername()  + "&pwd=" +
-				EVRINO.PSLinker2003.PDSExtension.Configuration.GetPDSPassword();
+                Uri.EscapeDataString(EVRINO.PSLinker2003.PDSExtension.Configuration.GetPDSUsername())  + "&pwd=" +
+				Uri.EscapeDataString(EVRINO.PSLinker2003.PDSExtension.Configuration.GetPDSPassword());
 
 			HttpWebRequest objLogonRequest;
 			objLogonRequest = (HttpWebRequest)WebRequest.Create(strLogonURL); 
@@ -187,9 +187,14 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 				HttpWebResponse objWebResponse = (HttpWebResponse) objLogonRequest.GetResponse();
 
 				oXmlDoc = new XmlDocument();
-				oXmlDoc.Load(objWebResponse.GetResponseStream());
-				
-				objWebResponse.Close();
+				try
+				{
+					oXmlDoc.Load(objWebResponse.GetResponseStream());
+				}
+				finally
+				{
+					objWebResponse.Close();
+				}
 				oNode = oXmlDoc.DocumentElement;
 
 				// The cookie is read from the root's last child when that element is named Cookie,
