@@ -275,13 +275,13 @@ namespace EVRINO.PSLinker2003Addin.PostInstall
 				oXmlNode = oRootElement.SelectSingleNode(CONFIG_FILE_SETUP_INSTALLPATH);
 				if (oXmlNode != null)
 				{
-					oXmlNode.InnerXml = mstrMainDirectory;
+					oXmlNode.InnerText = mstrMainDirectory;
 				}
 
 				oXmlNode = oRootElement.SelectSingleNode(CONFIG_FILE_PROJECTSERVER_SERVERURL);
 				if (oXmlNode != null)
 				{
-					oXmlNode.InnerXml = mstrProjectServerUrl;
+					oXmlNode.InnerText = mstrProjectServerUrl;
 				}
 
 				oXmlNode = oRootElement.SelectSingleNode(CONFIG_FILE_PROJECTSERVER_INTXMLENCODING);
@@ -299,7 +299,7 @@ namespace EVRINO.PSLinker2003Addin.PostInstall
 				oXmlNode = oRootElement.SelectSingleNode(CONFIG_FILE_PROJECTCLIENT_APPLICATION);
 				if (oXmlNode != null)
 				{
-					oXmlNode.InnerXml = mstrProjectClientApplication;
+					oXmlNode.InnerText = mstrProjectClientApplication;
 				}
 
                 oConfigXmlDocument.Save(mstrConfigFile);
@@ -353,6 +353,10 @@ namespace EVRINO.PSLinker2003Addin.PostInstall
 							throw new ApplicationException("Error occured while reading registry rey " + key + ". " + oEx.Message.ToString() + " Setup will be canceled.");
 					}
 				}
+				finally
+				{
+					oReadRegKey.Close();
+				}
 			}
 
 			return null;
@@ -392,6 +396,10 @@ namespace EVRINO.PSLinker2003Addin.PostInstall
 						case "EN":
 							throw new ApplicationException("Error occured while writing registry key " + key + ". Setup will be canceled.");
 					}
+				}
+				finally
+				{
+					rk.Close();
 				}
 			}
 		}

@@ -479,13 +479,13 @@ namespace EVRINO.PSLinker2003Extension.PostInstall
 				XmlNode objProjectserverPDSUsername = rootNode.SelectSingleNode(CONFIG_FILE_PROJECTSERVER_PDSUSERNAME);
 				if(objProjectserverPDSUsername != null) 
 				{
-					objProjectserverPDSUsername.InnerXml = this.mstrProjectserverPDSUsername;
+					objProjectserverPDSUsername.InnerText = this.mstrProjectserverPDSUsername;
 				}
 
 				XmlNode objProjectserverPDSPassword = rootNode.SelectSingleNode(CONFIG_FILE_PROJECTSERVER_PDSPASSWORD);
 				if(objProjectserverPDSPassword != null) 
 				{
-					objProjectserverPDSPassword.InnerXml = this.mstrProjectserverPDSPassword;
+					objProjectserverPDSPassword.InnerText = this.mstrProjectserverPDSPassword;
 				}
 
 				XmlNode objProjectserverNetCredEnabled = rootNode.SelectSingleNode(CONFIG_FILE_PROJECTSERVER_NETCREDENABLED);
@@ -497,19 +497,19 @@ namespace EVRINO.PSLinker2003Extension.PostInstall
 				XmlNode objProjectserverNetCredUsername = rootNode.SelectSingleNode(CONFIG_FILE_PROJECTSERVER_NETCREDUSERNAME);
 				if(objProjectserverNetCredUsername != null) 
 				{
-					objProjectserverNetCredUsername.InnerXml = this.mstrProjectserverNetCredUsername;
+					objProjectserverNetCredUsername.InnerText = this.mstrProjectserverNetCredUsername;
 				}
 
 				XmlNode objProjectserverNetCredPassword = rootNode.SelectSingleNode(CONFIG_FILE_PROJECTSERVER_NETCREDPASSWORD);
 				if(objProjectserverNetCredPassword != null) 
 				{
-					objProjectserverNetCredPassword.InnerXml = this.mstrProjectserverNetCredPassword;
+					objProjectserverNetCredPassword.InnerText = this.mstrProjectserverNetCredPassword;
 				}
 
 				XmlNode objProjectserverNetCredDomain = rootNode.SelectSingleNode(CONFIG_FILE_PROJECTSERVER_NETCREDDOMAIN);
 				if(objProjectserverNetCredDomain != null) 
 				{
-					objProjectserverNetCredDomain.InnerXml = this.mstrProjectserverNetCredDomain;
+					objProjectserverNetCredDomain.InnerText = this.mstrProjectserverNetCredDomain;
 				}
 
 				XmlNode objProjectserverNetCredAuthType = rootNode.SelectSingleNode(CONFIG_FILE_PROJECTSERVER_NETCREDAUTHTYPE);
