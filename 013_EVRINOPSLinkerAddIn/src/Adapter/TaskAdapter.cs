@@ -103,7 +103,7 @@ namespace EVRINO.PSLinkerAddIn.Adapter
 			}
 			catch(System.Exception ex)
 			{
-				throw new ApplicationException(TaskAdapter.CLASSNAME + AssemblyResource.Manager["RES_ERR_GETTASKDATA"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(TaskAdapter.CLASSNAME + AssemblyResource.Manager["RES_ERR_GETTASKDATA"] + "\n" + ex.Message, ex);
 			}
 		}
 		
@@ -141,7 +141,7 @@ namespace EVRINO.PSLinkerAddIn.Adapter
 			}
 			catch(System.Exception ex)
 			{
-				throw new ApplicationException(TaskAdapter.CLASSNAME + AssemblyResource.Manager["RES_ERR_PATCHADAPTERXML"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(TaskAdapter.CLASSNAME + AssemblyResource.Manager["RES_ERR_PATCHADAPTERXML"] + "\n" + ex.Message, ex);
 			}
 		}
 	}
