@@ -89,6 +89,8 @@ namespace EVRINO.PSLinkerAddIn.BusinessTypes
 		public void SetFormat(string pAttributeUri, string pType, int pLimit)
 		{
 			CustomPropertyDefinition oAttribute						=	this.GetAttribute(pAttributeUri);
+			if(oAttribute == null)
+				return;
 			CustomPropertyFormatDefinition oFormat					=	oAttribute.Format;
 				
 			if(pType == "nvarchar" || pType == "text")
