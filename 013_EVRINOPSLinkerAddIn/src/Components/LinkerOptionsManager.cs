@@ -26,7 +26,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 				XmlDocument oConfiguration	=	AppConfiguration.ReadConfigurationData();
 				XmlNode oParentNode			=	oConfiguration.SelectSingleNode("SYSTEM");
 
-				String strServerURL			=	oParentNode.SelectSingleNode("child::ProjectServer/ServerUrl").InnerXml;
+				String strServerURL			=	oParentNode.SelectSingleNode("child::ProjectServer/ServerUrl").InnerText;
 				if (!strServerURL.EndsWith("/"))
 				{
 					strServerURL			+=	"/";
@@ -47,7 +47,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 					oForm.cmbDefaultProjectversions.SelectedIndex				=	1;
 				}
 
-				String strApplication											=	oParentNode.SelectSingleNode("child::ProjectClient/Application").InnerXml;
+				String strApplication											=	oParentNode.SelectSingleNode("child::ProjectClient/Application").InnerText;
 				oForm.txtProjectProfessional.Text								=	strApplication;
 
 				String	strLanguage												=	oParentNode.SelectSingleNode("child::Preferences/ForceCulture").InnerXml;
@@ -100,11 +100,11 @@ namespace EVRINO.PSLinkerAddIn.Components
 				XmlDocument oConfiguration		=	AppConfiguration.ReadConfigurationData();
 				XmlNode oParentNode				=	oConfiguration.SelectSingleNode("SYSTEM");
 
-				String strCurServerURL			=	oParentNode.SelectSingleNode("child::ProjectServer/ServerUrl").InnerXml;
+				String strCurServerURL			=	oParentNode.SelectSingleNode("child::ProjectServer/ServerUrl").InnerText;
 				String strCurLanguage			=	oParentNode.SelectSingleNode("child::Preferences/ForceCulture").InnerXml;
 				Boolean bCurWorkLocal			=	oParentNode.SelectSingleNode("child::Preferences/WorkLocal").InnerXml.Equals("1");
 
-				oParentNode.SelectSingleNode("child::ProjectServer/ServerUrl").InnerXml								=	oForm.txtProjectServerURL.Text;
+				oParentNode.SelectSingleNode("child::ProjectServer/ServerUrl").InnerText							=	oForm.txtProjectServerURL.Text;
 
 				switch(oForm.cmbDefaultProjectversions.SelectedIndex)
 				{
@@ -116,7 +116,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 						break;
 				}
 
-				oParentNode.SelectSingleNode("child::ProjectClient/Application").InnerXml							=	oForm.txtProjectProfessional.Text;
+				oParentNode.SelectSingleNode("child::ProjectClient/Application").InnerText							=	oForm.txtProjectProfessional.Text;
 				
 				switch(oForm.cmbLanguage.SelectedIndex)
 				{
@@ -144,7 +144,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 
 				AppConfiguration.InitConfiguration();
 
-				String strNewServerURL			=	oParentNode.SelectSingleNode("child::ProjectServer/ServerUrl").InnerXml;
+				String strNewServerURL			=	oParentNode.SelectSingleNode("child::ProjectServer/ServerUrl").InnerText;
 				String strNewLanguage			=	oParentNode.SelectSingleNode("child::Preferences/ForceCulture").InnerXml;
 				Boolean bNewWorkLocal			=	oParentNode.SelectSingleNode("child::Preferences/WorkLocal").InnerXml.Equals("1");
 
