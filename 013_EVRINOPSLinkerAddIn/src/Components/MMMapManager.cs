@@ -123,7 +123,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 					if (moMMDataManager.GetPSLinkerGUID(oTopic) == strSearchPSLinkerGUID)
 					{
 						this.SearchProjectTopic(oTopic);
-						if (moSearchProjectTopicResult.Guid == oProjectTopic.Guid)
+						if (moSearchProjectTopicResult != null && moSearchProjectTopicResult.Guid == oProjectTopic.Guid)
 							return oTopic;
 					}
 				}
@@ -1102,6 +1102,11 @@ namespace EVRINO.PSLinkerAddIn.Components
 			catch(Exception ex) 
 			{			
 				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CheckUpdatedProjects"] + "\n" + ex.Message, ex.InnerException);
+			}
+			finally
+			{
+				if (moProjectPlanManager != null)
+					moProjectPlanManager.Dispose();
 			}
 		}
 		
