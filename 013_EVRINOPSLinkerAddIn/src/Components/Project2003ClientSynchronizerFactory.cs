@@ -58,7 +58,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch (System.Exception e)
 			{
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateProjectClientSynchronizer"]+ e.Message,e.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateProjectClientSynchronizer"]+ e.Message,e);
 			}	
 				
 			return oSynchronizer;
