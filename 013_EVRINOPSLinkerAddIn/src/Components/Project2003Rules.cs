@@ -132,13 +132,13 @@ namespace EVRINO.PSLinkerAddIn.Components
 					intRet = (int)decDuration;
 					break;
 				case PROJECT_DURFMT_UNIT_DAYS :	
-					intRet = (int)decDuration*8;
+					intRet = (int)(decDuration*8);
 					break;
 				case PROJECT_DURFMT_UNIT_WEEKS :	
-					intRet = (int)decDuration*40;
+					intRet = (int)(decDuration*40);
 					break;
 				case PROJECT_DURFMT_UNIT_MONTH :	
-					intRet = (int)decDuration*160;
+					intRet = (int)(decDuration*160);
 					break;
 				default	: 	
 					return 0; 
@@ -298,10 +298,10 @@ namespace EVRINO.PSLinkerAddIn.Components
 			switch(intSrcDurFmt)
 			{
 				case PROJECT_DURFMT_UNIT_MINUTES:	intRet=(int)decDuration;break;
-				case PROJECT_DURFMT_UNIT_HOURS:		intRet=(int)decDuration*60;break;
-				case PROJECT_DURFMT_UNIT_DAYS:		intRet=(int)decDuration*intMinutesPerDay;break;
-				case PROJECT_DURFMT_UNIT_WEEKS:		intRet=(int)decDuration*intMinutesPerWeek;break;
-				case PROJECT_DURFMT_UNIT_MONTH:		intRet=(int)decDuration*intDaysPerMonth*intMinutesPerDay;break;
+				case PROJECT_DURFMT_UNIT_HOURS:		intRet=(int)(decDuration*60);break;
+				case PROJECT_DURFMT_UNIT_DAYS:		intRet=(int)(decDuration*intMinutesPerDay);break;
+				case PROJECT_DURFMT_UNIT_WEEKS:		intRet=(int)(decDuration*intMinutesPerWeek);break;
+				case PROJECT_DURFMT_UNIT_MONTH:		intRet=(int)(decDuration*intDaysPerMonth*intMinutesPerDay);break;
 			}
 
 			return intRet;
@@ -340,10 +340,10 @@ namespace EVRINO.PSLinkerAddIn.Components
 			switch(intDestDurFmt)
 			{
 				case PROJECT_DURFMT_UNIT_MINUTES:	decRet = (decimal)intMinutes;break;
-				case PROJECT_DURFMT_UNIT_HOURS:		decRet = (decimal)(intMinutes/60);break;
-				case PROJECT_DURFMT_UNIT_DAYS:		decRet = (decimal)(intMinutes/intMinutesPerDay);break;
-				case PROJECT_DURFMT_UNIT_WEEKS:		decRet = (decimal)(intMinutes/intMinutesPerWeek);break;
-				case PROJECT_DURFMT_UNIT_MONTH:		decRet = (decimal)(intMinutes/intDaysPerMonth/intMinutesPerDay);break;
+				case PROJECT_DURFMT_UNIT_HOURS:		decRet = (decimal)intMinutes/60;break;
+				case PROJECT_DURFMT_UNIT_DAYS:		decRet = (decimal)intMinutes/intMinutesPerDay;break;
+				case PROJECT_DURFMT_UNIT_WEEKS:		decRet = (decimal)intMinutes/intMinutesPerWeek;break;
+				case PROJECT_DURFMT_UNIT_MONTH:		decRet = (decimal)intMinutes/intDaysPerMonth/intMinutesPerDay;break;
 			}
 
 			return decRet;
@@ -461,7 +461,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch (Exception e)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CREATETASKLINKTYPES"] + "\n" + e.Message, e.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CREATETASKLINKTYPES"] + "\n" + e.Message, e);
 			}
 		}
 
@@ -662,8 +662,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			get{ return _val.Year; } 
 			set
 			{        
-				_val = _val.AddYears(- _val.Year);
-				_val = _val.AddYears(value);    
+				_val = _val.AddYears(value - _val.Year);    
 			}
 		}
 
