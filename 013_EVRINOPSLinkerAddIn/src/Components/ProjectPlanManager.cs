@@ -182,6 +182,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 						{
 							oTaskAdapter.MMDocObjID = mstrCurrentDocumentGUID;
 						}
+						System.Collections.ArrayList oObsoleteLinkUIDs = new System.Collections.ArrayList();
 						foreach(PredecessorLink oPredLink in oTaskAdapter.PredecessorLinks)
 						{
 							
@@ -222,11 +223,15 @@ namespace EVRINO.PSLinkerAddIn.Components
 							else
 							{
 								//Predecessor Topic not found! This link is obsolete -> remove
-								oTaskAdapter.PredecessorLinks.Remove(oPredLink.LinkUID.ToString());
+								oObsoleteLinkUIDs.Add(oPredLink.LinkUID.ToString());
 								bLinkHasChanged = true;
 							}
 							oPredLink.SuccessorID  = oTaskAdapter.TaskIDNew;
 							oPredLink.SuccessorUID = oTaskAdapter.TaskUID;
+						}
+						foreach(string strObsoleteLinkUID in oObsoleteLinkUIDs)
+						{
+							oTaskAdapter.PredecessorLinks.Remove(strObsoleteLinkUID);
 						}
 
 						foreach(Assignment oAssignment in oTaskAdapter.Assignments)
@@ -528,9 +533,15 @@ namespace EVRINO.PSLinkerAddIn.Components
 				EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface.Prj2003ProfessionalAgent	oProf2003Agent;
 				oProf2003Agent	= new EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface.Prj2003ProfessionalAgent();
 
-				//unlock project file
-				oProf2003Agent.UnlockProjectFile(strProjectFileName);
-				oProf2003Agent.Dispose();
+				try
+				{
+					//unlock project file
+					oProf2003Agent.UnlockProjectFile(strProjectFileName);
+				}
+				finally
+				{
+					oProf2003Agent.Dispose();
+				}
 				oProf2003Agent	= null;
 			}
 			catch(ApplicationException oAppExc)
@@ -551,9 +562,15 @@ namespace EVRINO.PSLinkerAddIn.Components
 				EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface.Prj2003ProfessionalAgent	oProf2003Agent;
 				oProf2003Agent	= new EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface.Prj2003ProfessionalAgent();
 
-				//lock project file
-				oProf2003Agent.LockProjectFile(strProjectFileName);
-				oProf2003Agent.Dispose();
+				try
+				{
+					//lock project file
+					oProf2003Agent.LockProjectFile(strProjectFileName);
+				}
+				finally
+				{
+					oProf2003Agent.Dispose();
+				}
 				oProf2003Agent	= null;
 			}
 			catch(ApplicationException oAppExc)
@@ -751,8 +768,14 @@ namespace EVRINO.PSLinkerAddIn.Components
 				EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface.Prj2003ProfessionalAgent	oProf2003Agent;
 				oProf2003Agent	= new EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface.Prj2003ProfessionalAgent();
 
-				datLastUpdated	= oProf2003Agent.GetDateLocalProjectLastUpdated(strProjectFileName);
-				oProf2003Agent.Dispose();
+				try
+				{
+					datLastUpdated	= oProf2003Agent.GetDateLocalProjectLastUpdated(strProjectFileName);
+				}
+				finally
+				{
+					oProf2003Agent.Dispose();
+				}
 				oProf2003Agent	= null;
 				return datLastUpdated;
 			}
