@@ -276,13 +276,13 @@ namespace EVRINO.PSLinkerAddIn.Configuration
 				// file configuration data
 				oXmlNodeSystem = oXmlDocConfiguration.SelectSingleNode(ConfigSystemModulTagName); 
 
-				mstrSetupInstallPath = oXmlNodeSystem.SelectSingleNode("child::" + ConfigSetupTagName + "/" + ConfigSetupInstallPathTagName).InnerXml;
+				mstrSetupInstallPath = oXmlNodeSystem.SelectSingleNode("child::" + ConfigSetupTagName + "/" + ConfigSetupInstallPathTagName).InnerText;
 				if (mstrSetupInstallPath.EndsWith("/") == false)
 				{
 					mstrSetupInstallPath = mstrSetupInstallPath + "/";
 				}
 
-				mstrProjectServerUrl = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerUrlTagName).InnerXml;
+				mstrProjectServerUrl = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectServerTagName + "/" + ConfigProjectServerUrlTagName).InnerText;
 				if (mstrProjectServerUrl.EndsWith("/") == false)
 				{
 					mstrProjectServerUrl = mstrProjectServerUrl + "/";
@@ -295,7 +295,7 @@ namespace EVRINO.PSLinkerAddIn.Configuration
 					+ ConfigProjectDefaultProjectVersionName).InnerXml;
 
 				mstrProjectClientAppName = oXmlNodeSystem.SelectSingleNode("child::" + ConfigProjectClientTagName + "/" 
-					+ ConfigProjectClientAppName).InnerXml;
+					+ ConfigProjectClientAppName).InnerText;
 
 				mstrPrefsForceCulture = oXmlNodeSystem.SelectSingleNode("child::" + ConfigPrefsTagName + "/" 
 					+ ConfigPrefsForceCultureTagName).InnerXml;
@@ -361,6 +361,10 @@ namespace EVRINO.PSLinkerAddIn.Configuration
 			catch(Exception oEx)
 			{
 				throw new System.ApplicationException( CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGREADREGISTRYKEY", new object[]{key + " " + valueName}] + "\n" + oEx.Message, oEx.InnerException );
+			}
+			finally
+			{
+				ok.Close();
 			}
 		}
 		#endregion
