@@ -55,8 +55,13 @@ namespace EVRINO.PSLinkerAddIn.Presenter
 		{
 			set
 			{
+				if ( bolModelUpdateHandlerAttached == true && moProjectModel != null && !object.ReferenceEquals(moProjectModel, value) )
+				{
+					moProjectModel.UpdateEvent -= new EVRINO.PSLinker2003.ProjectDataModel.Project.UpdateHandler(onModelUpdate);
+					bolModelUpdateHandlerAttached=false;
+				}
 				moProjectModel = value;
-				if ( bolModelUpdateHandlerAttached == false )
+				if ( bolModelUpdateHandlerAttached == false && moProjectModel != null )
 				{
 					// add UPDATE event handler, whenever new Session is assigned
 					moProjectModel.UpdateEvent += new EVRINO.PSLinker2003.ProjectDataModel.Project.UpdateHandler(onModelUpdate);
