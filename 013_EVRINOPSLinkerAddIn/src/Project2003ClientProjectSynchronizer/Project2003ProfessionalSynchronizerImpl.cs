@@ -68,7 +68,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ClientProjectSynchronizer {
             } catch (ApplicationException appExc) {
                 throw appExc;
             } catch (Exception exc) {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteCreateProjectFile"] + exc.Message, exc.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteCreateProjectFile"] + exc.Message, exc);
             }
         }
 
@@ -133,9 +133,10 @@ namespace EVRINO.PSLinkerAddIn.Project2003ClientProjectSynchronizer {
         //Load an Project Professional schedule file into Project instance
         public override Project GetProject(string strProjectFileName) {
             Project oProject = null;
+            Prj2003ProfessionalAgent projectProfessionalAgent = null;
 
             try {
-                Prj2003ProfessionalAgent projectProfessionalAgent = new Prj2003ProfessionalAgent();
+                projectProfessionalAgent = new Prj2003ProfessionalAgent();
 
                 //Load the project in Project2003 Professional and get it as PDS XML
                 XmlDocument xmlDoc = projectProfessionalAgent.ExecuteGetProjectAsPDSXml(strProjectFileName);
@@ -152,6 +153,10 @@ namespace EVRINO.PSLinkerAddIn.Project2003ClientProjectSynchronizer {
                 throw appExc;
             } catch (Exception exc) {
                 throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetProjectException", strProjectFileName] + exc.Message, exc.InnerException);
+            } finally {
+                if (projectProfessionalAgent != null) {
+                    projectProfessionalAgent.Dispose();
+                }
             }
         }
 
