@@ -152,9 +152,15 @@ namespace EVRINO.PSLinkerAddIn.Project2003ServerInterface
             try
             {
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                oXmlDoc = new XmlDocument();
-                oXmlDoc.Load(response.GetResponseStream());
-                response.Close();
+                try
+                {
+                    oXmlDoc = new XmlDocument();
+                    oXmlDoc.Load(response.GetResponseStream());
+                }
+                finally
+                {
+                    response.Close();
+                }
                 oRootNode = oXmlDoc.DocumentElement;
         
                 // The cookie is read from the root's last child when that element is named Cookie;
