@@ -388,9 +388,9 @@ namespace EVRINO.PSLinkerAddIn.UI
 
         public DateTime StartDate
 		{
-			// Parses the picker's displayed text with DateTime.Parse instead of reading Value. The
-			// result follows the current culture, and any time part not shown in the text is lost.
-			get { return DateTime.Parse(this.datStartDate.Text); }
+			// Reads the picker's Value directly, so the result does not depend on the culture's
+			// date text and keeps the time part the picker holds.
+			get { return this.datStartDate.Value; }
 			set { this.datStartDate.Value = value; }
 		}
 
