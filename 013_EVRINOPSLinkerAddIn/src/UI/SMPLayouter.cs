@@ -45,7 +45,7 @@ namespace EVRINO.PSLinkerAddIn.UI
 			}
 			catch(Exception ee)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICLAYOUT"] + "\n" + ee.Message, ee.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICLAYOUT"] + "\n" + ee.Message, ee);
 			}
 		}
 
