@@ -182,9 +182,9 @@ namespace EVRINO.PSLinker2003Extension.PostInstall
 
 			try
 			{
-				// The web server is stopped before registration and restarted only after
-				// RegisterAssembly returns; any iisreset failure arrives here as
-				// ApplicationException and is caught below.
+				// The web server is stopped before registration and restarted after
+				// RegisterAssembly returns, or in the catch below if a step fails; any iisreset
+				// failure arrives here as ApplicationException and is caught below.
 				this.IIS("/stop");
 
 				RegistrationServices objRegistrationServices = new RegistrationServices();
@@ -207,6 +207,7 @@ namespace EVRINO.PSLinker2003Extension.PostInstall
 			}
 			catch(Exception ex)
 			{
+				try { this.IIS("/start"); } catch (Exception) { }
 				switch (this.mstrLanguage)
 				{
 					case "DE": throw new InstallException("Beim Registrieren der Assembly ist ein Fehler aufgetreten. " + ex.Message.ToString() +  " Setup wird abgebrochen");
@@ -311,6 +312,7 @@ namespace EVRINO.PSLinker2003Extension.PostInstall
 			}
 			catch (Exception) 
 			{
+				try { this.IIS("/start"); } catch (Exception) { }
 			}
 
 		} // End of method: Uninstall
@@ -323,14 +325,16 @@ namespace EVRINO.PSLinker2003Extension.PostInstall
 		{
 			try 
 			{
-				Process IISResetProcess = new Process();
-				// With UseShellExecute false, the executable is started directly rather than
-				// through the shell.
-				IISResetProcess.StartInfo.UseShellExecute = false;
-				IISResetProcess.StartInfo.FileName = "iisreset.exe";
-				IISResetProcess.StartInfo.Arguments = strArguments;
-				IISResetProcess.Start();
-				IISResetProcess.WaitForExit();
+				using (Process IISResetProcess = new Process())
+				{
+					// With UseShellExecute false, the executable is started directly rather than
+					// through the shell.
+					IISResetProcess.StartInfo.UseShellExecute = false;
+					IISResetProcess.StartInfo.FileName = "iisreset.exe";
+					IISResetProcess.StartInfo.Arguments = strArguments;
+					IISResetProcess.Start();
+					IISResetProcess.WaitForExit();
+				}
 			}
 			catch (Exception ex) 
 			{
@@ -399,8 +403,12 @@ namespace EVRINO.PSLinker2003Extension.PostInstall
 				try 
 				{
 					intExtensionKeyFoundCount++;
-					// The name is the prefix plus the count plus one; with no prefixed values at
-					// all, this writes PDSExtensionEx1.
+					// The name is the prefix plus the count plus one, moved past any number already
+					// in use; with no prefixed values at all, this writes PDSExtensionEx1.
+					while (objKey.GetValue(CONFIG_REGISTRY_PROJECTSERVER_EXTENSION + intExtensionKeyFoundCount.ToString()) != null)
+					{
+						intExtensionKeyFoundCount++;
+					}
 					objKey.SetValue(CONFIG_REGISTRY_PROJECTSERVER_EXTENSION + intExtensionKeyFoundCount.ToString() , CONFIG_REGISTRY_PROJECTSERVER_EXTENSIONVALUE);
 				}
 				catch (Exception) 
@@ -411,6 +419,14 @@ namespace EVRINO.PSLinker2003Extension.PostInstall
 						case "EN": throw new ApplicationException("Error occured while registrating Projectserver Extension. " + mstrConfigFile + " Setup will be canceled."); 
 					}
 				}
+				finally
+				{
+					objKey.Close();
+				}
+			}
+			else
+			{
+				objKey.Close();
 			}
 
 		} // End of method: CreateProjectserverExtensionKey
@@ -460,20 +476,20 @@ namespace EVRINO.PSLinker2003Extension.PostInstall
 				XmlNode objSystemTracingTraceFile = rootNode.SelectSingleNode(CONFIG_FILE_SYSTEM_TRACING_TRACEFILE);
 				if(objSystemTracingTraceFile != null) 
 				{
-					objSystemTracingTraceFile.InnerXml = this.mstrSystemTracingTraceFile;
+					objSystemTracingTraceFile.InnerText = this.mstrSystemTracingTraceFile;
 				}
 
 				XmlNode objSystemTracingErrorFile = rootNode.SelectSingleNode(CONFIG_FILE_SYSTEM_TRACING_ERRORFILE);
 				if(objSystemTracingErrorFile != null) 
 				{
-					objSystemTracingErrorFile.InnerXml = this.mstrSystemTracingErrorFile;
+					objSystemTracingErrorFile.InnerText = this.mstrSystemTracingErrorFile;
 				}
 
 
 				XmlNode objProjectserverPDSUrl = rootNode.SelectSingleNode(CONFIG_FILE_PROJECTSERVER_PDSURL);
 				if(objProjectserverPDSUrl != null) 
 				{
-					objProjectserverPDSUrl.InnerXml = this.mstrProjectserverPDSUrl;
+					objProjectserverPDSUrl.InnerText = this.mstrProjectserverPDSUrl;
 				}
 
 				XmlNode objProjectserverPDSUsername = rootNode.SelectSingleNode(CONFIG_FILE_PROJECTSERVER_PDSUSERNAME);
@@ -572,6 +588,10 @@ namespace EVRINO.PSLinker2003Extension.PostInstall
 						case "EN": throw new ApplicationException("Error occured while reading registry key " + key + ". " + ex.Message.ToString() + " Setup will be canceled."); 
 					}
 				}
+				finally
+				{
+					objKey.Close();
+				}
 			}
 
 			return null;
@@ -610,6 +630,10 @@ namespace EVRINO.PSLinker2003Extension.PostInstall
 						case "DE": throw new ApplicationException("Beim Schreiben des Registry Keys " + key + " ist ein Fehler aufgetreten. Setup wird abgebrochen."); 
 						case "EN": throw new ApplicationException("Error occured while writing registry key " + key + ". Setup will be canceled."); 
 					}
+				}
+				finally
+				{
+					objKey.Close();
 				}
 			}
 
