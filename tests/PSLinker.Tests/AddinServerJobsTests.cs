@@ -323,6 +323,30 @@ namespace PSLinker.Tests
 		}
 
 		[Fact]
+		public void NamesWithAnAmpersandOrAngleBracketsSaveToTheServerAndImportBackUnchanged()
+		{
+			Start();
+			string strName = "R&D <" + Guid.NewGuid().ToString("N") + ">";
+			Topic oProject = MakeProjectMap(strName);
+			AddinTestHost.AddTask(moApp, oProject, "C & <D>");
+			int intID = SaveToServer(oProject);
+			Assert.Equal(strName + ".Published", Sql("SELECT proj_name FROM msp_projects WHERE proj_id = @p0", intID));
+			Assert.Equal(1L, Sql("SELECT count(*) FROM msp_tasks WHERE proj_id = @p0 AND task_name = 'C & <D>'", intID));
+
+			moApp.NewDocument("Imported");
+			moApp.SelectTopic(moApp.ActiveDocument.CentralTopic);
+			using (MessageBoxCloser oBoxes = new MessageBoxCloser()) {
+				Assert.True(moApp.InvokeCommand("CmdImportServerProject"));
+				ChooseInImportForm(intID);
+				WaitWhile("mbolImportServerProjectThreadIsRunning");
+				Assert.Empty(oBoxes.Messages);
+			}
+			Topic oImported = moApp.ActiveDocument.CentralTopic.AllSubTopics.Cast<Topic>().Single();
+			Assert.StartsWith(strName, oImported.Text);
+			Assert.Equal(new[] { "A", "B", "C & <D>" }, oImported.AllSubTopics.Cast<Topic>().Select(t => t.Text));
+		}
+
+		[Fact]
 		public void ImportFromTheProjectListMapPartRefusesAProjectCheckedOutBySomeoneElse()
 		{
 			Start();
