@@ -198,7 +198,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 
 				oXmlNodeProject=oXmlDocument.SelectSingleNode("/Reply/ProjectsStatus/Project");
 				mintProjectID=int.Parse(oXmlNodeProject.SelectSingleNode(PROJECTSSTATUS_PROJECTID_TAG).InnerXml);
-				mstrProjectName=oXmlNodeProject.SelectSingleNode(PROJECTSSTATUS_PROJECTNAME_TAG).InnerXml;
+				mstrProjectName=oXmlNodeProject.SelectSingleNode(PROJECTSSTATUS_PROJECTNAME_TAG).InnerText;
 				mintProjectType=int.Parse(oXmlNodeProject.SelectSingleNode(PROJECTSSTATUS_PROJECTTYPE_TAG).InnerXml);
 				mintAdminProject=int.Parse(oXmlNodeProject.SelectSingleNode(PROJECTSSTATUS_ADMINPROJECT_TAG).InnerXml);
 				mstrProjectPrefix=oXmlNodeProject.SelectSingleNode(PROJECTSSTATUS_PROJECTPREFIX_TAG).InnerXml;
