@@ -88,7 +88,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
       }
       catch (Exception exc)
       {
-        throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ProcessGetAvaibilityRequest", (intResource.ToString())] + exc.Message, exc.InnerException);
+        throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ProcessGetAvaibilityRequest", (intResource.ToString())] + exc.Message, exc);
       }
     }
   }

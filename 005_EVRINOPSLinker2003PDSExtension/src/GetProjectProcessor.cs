@@ -125,7 +125,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
       }
       catch (Exception exc)
       {
-        throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ProcessGetProjectRequest", (intProject.ToString())] + exc.Message, exc.InnerException);
+        throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ProcessGetProjectRequest", (intProject.ToString())] + exc.Message, exc);
       }
     }
   }

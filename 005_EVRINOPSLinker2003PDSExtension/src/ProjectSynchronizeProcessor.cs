@@ -119,7 +119,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ProcessProjectSynchronizeRequest"] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ProcessProjectSynchronizeRequest"] + exGen.Message, exGen);
 			}
 		}
 
@@ -151,7 +151,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeProject"] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeProject"] + exGen.Message, exGen);
 			}
 		}
 
@@ -183,7 +183,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_AddNewProjectException", moSyncProject.ProjectID.ToString()] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_AddNewProjectException", moSyncProject.ProjectID.ToString()] + exGen.Message, exGen);
 			}
 		}
 
@@ -222,7 +222,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeExistingProject"] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeExistingProject"] + exGen.Message, exGen);
 			}
 			finally
 			{
@@ -255,7 +255,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_MarkNewSyncTasksAsNew", moSyncProject.ProjectID] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_MarkNewSyncTasksAsNew", moSyncProject.ProjectID] + exGen.Message, exGen);
 			}
 		}
 	
@@ -292,7 +292,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeUpdatedProject", moSyncProject.ProjectID] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeUpdatedProject", moSyncProject.ProjectID] + exGen.Message, exGen);
 			}
 		}
 
@@ -322,7 +322,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeNewTasks", moSyncProject.ProjectID] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeNewTasks", moSyncProject.ProjectID] + exGen.Message, exGen);
 			}
 		}
 
@@ -349,7 +349,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeDeletedTasks", moSyncProject.ProjectID] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeDeletedTasks", moSyncProject.ProjectID] + exGen.Message, exGen);
 			}
 		}
 
@@ -433,7 +433,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeUpdatedTasks", moSyncProject.ProjectID] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeUpdatedTasks", moSyncProject.ProjectID] + exGen.Message, exGen);
 			}
 		}
 
@@ -474,7 +474,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeLinks", moSyncProject.ProjectID] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeLinks", moSyncProject.ProjectID] + exGen.Message, exGen);
 			}
 		}
 
@@ -509,7 +509,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CorrectSyncProjectLinkUIDs",  moSyncProject.ProjectID] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CorrectSyncProjectLinkUIDs",  moSyncProject.ProjectID] + exGen.Message, exGen);
 			}
 		}
 
@@ -551,7 +551,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_MarkNewSyncLinksAsNew", moSyncProject.ProjectID] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_MarkNewSyncLinksAsNew", moSyncProject.ProjectID] + exGen.Message, exGen);
 			}
 		}
 
@@ -577,7 +577,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_InsertLinks"] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_InsertLinks"] + exGen.Message, exGen);
 			}
 		}
 
@@ -608,7 +608,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DeleteLinks"] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DeleteLinks"] + exGen.Message, exGen);
 			}
 		}
 
@@ -660,7 +660,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_UpdateLinks"] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_UpdateLinks"] + exGen.Message, exGen);
 			}
 		}
 
@@ -707,7 +707,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_UpdateLinksContent", strSyncProjectLinkKey] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_UpdateLinksContent", strSyncProjectLinkKey] + exGen.Message, exGen);
 			}
 		}
 
@@ -737,7 +737,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SetMissingTaskUIDs"] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SetMissingTaskUIDs"] + exGen.Message, exGen);
 			}
 		}
 
@@ -759,7 +759,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ReplaceSyncProjectTaskUIDs"] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ReplaceSyncProjectTaskUIDs"] + exGen.Message, exGen);
 			}
 		}
 
@@ -781,7 +781,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeProjectResources", moSyncProject.ProjectID] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeProjectResources", moSyncProject.ProjectID] + exGen.Message, exGen);
 			}
 		}
 		/// <summary>
@@ -816,7 +816,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DeleteResources"] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DeleteResources"] + exGen.Message, exGen);
 			}
 		}
 		/// <summary>
@@ -850,7 +850,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_InsertResources"] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_InsertResources"] + exGen.Message, exGen);
 			}
 		}
 
@@ -880,7 +880,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ReplaceResourceIDsProcessor"] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ReplaceResourceIDsProcessor"] + exGen.Message, exGen);
 			}
 		}
 
@@ -927,7 +927,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ReplaceResourceIDsForResName", strResName] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ReplaceResourceIDsForResName", strResName] + exGen.Message, exGen);
 			}
 		}
 		/// <summary>
@@ -977,7 +977,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			{
 				throw new ApplicationException(CLASSNAME + 
 					AssemblyResource.Manager["RES_ERR_ReplaceAssignmentsResourceIDs", strResName, strAssnUID] + exGen.Message,
-					exGen.InnerException);
+					exGen);
 			}
 		}
 
@@ -1016,7 +1016,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeAssignments", moSyncProject.ProjectID] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeAssignments", moSyncProject.ProjectID] + exGen.Message, exGen);
 			}
 		}
 
@@ -1044,7 +1044,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DeleteAssignments"] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DeleteAssignments"] + exGen.Message, exGen);
 			}
 		}
 
@@ -1074,7 +1074,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_InsertAssignments"] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_InsertAssignments"] + exGen.Message, exGen);
 			}
 		}
 
@@ -1101,7 +1101,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DeleteAssignments"] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DeleteAssignments"] + exGen.Message, exGen);
 			}
 
 
@@ -1135,7 +1135,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetPrjProject"] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetPrjProject"] + exGen.Message, exGen);
 			}
 		}
 		#endregion Get response project functions from server
@@ -1152,7 +1152,7 @@ namespace EVRINO.PSLinker2003.PDSExtension
 			}
 			catch (Exception exGen)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SetProjectIsEditedStatus", intProjectID.ToString()] + exGen.Message, exGen.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SetProjectIsEditedStatus", intProjectID.ToString()] + exGen.Message, exGen);
 			}
 		}
 

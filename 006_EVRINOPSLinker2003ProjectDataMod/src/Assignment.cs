@@ -443,7 +443,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
                 // Any failure is wrapped in an ApplicationException. Its message joins the class
                 // prefix, the localized RES_ErrGetAssnXML text and the original message, separated
                 // by a newline.
-                throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetAssnXML"] + "\n" + ex.Message, ex.InnerException);
+                throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetAssnXML"] + "\n" + ex.Message, ex);
             }
         }
 
@@ -499,7 +499,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
             {
                 // The localized RES_ErrParseAssnXML text is formatted with the input XML, so the
                 // message carries the fragment that failed.
-                throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrParseAssnXML", strXML] + "\n" + ex.Message, ex.InnerException);
+                throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrParseAssnXML", strXML] + "\n" + ex.Message, ex);
             }
         }
 

@@ -484,7 +484,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 				// Failures become an ApplicationException whose message joins the prefix, the
 				// localized RES_ErrGetPredLinkXML text and the original message, separated by a
 				// newline.
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetPredLinkXML"] + "\n" + ex.Message, ex.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetPredLinkXML"] + "\n" + ex.Message, ex);
 			}
 		}
 
@@ -541,7 +541,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 			{
                 // The localized RES_ErrParsePredLinkXML text is formatted with the input XML, so
                 // the message shows the fragment that failed.
-                throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrParsePredLinkXML", strXML] + "\n" + ex.Message, ex.InnerException);
+                throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrParsePredLinkXML", strXML] + "\n" + ex.Message, ex);
 			}
 		}
 

@@ -600,7 +600,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 			}
 			catch (Exception oE)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrAddTaskKeyExists", new object[] { oTask.TaskUID.ToString() }] + oE.Message, oE.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrAddTaskKeyExists", new object[] { oTask.TaskUID.ToString() }] + oE.Message, oE);
 			}
 		}
 
@@ -632,7 +632,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 			}
 			catch (Exception oE)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrRemoveTask"] + oE.Message, oE.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrRemoveTask"] + oE.Message, oE);
 			}
 		}
 
@@ -741,7 +741,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 			}
 			catch (Exception oE)
 			{
-				throw new ApplicationException(AssemblyResource.Manager["RES_ErrAddResource"] + oE.Message, oE.InnerException);
+				throw new ApplicationException(AssemblyResource.Manager["RES_ErrAddResource"] + oE.Message, oE);
 			}
 		}
 
@@ -771,7 +771,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 			}
 			catch (Exception oE)
 			{
-				throw new ApplicationException(AssemblyResource.Manager["RES_ErrRemoveResource"] + oE.Message, oE.InnerException);
+				throw new ApplicationException(AssemblyResource.Manager["RES_ErrRemoveResource"] + oE.Message, oE);
 			}
 		}
 
@@ -942,7 +942,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 			}
 			catch (Exception oE)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetProjectSynchronizeXML", new object[] { ProjectID.ToString() }] + "\n" + oE.Message, oE.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetProjectSynchronizeXML", new object[] { ProjectID.ToString() }] + "\n" + oE.Message, oE);
 			}
 
 			return strXML;
@@ -1003,7 +1003,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 
 			catch (Exception oE)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetProjectHeaderXML"] + "\n" + oE.Message, oE.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetProjectHeaderXML"] + "\n" + oE.Message, oE);
 			}
 
 			return strXML;
@@ -1057,7 +1057,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 
 			catch (Exception oE)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrParseProjectHeaderXML", new object[] { strXML }] + "\n" + oE.Message, oE.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrParseProjectHeaderXML", new object[] { strXML }] + "\n" + oE.Message, oE);
 			}
 		}
 
@@ -1130,7 +1130,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 
 			catch (Exception oE)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetProjectHeaderAndResourcesXML"] + "\n" + oE.Message, oE.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetProjectHeaderAndResourcesXML"] + "\n" + oE.Message, oE);
 			}
 
 			return strXML;
@@ -1202,7 +1202,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 
 			catch (Exception oE)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrParseProjectHeaderAndResourcesXML", new object[] { strXML }] + "\n" + oE.Message, oE.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrParseProjectHeaderAndResourcesXML", new object[] { strXML }] + "\n" + oE.Message, oE);
 			}
 		}
 
@@ -1239,7 +1239,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 			}
 			catch (Exception oE)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrBuildTreeStructure", new object[] { ProjectID.ToString() }] + "\n" + oE.Message, oE.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrBuildTreeStructure", new object[] { ProjectID.ToString() }] + "\n" + oE.Message, oE);
 			}
 		}
 			
@@ -1277,7 +1277,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 			}
 			catch (Exception oE)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetLinkList", new object[] { ProjectID.ToString() }] + "\n" + oE.Message, oE.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetLinkList", new object[] { ProjectID.ToString() }] + "\n" + oE.Message, oE);
 			}
 
 			return oHashtable;
@@ -1323,7 +1323,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 			}
 			catch (Exception oE)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetAssignmentList", new object[] { ProjectID.ToString() }] + "\n" + oE.Message, oE.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetAssignmentList", new object[] { ProjectID.ToString() }] + "\n" + oE.Message, oE);
 			}
 
 			return oHashtable;
@@ -1380,7 +1380,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 			}
 			catch (Exception oE)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetLinkList", new object[] { ProjectID.ToString() }] + "\n" + oE.Message, oE.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetLinkList", new object[] { ProjectID.ToString() }] + "\n" + oE.Message, oE);
 			}
 
 			return oHashtable;

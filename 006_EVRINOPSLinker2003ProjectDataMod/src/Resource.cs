@@ -162,7 +162,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 			}
 			catch(Exception exc)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetResourceXML"] + "\n" + exc.Message,exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetResourceXML"] + "\n" + exc.Message,exc);
 			}
 		}
 
@@ -191,7 +191,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 			}
 			catch (Exception exc)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrParseResourceXML", strXML] + "\n" + exc.Message,exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrParseResourceXML", strXML] + "\n" + exc.Message,exc);
 			}
 		}
 

@@ -587,7 +587,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 			}
 			catch(Exception exc)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetTaskXML"] + "\n" + exc.Message,exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrGetTaskXML"] + "\n" + exc.Message,exc);
 			}
 		}
 
@@ -670,7 +670,7 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 			}
 			catch (Exception exc)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrParseTaskXML",strXML] + "\n" + exc.Message,exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ErrParseTaskXML",strXML] + "\n" + exc.Message,exc);
 			}
 		}
 		#endregion

@@ -51,7 +51,7 @@ namespace EVRINO.PSLinker2003.ProjectServer2003DataLayer
 			}
 			catch (Exception exc)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetResGraphTimephasedRecords", intResEUID] + exc.Message, exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetResGraphTimephasedRecords", intResEUID] + exc.Message, exc);
 			}
 		}
 
@@ -73,7 +73,7 @@ namespace EVRINO.PSLinker2003.ProjectServer2003DataLayer
 			}
 			catch (Exception exc)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetTaskUIDByTaskID", intProjectID, intTaskID] + exc.Message, exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetTaskUIDByTaskID", intProjectID, intTaskID] + exc.Message, exc);
 			}
 		}
 
@@ -91,7 +91,7 @@ namespace EVRINO.PSLinker2003.ProjectServer2003DataLayer
 			}
 			catch (Exception exc)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetResourcesByProjectID", intProjectID] + exc.Message, exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetResourcesByProjectID", intProjectID] + exc.Message, exc);
 			}
 		}
 
@@ -111,7 +111,7 @@ namespace EVRINO.PSLinker2003.ProjectServer2003DataLayer
 			}
 			catch (Exception exc)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SetProjectIsEdited", intProjectID] + exc.Message, exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SetProjectIsEdited", intProjectID] + exc.Message, exc);
 			}
 		}
 

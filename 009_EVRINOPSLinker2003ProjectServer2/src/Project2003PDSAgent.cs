@@ -222,7 +222,7 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 			{
 				throw new ApplicationException(CLASSNAME +
                     AssemblyResource.Manager["RES_ERR_Logon"] + 
-					oException.Message, oException.InnerException);
+					oException.Message, oException);
 			}
 
 			// An empty string here means the reply held no usable cookie; assigning it to

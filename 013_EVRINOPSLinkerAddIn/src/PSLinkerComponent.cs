@@ -217,7 +217,7 @@ namespace EVRINO.PSLinkerAddIn
 
 			}
 			catch (Exception exc) {
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CREATECOMPONENT"] + "\n" + exc.Message, exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CREATECOMPONENT"] + "\n" + exc.Message, exc);
 			}
 
 		}
@@ -411,7 +411,7 @@ namespace EVRINO.PSLinkerAddIn
 				throw ex;
 			}
 			catch (Exception exc) {
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DISCONNECT"] + "\n" + exc.Message, exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DISCONNECT"] + "\n" + exc.Message, exc);
 			}
 
 		}
@@ -432,7 +432,7 @@ namespace EVRINO.PSLinkerAddIn
 
 			}
 			catch (Exception exc) {
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DISCONNECTEVENTS"] + "\n" + exc.Message, exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DISCONNECTEVENTS"] + "\n" + exc.Message, exc);
 			}
 		}
 
@@ -449,7 +449,7 @@ namespace EVRINO.PSLinkerAddIn
 
 			}
 			catch (Exception exc) {
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DISCONNECTCOMMANDS"] + "\n" + exc.Message, exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DISCONNECTCOMMANDS"] + "\n" + exc.Message, exc);
 			}
 		}
 
@@ -475,7 +475,7 @@ namespace EVRINO.PSLinkerAddIn
 
 			}
 			catch (Exception exc) {
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DISCONNECTMAPPARTS"] + "\n" + exc.Message, exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DISCONNECTMAPPARTS"] + "\n" + exc.Message, exc);
 			}
 		}
 		#endregion
@@ -2363,7 +2363,7 @@ namespace EVRINO.PSLinkerAddIn
 			} catch (ApplicationException exc) {
 				throw exc;
 			} catch (Exception exc) {
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ONPROJECTPRESENTERSAVE"] + "\n" + exc.Message, exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ONPROJECTPRESENTERSAVE"] + "\n" + exc.Message, exc);
 			}
 		}
 
@@ -2387,7 +2387,7 @@ namespace EVRINO.PSLinkerAddIn
 			} catch (NullReferenceException) {
 				// is ok, if nothing was selected...
 			} catch (Exception exc) {
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ONPROJECTPRESENTERCANCEL"] + "\n" + exc.Message, exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ONPROJECTPRESENTERCANCEL"] + "\n" + exc.Message, exc);
 			}
 		}
 		#endregion
@@ -2433,7 +2433,7 @@ namespace EVRINO.PSLinkerAddIn
 			} catch (ApplicationException exc) {
 				throw exc;
 			} catch (Exception exc) {
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ONTASKPRESENTERSAVE"] + "\n" + exc.Message, exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ONTASKPRESENTERSAVE"] + "\n" + exc.Message, exc);
 			} finally {
 				// Nderungen wurden abgeschlossen => Event reaktivieren
 				((MindManager.Event)mhtEvents[EVENT_NAME_DOCUMENTSELECTIONCHANGED]).Enabled = true;
@@ -2461,7 +2461,7 @@ namespace EVRINO.PSLinkerAddIn
 				// is ok, if nothing was selected...
 			} catch (Exception exc) {
 				// Form sensitive handling
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ONTASKPRESENTERCANCEL"] + "\n" + exc.Message, exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ONTASKPRESENTERCANCEL"] + "\n" + exc.Message, exc);
 			}
 		}
 		#endregion
@@ -2647,7 +2647,7 @@ namespace EVRINO.PSLinkerAddIn
 			} catch (ApplicationException exc) {
 				throw exc;
 			} catch (Exception exc) {
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_EditFormTaskProperties"] + "\n" + exc.Message, exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_EditFormTaskProperties"] + "\n" + exc.Message, exc);
 			}
 
 		}
@@ -2683,7 +2683,7 @@ namespace EVRINO.PSLinkerAddIn
 			} catch (ApplicationException exc) {
 				throw exc;
 			} catch (Exception exc) {
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_EditFormProjectProperties"] + "\n" + exc.Message, exc.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_EditFormProjectProperties"] + "\n" + exc.Message, exc);
 			}
 		}
 

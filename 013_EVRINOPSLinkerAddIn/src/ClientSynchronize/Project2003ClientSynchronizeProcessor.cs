@@ -78,7 +78,7 @@ namespace EVRINO.PSLinkerAddIn.ClientSynchronize
 			}
 			catch (System.Exception e)
 			{
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ProcessProjectSynchronizeRequest"]+ e.Message,e.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ProcessProjectSynchronizeRequest"]+ e.Message,e);
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace EVRINO.PSLinkerAddIn.ClientSynchronize
 			}
 			catch (System.Exception e)
 			{
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeProject"]	+ e.Message,e.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SynchronizeProject"]	+ e.Message,e);
 			}
 		}
 
@@ -137,7 +137,7 @@ namespace EVRINO.PSLinkerAddIn.ClientSynchronize
 			}
 			catch (System.Exception e)
 			{
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateNewProjectFile", moSyncProject.ProjectID.ToString()]	+ e.Message,e.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateNewProjectFile", moSyncProject.ProjectID.ToString()]	+ e.Message,e);
 			}
 		}
 
@@ -163,7 +163,7 @@ namespace EVRINO.PSLinkerAddIn.ClientSynchronize
 			}
 			catch (System.Exception e)
 			{
-				throw new System.ApplicationException(CLASSNAME +  AssemblyResource.Manager["RES_ERR_SynchronizeExistingProject"]+ e.Message,e.InnerException);
+				throw new System.ApplicationException(CLASSNAME +  AssemblyResource.Manager["RES_ERR_SynchronizeExistingProject"]+ e.Message,e);
 			}
             finally
             {
@@ -216,7 +216,7 @@ namespace EVRINO.PSLinkerAddIn.ClientSynchronize
 			}
 			catch (System.Exception e)
 			{
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetPrjProject"] + e.Message,e.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetPrjProject"] + e.Message,e);
 				}
 			}
 

@@ -89,7 +89,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(System.Exception ex)
 			{
-				throw new ApplicationException(LinkerOptionsManager.CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGINITOPTION01"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(LinkerOptionsManager.CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGINITOPTION01"] + "\n" + ex.Message, ex);
 			}
 		}
 
@@ -159,7 +159,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(System.Exception ex)
 			{
-				throw new ApplicationException(LinkerOptionsManager.CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGUPDATINGFILE"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(LinkerOptionsManager.CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGUPDATINGFILE"] + "\n" + ex.Message, ex);
 			}
 		}
 		

@@ -36,7 +36,7 @@ namespace EVRINO.PSLinkerAddIn.Components
             }
             catch (Exception ex)
             {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETATTRIBUTE", strAttributeName + "=" + strValue] + "\n" + ex.Message, ex.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETATTRIBUTE", strAttributeName + "=" + strValue] + "\n" + ex.Message, ex);
             }
         }
 
@@ -60,7 +60,7 @@ namespace EVRINO.PSLinkerAddIn.Components
             }
             catch (Exception ex)
             {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETXMLDATA"] + "\n" + ex.Message, ex.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETXMLDATA"] + "\n" + ex.Message, ex);
             }
         }
 
@@ -80,7 +80,7 @@ namespace EVRINO.PSLinkerAddIn.Components
             }
             catch (Exception ex)
             {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETXMLDATA"] + "\n" + ex.Message, ex.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETXMLDATA"] + "\n" + ex.Message, ex);
             }
         }
 
@@ -114,7 +114,7 @@ namespace EVRINO.PSLinkerAddIn.Components
             }
             catch (Exception ex)
             {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETPROJECTDATA"] + "\n" + ex.Message, ex.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETPROJECTDATA"] + "\n" + ex.Message, ex);
             }
         }
 
@@ -136,7 +136,7 @@ namespace EVRINO.PSLinkerAddIn.Components
             }
             catch (Exception ex)
             {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETPROJECTDATA"] + "\n" + ex.Message, ex.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETPROJECTDATA"] + "\n" + ex.Message, ex);
             }
         }
 
@@ -155,7 +155,7 @@ namespace EVRINO.PSLinkerAddIn.Components
             }
             catch (Exception ex)
             {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICATTRIBUTE"] + "\n" + ex.Message, ex.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICATTRIBUTE"] + "\n" + ex.Message, ex);
             }
         }
 
@@ -176,7 +176,7 @@ namespace EVRINO.PSLinkerAddIn.Components
             }
             catch (Exception ex)
             {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETTOPICATTRIBUTE"] + "\n" + ex.Message, ex.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETTOPICATTRIBUTE"] + "\n" + ex.Message, ex);
             }
         }
 
@@ -190,7 +190,7 @@ namespace EVRINO.PSLinkerAddIn.Components
             }
             catch (Exception ex)
             {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICATTRIBUTE"] + "\n" + ex.Message, ex.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICATTRIBUTE"] + "\n" + ex.Message, ex);
             }
         }
 
@@ -211,7 +211,7 @@ namespace EVRINO.PSLinkerAddIn.Components
             }
             catch (Exception ex)
             {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETTOPICATTRIBUTE"] + "\n" + ex.Message, ex.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETTOPICATTRIBUTE"] + "\n" + ex.Message, ex);
             }
         }
 
@@ -225,7 +225,7 @@ namespace EVRINO.PSLinkerAddIn.Components
             }
             catch (Exception ex)
             {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICATTRIBUTE"] + "\n" + ex.Message, ex.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICATTRIBUTE"] + "\n" + ex.Message, ex);
             }
         }
 
@@ -246,7 +246,7 @@ namespace EVRINO.PSLinkerAddIn.Components
             }
             catch (Exception ex)
             {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETTOPICATTRIBUTE"] + "\n" + ex.Message, ex.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETTOPICATTRIBUTE"] + "\n" + ex.Message, ex);
             }
         }
 
@@ -263,7 +263,7 @@ namespace EVRINO.PSLinkerAddIn.Components
             }
             catch (Exception ex)
             {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICATTRIBUTE"] + "\n" + ex.Message, ex.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICATTRIBUTE"] + "\n" + ex.Message, ex);
             }
         }
 
@@ -287,7 +287,7 @@ namespace EVRINO.PSLinkerAddIn.Components
             }
             catch (Exception ex)
             {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETTOPICATTRIBUTE"] + "\n" + ex.Message, ex.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETTOPICATTRIBUTE"] + "\n" + ex.Message, ex);
             }
         }
 
@@ -301,7 +301,7 @@ namespace EVRINO.PSLinkerAddIn.Components
             }
             catch (Exception ex)
             {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTASKDATA"] + "\n" + ex.Message, ex.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTASKDATA"] + "\n" + ex.Message, ex);
             }
         }
 
@@ -327,7 +327,7 @@ namespace EVRINO.PSLinkerAddIn.Components
             }
             catch (Exception ex)
             {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETTASKDATA"] + "\n" + ex.Message, ex.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETTASKDATA"] + "\n" + ex.Message, ex);
             }
 
         }

@@ -35,7 +35,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception ex) 
 			{			
-				throw new ApplicationException(CLASSNAME + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + ex.Message, ex);
 			}
 		}
 

@@ -107,7 +107,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception ex)
 			{			
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETTOPICBYPSLINKERGUID"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETTOPICBYPSLINKERGUID"] + "\n" + ex.Message, ex);
 			}
 		}
 
@@ -132,7 +132,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception ex)
 			{			
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETTOPICBYPSLINKERGUID"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GETTOPICBYPSLINKERGUID"] + "\n" + ex.Message, ex);
 			}
 		}
 		
@@ -328,7 +328,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception ex) 
 			{			
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ReplaceStorageUIDs"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ReplaceStorageUIDs"] + "\n" + ex.Message, ex);
 			}
 		}
 
@@ -363,7 +363,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception ex) 
 			{			
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ReplaceLinkUIDs"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ReplaceLinkUIDs"] + "\n" + ex.Message, ex);
 			}
 		}
 
@@ -692,7 +692,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception ex) 
 			{			
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CheckDocumentAsTemplate"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CheckDocumentAsTemplate"] + "\n" + ex.Message, ex);
 			}
 		}
 
@@ -748,7 +748,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception ex) 
 			{			
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateProjectMap"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateProjectMap"] + "\n" + ex.Message, ex);
 			}
 			finally
 			{
@@ -822,7 +822,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception ex) 
 			{			
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateProjectMapAddTaskTopics", new object[1] { strTaskUID.ToString()}] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateProjectMapAddTaskTopics", new object[1] { strTaskUID.ToString()}] + "\n" + ex.Message, ex);
 			}
 		}
 
@@ -894,7 +894,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception ex) 
 			{			
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateProjectMapLinks"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateProjectMapLinks"] + "\n" + ex.Message, ex);
 			}
 		}
 
@@ -943,7 +943,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			} 
 			catch(Exception ex) 
 			{			
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateBusinessTopics"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateBusinessTopics"] + "\n" + ex.Message, ex);
 			}
 		}
 
@@ -986,7 +986,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			} 
 			catch(Exception ex) 
 			{			
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SetProjectMapContainerVisibleState"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SetProjectMapContainerVisibleState"] + "\n" + ex.Message, ex);
 			}
 		}
 
@@ -1030,7 +1030,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			} 
 			catch(Exception ex) 
 			{			
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SetProjectMapContainerPropViewState"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SetProjectMapContainerPropViewState"] + "\n" + ex.Message, ex);
 			}
 		}
 
@@ -1101,7 +1101,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception ex) 
 			{			
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CheckUpdatedProjects"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CheckUpdatedProjects"] + "\n" + ex.Message, ex);
 			}
 			finally
 			{
@@ -1134,7 +1134,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception ex) 
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SetProjectDate"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SetProjectDate"] + "\n" + ex.Message, ex);
 			}
 		}
 
@@ -1152,7 +1152,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception ex) 
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ProjectSMPCopyLocalMapDataToObject"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ProjectSMPCopyLocalMapDataToObject"] + "\n" + ex.Message, ex);
 			}
 		}
 

@@ -96,7 +96,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception e)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_PARSEPROJECTMAP2PROJECTMODEL_EVENT", oTopic.Text] + "\n" + e.Message, e.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_PARSEPROJECTMAP2PROJECTMODEL_EVENT", oTopic.Text] + "\n" + e.Message, e);
 			}
 		}
 		
@@ -299,7 +299,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception e)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ReplaceUnknownUID"] + "\n" + e.Message, e.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ReplaceUnknownUID"] + "\n" + e.Message, e);
 			}
 		}
 
@@ -343,7 +343,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception e)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ReplaceUnknownUID"] + "\n" + e.Message, e.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ReplaceUnknownUID"] + "\n" + e.Message, e);
 			}
 		}
 
@@ -387,7 +387,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception e)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetResourcePoolForCurrentUser"] + "\n" + e.Message, e.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetResourcePoolForCurrentUser"] + "\n" + e.Message, e);
 			}
 		}
 
@@ -421,7 +421,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception e)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetLocalResourcePoolForProject", oProject.ProjectName]  + "\n" + e.Message, e.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetLocalResourcePoolForProject", oProject.ProjectName]  + "\n" + e.Message, e);
 			}
 		}
 
@@ -464,7 +464,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception e)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetProjectListForCurrentUser"] + "\n" + e.Message, e.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetProjectListForCurrentUser"] + "\n" + e.Message, e);
 			}
 		}
 
@@ -484,7 +484,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			catch(Exception e)
 			{
 				//DLL not registered correctly -> error creating object
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetProjectStatus"] + "\n" + e.Message, e.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetProjectStatus"] + "\n" + e.Message, e);
 			}
 		}
 
@@ -502,7 +502,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			catch(Exception e)
 			{
 				//DLL not registered correctly -> error creating object
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CheckoutProject"] + "\n" + e.Message, e.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CheckoutProject"] + "\n" + e.Message, e);
 			}
 		}
 
@@ -522,7 +522,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			catch(Exception e)
 			{
 				//DLL not registered correctly -> error creating object
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CheckinProject"] + "\n" + e.Message, e.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CheckinProject"] + "\n" + e.Message, e);
 			}
 		}
 
@@ -551,7 +551,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			catch(Exception e)
 			{
 				//DLL not registered correctly -> error creating object
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CheckinProject"] + "\n" + e.Message, e.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CheckinProject"] + "\n" + e.Message, e);
 			}
 		}
 
@@ -580,7 +580,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			catch(Exception e)
 			{
 				//DLL not registered correctly -> error creating object
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CheckoutProject"] + "\n" + e.Message, e.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CheckoutProject"] + "\n" + e.Message, e);
 			}
 		}
 
@@ -701,7 +701,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception e)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_RebuildProjectResources"] + "\n" + e.Message, e.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_RebuildProjectResources"] + "\n" + e.Message, e);
 			}
 		}
 
@@ -742,7 +742,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch(Exception e)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_RebuildProjectResources"] + "\n" + e.Message, e.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_RebuildProjectResources"] + "\n" + e.Message, e);
 			}
 		}
 
@@ -786,7 +786,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			catch(Exception e)
 			{
 				//DLL not registered correctly -> error creating object
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetDateLastUpdated"] + "\n" + e.Message, e.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetDateLastUpdated"] + "\n" + e.Message, e);
 			}
 		}
 

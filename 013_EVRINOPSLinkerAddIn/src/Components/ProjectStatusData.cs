@@ -218,7 +218,7 @@ namespace EVRINO.PSLinkerAddIn.Components
 			}
 			catch( System.Exception oEx )
 			{
-				throw new System.ApplicationException( AssemblyResource.Manager["RES_ErrParseProjectStatusReply"] + "\n" + oEx.Message, oEx.InnerException );
+				throw new System.ApplicationException( AssemblyResource.Manager["RES_ErrParseProjectStatusReply"] + "\n" + oEx.Message, oEx );
 			}
 		}
 	}

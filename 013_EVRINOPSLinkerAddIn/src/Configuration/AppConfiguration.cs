@@ -204,7 +204,7 @@ namespace EVRINO.PSLinkerAddIn.Configuration
 			}
 			catch(Exception oEx)
 			{
-				throw new System.ApplicationException( CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGEXCEPTION"] + "\n" + oEx.Message, oEx.InnerException );
+				throw new System.ApplicationException( CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGEXCEPTION"] + "\n" + oEx.Message, oEx );
 			}
 		}
 
@@ -225,7 +225,7 @@ namespace EVRINO.PSLinkerAddIn.Configuration
 			}
 			catch(Exception oEx)
 			{
-				throw new System.ApplicationException( CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGREADINGFILE"] + "\n" + oEx.Message, oEx.InnerException );
+				throw new System.ApplicationException( CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGREADINGFILE"] + "\n" + oEx.Message, oEx );
 			}
 		}		
 	
@@ -243,7 +243,7 @@ namespace EVRINO.PSLinkerAddIn.Configuration
 			}
 			catch(Exception oEx)
 			{
-				throw new System.ApplicationException( CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGUPDATINGFILE"] + "\n" + oEx.Message, oEx.InnerException );
+				throw new System.ApplicationException( CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGUPDATINGFILE"] + "\n" + oEx.Message, oEx );
 			}
 		}		
 
@@ -332,11 +332,11 @@ namespace EVRINO.PSLinkerAddIn.Configuration
 			}
 			catch (System.IO.FileNotFoundException oIoEx)
 			{
-				throw new System.ApplicationException( CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGFILENOTFOUND", new object[]{FilePath + CONFIG_FILE_NAME}], oIoEx.InnerException );
+				throw new System.ApplicationException( CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGFILENOTFOUND", new object[]{FilePath + CONFIG_FILE_NAME}], oIoEx );
 			}
 			catch( System.Exception oEx )
 			{
-				throw new System.ApplicationException( CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGFILEXML"], oEx.InnerException );
+				throw new System.ApplicationException( CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGFILEXML"], oEx );
 			}
 		}
 		#endregion
@@ -360,7 +360,7 @@ namespace EVRINO.PSLinkerAddIn.Configuration
 			}
 			catch(Exception oEx)
 			{
-				throw new System.ApplicationException( CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGREADREGISTRYKEY", new object[]{key + " " + valueName}] + "\n" + oEx.Message, oEx.InnerException );
+				throw new System.ApplicationException( CLASSNAME + AssemblyResource.Manager["RES_ERR_CONFIGREADREGISTRYKEY", new object[]{key + " " + valueName}] + "\n" + oEx.Message, oEx );
 			}
 			finally
 			{

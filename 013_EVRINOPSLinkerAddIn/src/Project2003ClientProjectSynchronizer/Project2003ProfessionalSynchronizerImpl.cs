@@ -44,7 +44,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ClientProjectSynchronizer {
                 moPDSConversion = new PDSConversion();
                 moProjectProfessionalManager = new Prj2003ProfessionalManager();
             } catch (Exception exc) {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateProject2003ProfessionalSynchronizer"] + exc.Message, exc.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateProject2003ProfessionalSynchronizer"] + exc.Message, exc);
             }
         }
         #endregion
@@ -84,7 +84,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ClientProjectSynchronizer {
             } catch (ApplicationException appExc) {
                 throw appExc;
             } catch (Exception exc) {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_UpdateExistingProjectFileException"] + exc.Message, exc.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_UpdateExistingProjectFileException"] + exc.Message, exc);
             }
         }
 
@@ -97,7 +97,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ClientProjectSynchronizer {
             } catch (ApplicationException appExc) {
                 throw appExc;
             } catch (Exception exc) {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ConnectToClient"] + exc.Message,exc.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ConnectToClient"] + exc.Message,exc);
             }
         }
 
@@ -109,7 +109,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ClientProjectSynchronizer {
             } catch (ApplicationException appExc) {
                 throw appExc;
             } catch (Exception exc) {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DisConnectFromClient"] + exc.Message, exc.InnerException); ;
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DisConnectFromClient"] + exc.Message, exc); ;
             }
         }
 
@@ -125,7 +125,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ClientProjectSynchronizer {
             } catch (ApplicationException appExc) {
                 throw appExc;
             } catch (Exception exc) {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExistsProjectException"] + exc.Message, exc.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExistsProjectException"] + exc.Message, exc);
             }
         }
 
@@ -152,7 +152,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ClientProjectSynchronizer {
             } catch (ApplicationException appExc) {
                 throw appExc;
             } catch (Exception exc) {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetProjectException", strProjectFileName] + exc.Message, exc.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetProjectException", strProjectFileName] + exc.Message, exc);
             } finally {
                 if (projectProfessionalAgent != null) {
                     projectProfessionalAgent.Dispose();
@@ -170,7 +170,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ClientProjectSynchronizer {
                 throw appExc;
             }
             catch (Exception exc) {
-                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetProjectException", strProjectFileName] + exc.Message, exc.InnerException);
+                throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetProjectException", strProjectFileName] + exc.Message, exc);
             }
         }
 

@@ -66,7 +66,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(System.Exception ex)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ConnectToClient"] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ConnectToClient"] + ex.Message, ex);
 			}			
 		}
 
@@ -82,7 +82,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(System.Exception ex)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DisConnectFromClient"] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DisConnectFromClient"] + ex.Message, ex);
 			}			
 		}
 
@@ -98,7 +98,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(System.Exception ex)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_LoadProjectFile", strProjectFileName] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_LoadProjectFile", strProjectFileName] + ex.Message, ex);
 			}			
 		}
 
@@ -134,7 +134,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(System.Exception ex) 
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteGetProject", strProjectFileName] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteGetProject", strProjectFileName] + ex.Message, ex);
 			}
 
 		}
@@ -167,7 +167,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(System.Exception ex)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteCreateProjectFile", oSyncProject.ProjectFileName] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteCreateProjectFile", oSyncProject.ProjectFileName] + ex.Message, ex);
 			}
 			finally
 			{
@@ -215,7 +215,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			catch(System.Exception ex)
 			{
 				bolRenewSourceFile = true;
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_UpdateExistingProjectFileException", oSyncProject.ProjectFileName] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_UpdateExistingProjectFileException", oSyncProject.ProjectFileName] + ex.Message, ex);
 			}
 			finally
 			{
@@ -253,7 +253,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(Exception ex)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ChangingFileAttributes"] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ChangingFileAttributes"] + ex.Message, ex);
 			}
 		}
 
@@ -269,7 +269,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(Exception ex)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ChangingFileAttributes"] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ChangingFileAttributes"] + ex.Message, ex);
 			}
 		}
 
@@ -286,7 +286,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(Exception ex)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ChangingFileAttributes"] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ChangingFileAttributes"] + ex.Message, ex);
 			}
 		}
 
@@ -300,7 +300,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(Exception ex)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetDateLastUpdated"] + "\n" + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_GetDateLastUpdated"] + "\n" + ex.Message, ex);
 			}
 		}
 
@@ -692,7 +692,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch (Exception ex)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_BuildPDSXmlDocument"] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_BuildPDSXmlDocument"] + ex.Message, ex);
 			}
 
 			return xmldocResult;
@@ -819,7 +819,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch (Exception ex)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteCreateProjectFile", oSyncProject.ProjectFileName] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteCreateProjectFile", oSyncProject.ProjectFileName] + ex.Message, ex);
 			}
 			
 			return oNewProject;
@@ -850,7 +850,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(System.Exception ex) 
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_LoadProject", strProjectFileName] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_LoadProject", strProjectFileName] + ex.Message, ex);
 			}
 		}
 
@@ -903,7 +903,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(System.Exception ex)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CopyCurrentProjectData2NewProjectException"] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CopyCurrentProjectData2NewProjectException"] + ex.Message, ex);
 			}
 
 		}
@@ -920,7 +920,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(System.Exception ex)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SaveProjectFile", strProjectFileName] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SaveProjectFile", strProjectFileName] + ex.Message, ex);
 			}
 		}
 
@@ -1091,7 +1091,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(System.Exception ex)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CopyTaskProperties"] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CopyTaskProperties"] + ex.Message, ex);
 			}
 		}
 
@@ -1119,7 +1119,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(System.Exception ex)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CopyTaskAssignmentProperties"] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CopyTaskAssignmentProperties"] + ex.Message, ex);
 			}
 		}
 
@@ -1225,7 +1225,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(Exception ex)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExtractingDurationFormat", intTaskID.ToString()] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExtractingDurationFormat", intTaskID.ToString()] + ex.Message, ex);
 			}
 
 		}
@@ -1277,7 +1277,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(Exception ex)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SearchTaskAssignment"] + ex.Message, ex.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SearchTaskAssignment"] + ex.Message, ex);
 			}
 		}
 

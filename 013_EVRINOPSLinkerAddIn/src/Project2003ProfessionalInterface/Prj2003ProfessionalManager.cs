@@ -4,7 +4,7 @@
  * agent created in the constructor. Each public method delegates to that agent and handles
  * failures the same way. An ApplicationException passes through unchanged. Any other exception
  * becomes an ApplicationException whose text is the class tag, a localized resource message and
- * the original message, and which keeps only the original's InnerException.
+ * the original message, and which keeps the original as its InnerException.
  */
 using System;
 using System.Xml;
@@ -60,7 +60,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			{
 				// Construction failures other than ApplicationException are rewrapped, so code
 				// creating this manager only has to handle ApplicationException.
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateProjProfAgent"] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_CreateProjProfAgent"] + exc.Message, exc);
 			}
 		}
 
@@ -80,7 +80,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch (Exception exc)
 			{
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ConnectToClient"] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ConnectToClient"] + exc.Message, exc);
 			}
 		}
 
@@ -100,7 +100,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch (Exception exc)
 			{
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DisConnectFromClient"] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_DisConnectFromClient"] + exc.Message, exc);
 			}
 		}
 
@@ -133,7 +133,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			{
 				// The file name is formatted into the resource message so the error shows which
 				// plan failed.
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteGetProject", strProjectFileName] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteGetProject", strProjectFileName] + exc.Message, exc);
 			}
 		}
 
@@ -166,7 +166,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 				string	s1 = CLASSNAME;
 				string	s2 = AssemblyResource.Manager["RES_ERR_ExecuteCreateProjectFile", oSyncProject.ProjectFileName];
 				string	s3 = exc.Message;
-				throw new System.ApplicationException(s1+s2+s3, exc.InnerException);
+				throw new System.ApplicationException(s1+s2+s3, exc);
 			}
 		}
 
@@ -195,7 +195,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 				// file that could not be updated.
 				string	s2 = AssemblyResource.Manager["RES_ERR_UpdateExistingProjectFileException", oSyncProject.ProjectFileName];
 				string	s3 = exc.Message;
-				throw new System.ApplicationException(s1+s2+s3, exc.InnerException);
+				throw new System.ApplicationException(s1+s2+s3, exc);
 			}
 		}
 

@@ -92,7 +92,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(Exception exc)
 			{
-				throw new System.ApplicationException(AssemblyResource.Manager["RES_ERR_LaunchProject2003Client"] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(AssemblyResource.Manager["RES_ERR_LaunchProject2003Client"] + exc.Message, exc);
 			}
 		}
 
@@ -110,7 +110,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(Exception exc)
 			{
-				throw new System.ApplicationException(AssemblyResource.Manager["RES_ERR_CloseProject2003Client"] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(AssemblyResource.Manager["RES_ERR_CloseProject2003Client"] + exc.Message, exc);
 			}
 			finally
 			{
@@ -147,7 +147,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(Exception exc)
 			{
-				throw new System.ApplicationException(AssemblyResource.Manager["RES_ERR_LoadProject", strProjectName] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(AssemblyResource.Manager["RES_ERR_LoadProject", strProjectName] + exc.Message, exc);
 			}
 		}
 
@@ -165,7 +165,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(Exception exc)
 			{
-				throw new System.ApplicationException(AssemblyResource.Manager["RES_ERR_SaveActiveProject"] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(AssemblyResource.Manager["RES_ERR_SaveActiveProject"] + exc.Message, exc);
 			}
 		}
 
@@ -242,7 +242,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			}
 			catch(Exception exc)
 			{
-				throw new System.ApplicationException(AssemblyResource.Manager["RES_ERR_LaunchOrGetProjectProcess"] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(AssemblyResource.Manager["RES_ERR_LaunchOrGetProjectProcess"] + exc.Message, exc);
 			}
 		}
 

@@ -75,7 +75,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ServerInterface
 			}
 			catch(Exception exc)
 			{
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteIsProjectserverAlive_FAILURE"] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteIsProjectserverAlive_FAILURE"] + exc.Message, exc);
 			}
 			finally
 			{
@@ -105,7 +105,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ServerInterface
 			catch(ApplicationException AppExc)		 { throw AppExc; }
 			catch(Exception exc)
 			{
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteProjectSyncRequest"] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteProjectSyncRequest"] + exc.Message, exc);
 			}
 		}
 
@@ -153,7 +153,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ServerInterface
 			}
 			catch(Exception exc)
 			{
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteGetProjectRequest", intProjectID.ToString()] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteGetProjectRequest", intProjectID.ToString()] + exc.Message, exc);
 			}
 		}
 
@@ -191,7 +191,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ServerInterface
 			}
 			catch(Exception exc)
 			{
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteGetResourcesStatusRequest"] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteGetResourcesStatusRequest"] + exc.Message, exc);
 			}
 		}
 
@@ -242,7 +242,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ServerInterface
 			}
 			catch(Exception exc)
 			{
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteGetProjectsStatusRequest"] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteGetProjectsStatusRequest"] + exc.Message, exc);
 			}
 		}
 
@@ -280,7 +280,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ServerInterface
 			}
 			catch(Exception exc)
 			{
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteGetProjectStatusRequest", intProjectID.ToString()] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteGetProjectStatusRequest", intProjectID.ToString()] + exc.Message, exc);
 			}
 		}
 
@@ -318,7 +318,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ServerInterface
 			}
 			catch(Exception exc)
 			{
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteCheckinProject", intProjectID.ToString()] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteCheckinProject", intProjectID.ToString()] + exc.Message, exc);
 			}
 		}
 
@@ -353,7 +353,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ServerInterface
 			}
 			catch(Exception exc)
 			{
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteCheckoutProject", intProjectID.ToString()] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteCheckoutProject", intProjectID.ToString()] + exc.Message, exc);
 			}		
 		}
 
@@ -415,7 +415,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ServerInterface
 			}
 			catch(Exception exc)
 			{
-				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteGetAvaibilityRequest", intResEUID.ToString()] + exc.Message, exc.InnerException);
+				throw new System.ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_ExecuteGetAvaibilityRequest", intResEUID.ToString()] + exc.Message, exc);
 			}
 		}
 

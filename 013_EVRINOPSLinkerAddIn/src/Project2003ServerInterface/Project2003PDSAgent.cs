@@ -190,7 +190,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ServerInterface
             {
                 // Other failures, such as network errors or a reply that is not XML, are wrapped
                 // together with whatever cookie text was read so far.
-                throw new System.ApplicationException(AssemblyResource.Manager["RES_ERR_Logon", strSessionCookie] + exc.Message, exc.InnerException);
+                throw new System.ApplicationException(AssemblyResource.Manager["RES_ERR_Logon", strSessionCookie] + exc.Message, exc);
             }
 
             return strSessionCookie;

@@ -74,7 +74,7 @@ namespace EVRINO.PSLinkerAddIn.UI
 			}
 			catch(Exception ee)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICLAYOUT"] + "\n" + ee.Message, ee.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICLAYOUT"] + "\n" + ee.Message, ee);
 			}
 		}
 
@@ -96,7 +96,7 @@ namespace EVRINO.PSLinkerAddIn.UI
 			}
 			catch(Exception ee)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICLAYOUT"] + "\n" + ee.Message, ee.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICLAYOUT"] + "\n" + ee.Message, ee);
 			}
 		}
 
@@ -127,7 +127,7 @@ namespace EVRINO.PSLinkerAddIn.UI
 			}
 			catch(Exception ee)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICLAYOUT"] + "\n" + ee.Message, ee.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICLAYOUT"] + "\n" + ee.Message, ee);
 			}
 		}
 
@@ -144,7 +144,7 @@ namespace EVRINO.PSLinkerAddIn.UI
 			}
 			catch(Exception ee)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICLAYOUT"] + "\n" + ee.Message, ee.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICLAYOUT"] + "\n" + ee.Message, ee);
 			}
 		}
 
@@ -159,7 +159,7 @@ namespace EVRINO.PSLinkerAddIn.UI
 			}
 			catch(Exception ee)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICLAYOUT"] + "\n" + ee.Message, ee.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICLAYOUT"] + "\n" + ee.Message, ee);
 			}
 		}
 
@@ -174,7 +174,7 @@ namespace EVRINO.PSLinkerAddIn.UI
 			}
 			catch(Exception ee)
 			{
-				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICLAYOUT"] + "\n" + ee.Message, ee.InnerException);
+				throw new ApplicationException(CLASSNAME + AssemblyResource.Manager["RES_ERR_SETTOPICLAYOUT"] + "\n" + ee.Message, ee);
 			}
 		}
 	}

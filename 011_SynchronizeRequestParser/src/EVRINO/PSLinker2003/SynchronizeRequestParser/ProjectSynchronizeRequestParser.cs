@@ -894,7 +894,7 @@ namespace EVRINO.PSLinker2003.SynchronizeRequestParser
 					+ AssemblyResource.Manager["RES_ErrRequestParser"]
 					+ "\n"
 					+ x.Message
-					, x.InnerException);
+					, x);
 			}
 		}
 
