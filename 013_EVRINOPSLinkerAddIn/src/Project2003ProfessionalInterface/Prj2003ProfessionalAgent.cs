@@ -654,7 +654,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 							
 							xmlbuilderString.Append(@"<TaskID>" + itmTaskAssignment.TaskID + @"</TaskID>");		
 							xmlbuilderString.Append(@"<ResourceID>" + itmTaskAssignment.ResourceID + @"</ResourceID>");		
-							xmlbuilderString.Append(@"<Units>" + itmTaskAssignment.Units + @"</Units>");		
+							xmlbuilderString.Append(@"<Units>" + Convert.ToString(itmTaskAssignment.Units, System.Globalization.CultureInfo.InvariantCulture) + @"</Units>");		
 							xmlbuilderString.Append(@"<Work>" + itmTaskAssignment.Work + @"</Work>");		
 							xmlbuilderString.Append(@"<ActualOvertimeWork>" + itmTaskAssignment.ActualOvertimeWork + @"</ActualOvertimeWork>");		
 							xmlbuilderString.Append(@"<ActualWork>" + itmTaskAssignment.ActualWork + @"</ActualWork>");		
