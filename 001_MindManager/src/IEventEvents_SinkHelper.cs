@@ -80,7 +80,7 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try {
                 int tmp;
-                tmp = this.m_aEventSinkHelpers.Count;
+                tmp = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int tmp2;
                 tmp2 = 0;
                 if ((0 < tmp)) {

@@ -110,7 +110,7 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try {
                 int tmp;
-                tmp = this.m_aEventSinkHelpers.Count;
+                tmp = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int tmp2;
                 tmp2 = 0;
                 if ((0 < tmp)) {
@@ -163,7 +163,7 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try {
                 int tmp;
-                tmp = this.m_aEventSinkHelpers.Count;
+                tmp = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int tmp2;
                 tmp2 = 0;
                 if ((0 < tmp)) {
@@ -216,7 +216,7 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try {
                 int tmp;
-                tmp = this.m_aEventSinkHelpers.Count;
+                tmp = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int tmp2;
                 tmp2 = 0;
                 if ((0 < tmp)) {
@@ -269,7 +269,7 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try {
                 int tmp;
-                tmp = this.m_aEventSinkHelpers.Count;
+                tmp = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int tmp2;
                 tmp2 = 0;
                 if ((0 < tmp)) {

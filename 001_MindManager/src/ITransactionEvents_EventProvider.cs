@@ -70,7 +70,7 @@ namespace MindManager
             {
 
                 //get the number of helpers registered.
-                int count = m_aEventSinkHelpers.Count;
+                int count = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int index = 0;
 
                 //see if we can find this event sink in our collection

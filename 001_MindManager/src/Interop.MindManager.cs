@@ -106,7 +106,7 @@ namespace MindManager {
             try
             {
                 int eventIdx;
-                eventIdx = m_aEventSinkHelpers.Count;
+                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
                 if ((0 < eventIdx))
@@ -169,7 +169,7 @@ namespace MindManager {
             try
             {
                 int eventIdx;
-                eventIdx = m_aEventSinkHelpers.Count;
+                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
                 if ((0 < eventIdx))
@@ -232,7 +232,7 @@ namespace MindManager {
             try
             {
                 int eventIdx;
-                eventIdx = m_aEventSinkHelpers.Count;
+                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
                 if ((0 < eventIdx))
@@ -466,7 +466,7 @@ namespace MindManager {
             try
             {
                 int eventIdx;
-                eventIdx = m_aEventSinkHelpers.Count;
+                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
                 if ((0 < eventIdx))
@@ -529,7 +529,7 @@ namespace MindManager {
             try
             {
                 int eventIdx;
-                eventIdx = m_aEventSinkHelpers.Count;
+                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
                 if ((0 < eventIdx))
@@ -592,7 +592,7 @@ namespace MindManager {
             try
             {
                 int eventIdx;
-                eventIdx = m_aEventSinkHelpers.Count;
+                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
                 if ((0 < eventIdx))
@@ -655,7 +655,7 @@ namespace MindManager {
             try
             {
                 int eventIdx;
-                eventIdx = m_aEventSinkHelpers.Count;
+                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
                 if ((0 < eventIdx))
@@ -863,7 +863,7 @@ namespace MindManager {
             try
             {
                 int eventIdx;
-                eventIdx = m_aEventSinkHelpers.Count;
+                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
                 if ((0 < eventIdx))
@@ -926,7 +926,7 @@ namespace MindManager {
             try
             {
                 int eventIdx;
-                eventIdx = m_aEventSinkHelpers.Count;
+                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
                 if ((0 < eventIdx))

@@ -64,7 +64,7 @@ namespace MindManager
 		{
 			lock(this)
 			{
-				int lEventSinksCount = m_aEventSinkHelpers.Count;
+				int lEventSinksCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
 
 				for(int i = 0; i < lEventSinksCount; ++i)
 				{
@@ -122,7 +122,7 @@ namespace MindManager
 		{
 			lock(this)
 			{
-				int lEventSinksCount = m_aEventSinkHelpers.Count;
+				int lEventSinksCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
 
 				for(int i = 0; i < lEventSinksCount; ++i)
 				{
@@ -180,7 +180,7 @@ namespace MindManager
 		{
 			lock(this)
 			{
-				int lEventSinksCount = m_aEventSinkHelpers.Count;
+				int lEventSinksCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
 
 				for(int i = 0; i < lEventSinksCount; ++i)
 				{
@@ -238,7 +238,7 @@ namespace MindManager
 		{
 			lock(this)
 			{
-				int lEventSinksCount = m_aEventSinkHelpers.Count;
+				int lEventSinksCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
 
 				for(int i = 0; i < lEventSinksCount; ++i)
 				{
@@ -296,7 +296,7 @@ namespace MindManager
 		{
 			lock(this)
 			{
-				int lEventSinksCount = m_aEventSinkHelpers.Count;
+				int lEventSinksCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
 
 				for(int i = 0; i < lEventSinksCount; ++i)
 				{
@@ -354,7 +354,7 @@ namespace MindManager
 		{
 			lock(this)
 			{
-				int lEventSinksCount = m_aEventSinkHelpers.Count;
+				int lEventSinksCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
 
 				for(int i = 0; i < lEventSinksCount; ++i)
 				{
@@ -559,7 +559,7 @@ namespace MindManager
 		{
 			lock(this)
 			{
-				int lEventSinksCount = m_aEventSinkHelpers.Count;
+				int lEventSinksCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
 
 				for(int i = 0; i < lEventSinksCount; ++i)
 				{
@@ -617,7 +617,7 @@ namespace MindManager
 		{
 			lock(this)
 			{
-				int lEventSinksCount = m_aEventSinkHelpers.Count;
+				int lEventSinksCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
 
 				for(int i = 0; i < lEventSinksCount; ++i)
 				{
@@ -675,7 +675,7 @@ namespace MindManager
 		{
 			lock(this)
 			{
-				int lEventSinksCount = m_aEventSinkHelpers.Count;
+				int lEventSinksCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
 
 				for(int i = 0; i < lEventSinksCount; ++i)
 				{
@@ -733,7 +733,7 @@ namespace MindManager
 		{
 			lock(this)
 			{
-				int lEventSinksCount = m_aEventSinkHelpers.Count;
+				int lEventSinksCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
 
 				for(int i = 0; i < lEventSinksCount; ++i)
 				{
@@ -791,7 +791,7 @@ namespace MindManager
 		{
 			lock(this)
 			{
-				int lEventSinksCount = m_aEventSinkHelpers.Count;
+				int lEventSinksCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
 
 				for(int i = 0; i < lEventSinksCount; ++i)
 				{
@@ -849,7 +849,7 @@ namespace MindManager
 		{
 			lock(this)
 			{
-				int lEventSinksCount = m_aEventSinkHelpers.Count;
+				int lEventSinksCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
 
 				for(int i = 0; i < lEventSinksCount; ++i)
 				{
@@ -987,7 +987,7 @@ namespace MindManager
 		{
 			lock(this)
 			{
-				int lEventSinksCount = m_aEventSinkHelpers.Count;
+				int lEventSinksCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
 
 				for(int i = 0; i < lEventSinksCount; ++i)
 				{
