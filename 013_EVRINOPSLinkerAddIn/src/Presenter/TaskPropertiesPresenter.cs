@@ -54,8 +54,13 @@ namespace EVRINO.PSLinkerAddIn.Presenter
 			get{return moTaskModel;}
 			set 
 			{
+				if (bolModelUpdateHandlerAttached && moTaskModel != null && !object.ReferenceEquals(moTaskModel, value))
+				{
+					moTaskModel.UpdateEvent -= new EVRINO.PSLinker2003.ProjectDataModel.Task.UpdateHandler(onModelUpdate);
+					bolModelUpdateHandlerAttached = false;
+				}
 				moTaskModel = value;
-				if (!bolModelUpdateHandlerAttached)
+				if (!bolModelUpdateHandlerAttached && moTaskModel != null)
 				{
 					moTaskModel.UpdateEvent += new EVRINO.PSLinker2003.ProjectDataModel.Task.UpdateHandler(onModelUpdate);
 					bolModelUpdateHandlerAttached = true;
