@@ -248,6 +248,11 @@ namespace PSLinker.Tests
 			Click(TaskPane, "butRemoveAssignment");
 			Click(TaskPane, "butOK");
 			Assert.Equal(0, TaskOf(oSecond).Assignments.Count);
+
+			// a fractional duration keeps its fraction in minutes
+			oView.DurationUI = 1.5m;
+			Click(TaskPane, "butOK");
+			Assert.Equal(3 * Project2003Rules.DEFAULT_MINUTES_PER_WEEK / 2, TaskOf(oSecond).Duration);
 		}
 
 		[Fact]
