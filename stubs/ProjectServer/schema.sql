@@ -140,4 +140,4 @@ CREATE TABLE IF NOT EXISTS MSP_WEB_WORK (
     RESERVED_DATA1  VARCHAR(255)
 );
 
--- ===== Additions of the extension's server synchronizer (issue 4) below this line (idempotent) =====
+-- ===== Additions of the extension's server synchronizer below this line (idempotent) =====

@@ -1,4 +1,4 @@
-// The add-in's jobs with local project files (issue 8), run from where the host starts them, with
+// The add-in's jobs with local project files, run from where the host starts them, with
 // project files of the Microsoft Project stand-in that the tests make in temp folders.
 using System;
 using System.Collections.Generic;
@@ -317,7 +317,7 @@ namespace PSLinker.Tests
 		}
 	}
 
-	/// <summary>Recalculate (issue 8): a server project opened in the client (the WINPROJ stand-in) and saved back.</summary>
+	/// <summary>Recalculate: a server project opened in the client (the WINPROJ stand-in) and saved back.</summary>
 	[Collection("ProjectServer")]
 	public class AddinRecalcJobTests : IDisposable
 	{

@@ -1,4 +1,4 @@
-// The add-in's jobs with Project Server (issue 7), run from where the host starts them, against the
+// The add-in's jobs with Project Server, run from where the host starts them, against the
 // Project Server stand-in with the PDS extension registered.
 using System;
 using System.Collections.Generic;
