@@ -30,7 +30,7 @@ namespace ProjectServerStandIn
 
 		/// <summary>
 		/// The database in the OLE DB form that PDS hands its extensions as PDSConnect, read
-		/// positionally by 004's ConvertConnectionStringFormat (which keeps the default port).
+		/// positionally by EVRINO.PSLinker2003.PDSConversionHelper's ConvertConnectionStringFormat (which keeps the default port).
 		/// </summary>
 		public static string PDSConnect
 		{

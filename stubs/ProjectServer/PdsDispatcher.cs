@@ -174,7 +174,7 @@ namespace ProjectServerStandIn
 			return "<" + name + ">" + SecurityElement.Escape(text) + "</" + name + ">";
 		}
 
-		/// <summary>A date as PDS writes it (yyyyMMddHHmmss, read by 004's PDSDate2NetDateTime).</summary>
+		/// <summary>A date as PDS writes it (yyyyMMddHHmmss, read by EVRINO.PSLinker2003.PDSConversionHelper's PDSDate2NetDateTime).</summary>
 		public static string PdsDate(DateTime date)
 		{
 			return date.ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture);

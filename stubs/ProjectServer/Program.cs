@@ -51,7 +51,7 @@ namespace ProjectServerStandIn
 	{
 		private const string PROJECTSERVER_REGISTRY_KEY =
 			@"SOFTWARE\Microsoft\Office\11.0\MS Project\Services\Configuration\Connector\ProjectServer1";
-		// Mono's registry keeps the case of value names; 014 asks for this one upper-cased.
+		// Mono's registry keeps the case of value names; EVRINO.PSLinker2003Extension.PostInstall asks for this one upper-cased.
 		private const string PROJECTSERVER_REGISTRY_URL = "PROJECT SERVER URL";
 
 		public static int Main(string[] args)
@@ -84,7 +84,7 @@ namespace ProjectServerStandIn
 		}
 
 		/// <summary>
-		/// Records the server where an installed Project Server 2003 is looked for (014 reads it).
+		/// Records the server where an installed Project Server 2003 is looked for (EVRINO.PSLinker2003Extension.PostInstall reads it).
 		/// </summary>
 		private static void RecordInstallation()
 		{
@@ -156,7 +156,7 @@ namespace ProjectServerStandIn
 		}
 
 		/// <summary>
-		/// The SOAP RPC call SoapXMLRequest(sCookie, sXML) as 009's proxy sends it; the PDS reply
+		/// The SOAP RPC call SoapXMLRequest(sCookie, sXML) as EVRINO.PSLinker2003.ProjectServer2003Synchronizer's proxy sends it; the PDS reply
 		/// goes back as Result of SoapXMLRequestResponse.
 		/// </summary>
 		private static string SoapXMLRequest(HttpListenerRequest request)

@@ -1,6 +1,6 @@
 /*
  * Stand-in for Project Server 2003: the PDS requests that the PSLinker extension's server
- * synchronizer (009's ProjectServer2003ProjectSynchronizer) sends, carried out on the database.
+ * synchronizer (EVRINO.PSLinker2003.ProjectServer2003Synchronizer's ProjectServer2003ProjectSynchronizer) sends, carried out on the database.
  * ProjectData answers a project in the PDS ProjectData format; ProjectCreate, ProjectUpdate,
  * ProjectTasks*, ProjectLinks*, ProjectAssignments* and ProjectResources* create and change a
  * project, which another user must not have checked out. A change of assignments publishes the

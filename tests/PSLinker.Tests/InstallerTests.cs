@@ -9,7 +9,7 @@ using ExtensionPostInstall = EVRINO.PSLinker2003Extension.PostInstall.PostInstal
 namespace PSLinker.Tests
 {
 	/// <summary>
-	/// The installers 012 and 014 as installutil runs them: a new instance, its Context with the
+	/// The installers EVRINO.PSLinker2003Addin.PostInstall and EVRINO.PSLinker2003Extension.PostInstall as installutil runs them: a new instance, its Context with the
 	/// command-line parameters, Install with an empty saved state, then Uninstall with what Install saved.
 	/// On this machine each Install stops at the assembly's registration (no iisreset, no COM).
 	/// </summary>

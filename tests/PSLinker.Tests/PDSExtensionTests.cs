@@ -11,7 +11,7 @@ using Xunit;
 
 namespace PSLinker.Tests
 {
-	/// <summary>005's XMLRequestEx as the stand-in Project Server calls it, on its database.</summary>
+	/// <summary>EVRINO.PSLinker2003.PDSExtension's XMLRequestEx as the stand-in Project Server calls it, on its database.</summary>
 	[Collection("ProjectServer")]
 	public class PDSExtensionTests
 	{

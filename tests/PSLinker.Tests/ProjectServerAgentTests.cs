@@ -12,7 +12,7 @@ namespace PSLinker.Tests
 	/// <summary>
 	/// The Project Server stand-in (stubs/ProjectServer) for the tests that talk to it: uses the
 	/// running one at the ServerUrl of its settings, else starts it and stops it at the end. Points
-	/// the extension configuration (002, registry CONFIGFILEPATH) at it before first use.
+	/// the extension configuration (EVRINO.PSLinker2003.Configuration, registry CONFIGFILEPATH) at it before first use.
 	/// </summary>
 	public class ProjectServerFixture : IDisposable
 	{
@@ -121,7 +121,7 @@ namespace PSLinker.Tests
 	{
 	}
 
-	/// <summary>009's PDS agent against the stand-in Project Server.</summary>
+	/// <summary>EVRINO.PSLinker2003.ProjectServer2003Synchronizer's PDS agent against the stand-in Project Server.</summary>
 	[Collection("ProjectServer")]
 	public class ProjectServerAgentTests
 	{

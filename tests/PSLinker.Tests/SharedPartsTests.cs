@@ -13,7 +13,7 @@ using Xunit;
 namespace PSLinker.Tests
 {
 	/// <summary>
-	/// Runs 002's static Configuration and 003's ApplicationLog in an application domain of their own,
+	/// Runs EVRINO.PSLinker2003.Configuration's static Configuration and EVRINO.PSLinker2003.Logging's ApplicationLog in an application domain of their own,
 	/// with a registry of their own, so that each test sees them load for the first time.
 	/// </summary>
 	public class IsolatedConfiguration : MarshalByRefObject
@@ -79,7 +79,7 @@ namespace PSLinker.Tests
 		[Fact]
 		public void ReportsAMissingFile()
 		{
-			// Mono reports a missing folder as DirectoryNotFoundException, which 002 files under its XML errors
+			// Mono reports a missing folder as DirectoryNotFoundException, which EVRINO.PSLinker2003.Configuration files under its XML errors
 			Assert.Matches("^Configuration file (not found|xml error)", IsolatedConfiguration.Create("/nonexistent-pslinker/none.xml").Error());
 			Assert.StartsWith("Configuration file not found", IsolatedConfiguration.Create(Path.Combine(Path.GetTempPath(), "none.xml")).Error());
 		}
