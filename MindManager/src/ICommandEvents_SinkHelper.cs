@@ -51,10 +51,10 @@ namespace MindManager {
         private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
         
         private void Init() {
-            System.Runtime.InteropServices.UCOMIConnectionPoint tmp;
-            tmp = null;
-            System.Guid tmp2;
-            tmp2 = new System.Guid(new byte[] {
+            System.Runtime.InteropServices.UCOMIConnectionPoint connectionPoint;
+            connectionPoint = null;
+            System.Guid interfaceId;
+            interfaceId = new System.Guid(new byte[] {
                         21,
                         31,
                         65,
@@ -71,8 +71,8 @@ namespace MindManager {
                         139,
                         69,
                         6});
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tmp));
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref interfaceId, out connectionPoint);
+            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(connectionPoint));
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -82,14 +82,14 @@ namespace MindManager {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                MindManager.ICommandEvents_SinkHelper tmp;
-                tmp = new MindManager.ICommandEvents_SinkHelper();
-                int tmp2;
-                tmp2 = 0;
-                this.m_ConnectionPoint.Advise(tmp, out tmp2);
-                tmp.m_dwCookie = tmp2;
-                tmp.m_UpdateCommandDelegate = value;
-                this.m_aEventSinkHelpers.Add(tmp);
+                MindManager.ICommandEvents_SinkHelper sinkHelper;
+                sinkHelper = new MindManager.ICommandEvents_SinkHelper();
+                int cookie;
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_UpdateCommandDelegate = value;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
                 System.Threading.Monitor.Exit(this);
@@ -99,19 +99,19 @@ namespace MindManager {
         public void remove_UpdateCommand(ICommandEvents_UpdateCommandEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
-                int tmp;
-                tmp = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
-                int tmp2;
-                tmp2 = 0;
-                if ((0 < tmp)) {
+                int count;
+                count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
+                int index;
+                index = 0;
+                if ((0 < count)) {
                     do  {
-                        MindManager.ICommandEvents_SinkHelper tmp3;
-                        tmp3 = ((MindManager.ICommandEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp2]));
-                        if (((tmp3.m_UpdateCommandDelegate != null) 
-                                    && (tmp3.m_UpdateCommandDelegate.Equals(value) == true))) {
-                            this.m_aEventSinkHelpers.RemoveAt(tmp2);
-                            this.m_ConnectionPoint.Unadvise(tmp3.m_dwCookie);
-                            if ((tmp > 1)) {
+                        MindManager.ICommandEvents_SinkHelper sinkHelper;
+                        sinkHelper = ((MindManager.ICommandEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_UpdateCommandDelegate != null) 
+                                    && (sinkHelper.m_UpdateCommandDelegate.Equals(value) == true))) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
                                 break;
                             }
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -119,9 +119,9 @@ namespace MindManager {
                             this.m_aEventSinkHelpers = null;
                             break;
                         }
-                        tmp2 = (tmp2 + 1);
+                        index = (index + 1);
                     }
-                    while ((tmp2 < tmp));
+                    while ((index < count));
                 }
             }
             finally {
@@ -135,14 +135,14 @@ namespace MindManager {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                MindManager.ICommandEvents_SinkHelper tmp;
-                tmp = new MindManager.ICommandEvents_SinkHelper();
-                int tmp2;
-                tmp2 = 0;
-                this.m_ConnectionPoint.Advise(tmp, out tmp2);
-                tmp.m_dwCookie = tmp2;
-                tmp.m_UpdateStateDelegate = value;
-                this.m_aEventSinkHelpers.Add(tmp);
+                MindManager.ICommandEvents_SinkHelper sinkHelper;
+                sinkHelper = new MindManager.ICommandEvents_SinkHelper();
+                int cookie;
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_UpdateStateDelegate = value;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
                 System.Threading.Monitor.Exit(this);
@@ -152,19 +152,19 @@ namespace MindManager {
         public void remove_UpdateState(ICommandEvents_UpdateStateEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
-                int tmp;
-                tmp = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
-                int tmp2;
-                tmp2 = 0;
-                if ((0 < tmp)) {
+                int count;
+                count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
+                int index;
+                index = 0;
+                if ((0 < count)) {
                     do  {
-                        MindManager.ICommandEvents_SinkHelper tmp3;
-                        tmp3 = ((MindManager.ICommandEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp2]));
-                        if (((tmp3.m_UpdateStateDelegate != null) 
-                                    && (tmp3.m_UpdateStateDelegate.Equals(value) == true))) {
-                            this.m_aEventSinkHelpers.RemoveAt(tmp2);
-                            this.m_ConnectionPoint.Unadvise(tmp3.m_dwCookie);
-                            if ((tmp > 1)) {
+                        MindManager.ICommandEvents_SinkHelper sinkHelper;
+                        sinkHelper = ((MindManager.ICommandEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_UpdateStateDelegate != null) 
+                                    && (sinkHelper.m_UpdateStateDelegate.Equals(value) == true))) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
                                 break;
                             }
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -172,9 +172,9 @@ namespace MindManager {
                             this.m_aEventSinkHelpers = null;
                             break;
                         }
-                        tmp2 = (tmp2 + 1);
+                        index = (index + 1);
                     }
-                    while ((tmp2 < tmp));
+                    while ((index < count));
                 }
             }
             finally {
@@ -188,14 +188,14 @@ namespace MindManager {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                MindManager.ICommandEvents_SinkHelper tmp;
-                tmp = new MindManager.ICommandEvents_SinkHelper();
-                int tmp2;
-                tmp2 = 0;
-                this.m_ConnectionPoint.Advise(tmp, out tmp2);
-                tmp.m_dwCookie = tmp2;
-                tmp.m_ClickDelegate = value;
-                this.m_aEventSinkHelpers.Add(tmp);
+                MindManager.ICommandEvents_SinkHelper sinkHelper;
+                sinkHelper = new MindManager.ICommandEvents_SinkHelper();
+                int cookie;
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_ClickDelegate = value;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
                 System.Threading.Monitor.Exit(this);
@@ -205,19 +205,19 @@ namespace MindManager {
         public void remove_Click(ICommandEvents_ClickEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
-                int tmp;
-                tmp = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
-                int tmp2;
-                tmp2 = 0;
-                if ((0 < tmp)) {
+                int count;
+                count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
+                int index;
+                index = 0;
+                if ((0 < count)) {
                     do  {
-                        MindManager.ICommandEvents_SinkHelper tmp3;
-                        tmp3 = ((MindManager.ICommandEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp2]));
-                        if (((tmp3.m_ClickDelegate != null) 
-                                    && (tmp3.m_ClickDelegate.Equals(value) == true))) {
-                            this.m_aEventSinkHelpers.RemoveAt(tmp2);
-                            this.m_ConnectionPoint.Unadvise(tmp3.m_dwCookie);
-                            if ((tmp > 1)) {
+                        MindManager.ICommandEvents_SinkHelper sinkHelper;
+                        sinkHelper = ((MindManager.ICommandEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_ClickDelegate != null) 
+                                    && (sinkHelper.m_ClickDelegate.Equals(value) == true))) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
                                 break;
                             }
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -225,9 +225,9 @@ namespace MindManager {
                             this.m_aEventSinkHelpers = null;
                             break;
                         }
-                        tmp2 = (tmp2 + 1);
+                        index = (index + 1);
                     }
-                    while ((tmp2 < tmp));
+                    while ((index < count));
                 }
             }
             finally {

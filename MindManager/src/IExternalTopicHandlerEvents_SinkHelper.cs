@@ -31,10 +31,10 @@ namespace MindManager {
         private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
         
         private void Init() {
-            System.Runtime.InteropServices.UCOMIConnectionPoint tmp;
-            tmp = null;
-            System.Guid tmp2;
-            tmp2 = new System.Guid(new byte[] {
+            System.Runtime.InteropServices.UCOMIConnectionPoint connectionPoint;
+            connectionPoint = null;
+            System.Guid interfaceId;
+            interfaceId = new System.Guid(new byte[] {
                         152,
                         6,
                         216,
@@ -51,8 +51,8 @@ namespace MindManager {
                         248,
                         15,
                         238});
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tmp));
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref interfaceId, out connectionPoint);
+            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(connectionPoint));
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -62,14 +62,14 @@ namespace MindManager {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                MindManager.IExternalTopicHandlerEvents_SinkHelper tmp;
-                tmp = new MindManager.IExternalTopicHandlerEvents_SinkHelper();
-                int tmp2;
-                tmp2 = 0;
-                this.m_ConnectionPoint.Advise(tmp, out tmp2);
-                tmp.m_dwCookie = tmp2;
-                tmp.m_OnLoadSubTopicsDelegate = value;
-                this.m_aEventSinkHelpers.Add(tmp);
+                MindManager.IExternalTopicHandlerEvents_SinkHelper sinkHelper;
+                sinkHelper = new MindManager.IExternalTopicHandlerEvents_SinkHelper();
+                int cookie;
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnLoadSubTopicsDelegate = value;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
                 System.Threading.Monitor.Exit(this);
@@ -82,19 +82,19 @@ namespace MindManager {
                 if ((this.m_aEventSinkHelpers == null)) {
                     return;
                 }
-                int tmp;
-                tmp = this.m_aEventSinkHelpers.Count;
-                int tmp2;
-                tmp2 = 0;
-                if ((0 < tmp)) {
+                int count;
+                count = this.m_aEventSinkHelpers.Count;
+                int index;
+                index = 0;
+                if ((0 < count)) {
                     do  {
-                        MindManager.IExternalTopicHandlerEvents_SinkHelper tmp3;
-                        tmp3 = ((MindManager.IExternalTopicHandlerEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp2]));
-                        if (((tmp3.m_OnLoadSubTopicsDelegate != null) 
-                                    && (tmp3.m_OnLoadSubTopicsDelegate.Equals(value) == true))) {
-                            this.m_aEventSinkHelpers.RemoveAt(tmp2);
-                            this.m_ConnectionPoint.Unadvise(tmp3.m_dwCookie);
-                            if ((tmp > 1)) {
+                        MindManager.IExternalTopicHandlerEvents_SinkHelper sinkHelper;
+                        sinkHelper = ((MindManager.IExternalTopicHandlerEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_OnLoadSubTopicsDelegate != null) 
+                                    && (sinkHelper.m_OnLoadSubTopicsDelegate.Equals(value) == true))) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
                                 break;
                             }
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -102,9 +102,9 @@ namespace MindManager {
                             this.m_aEventSinkHelpers = null;
                             break;
                         }
-                        tmp2 = (tmp2 + 1);
+                        index = (index + 1);
                     }
-                    while ((tmp2 < tmp));
+                    while ((index < count));
                 }
             }
             finally {

@@ -61,10 +61,10 @@ namespace MindManager {
         private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
         
         private void Init() {
-            System.Runtime.InteropServices.UCOMIConnectionPoint tmp;
-            tmp = null;
-            System.Guid tmp2;
-            tmp2 = new System.Guid(new byte[] {
+            System.Runtime.InteropServices.UCOMIConnectionPoint connectionPoint;
+            connectionPoint = null;
+            System.Guid interfaceId;
+            interfaceId = new System.Guid(new byte[] {
                         241,
                         45,
                         172,
@@ -81,8 +81,8 @@ namespace MindManager {
                         250,
                         150,
                         211});
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tmp));
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref interfaceId, out connectionPoint);
+            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(connectionPoint));
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -92,14 +92,14 @@ namespace MindManager {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                MindManager.IOptionPaneEvents_SinkHelper tmp;
-                tmp = new MindManager.IOptionPaneEvents_SinkHelper();
-                int tmp2;
-                tmp2 = 0;
-                this.m_ConnectionPoint.Advise(tmp, out tmp2);
-                tmp.m_dwCookie = tmp2;
-                tmp.m_ValidateDataDelegate = value;
-                this.m_aEventSinkHelpers.Add(tmp);
+                MindManager.IOptionPaneEvents_SinkHelper sinkHelper;
+                sinkHelper = new MindManager.IOptionPaneEvents_SinkHelper();
+                int cookie;
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_ValidateDataDelegate = value;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
                 System.Threading.Monitor.Exit(this);
@@ -109,19 +109,19 @@ namespace MindManager {
         public void remove_ValidateData(IOptionPaneEvents_ValidateDataEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
-                int tmp;
-                tmp = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
-                int tmp2;
-                tmp2 = 0;
-                if ((0 < tmp)) {
+                int count;
+                count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
+                int index;
+                index = 0;
+                if ((0 < count)) {
                     do  {
-                        MindManager.IOptionPaneEvents_SinkHelper tmp3;
-                        tmp3 = ((MindManager.IOptionPaneEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp2]));
-                        if (((tmp3.m_ValidateDataDelegate != null) 
-                                    && (tmp3.m_ValidateDataDelegate.Equals(value) == true))) {
-                            this.m_aEventSinkHelpers.RemoveAt(tmp2);
-                            this.m_ConnectionPoint.Unadvise(tmp3.m_dwCookie);
-                            if ((tmp > 1)) {
+                        MindManager.IOptionPaneEvents_SinkHelper sinkHelper;
+                        sinkHelper = ((MindManager.IOptionPaneEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_ValidateDataDelegate != null) 
+                                    && (sinkHelper.m_ValidateDataDelegate.Equals(value) == true))) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
                                 break;
                             }
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -129,9 +129,9 @@ namespace MindManager {
                             this.m_aEventSinkHelpers = null;
                             break;
                         }
-                        tmp2 = (tmp2 + 1);
+                        index = (index + 1);
                     }
-                    while ((tmp2 < tmp));
+                    while ((index < count));
                 }
             }
             finally {
@@ -145,14 +145,14 @@ namespace MindManager {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                MindManager.IOptionPaneEvents_SinkHelper tmp;
-                tmp = new MindManager.IOptionPaneEvents_SinkHelper();
-                int tmp2;
-                tmp2 = 0;
-                this.m_ConnectionPoint.Advise(tmp, out tmp2);
-                tmp.m_dwCookie = tmp2;
-                tmp.m_InitializeDataDelegate = value;
-                this.m_aEventSinkHelpers.Add(tmp);
+                MindManager.IOptionPaneEvents_SinkHelper sinkHelper;
+                sinkHelper = new MindManager.IOptionPaneEvents_SinkHelper();
+                int cookie;
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_InitializeDataDelegate = value;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
                 System.Threading.Monitor.Exit(this);
@@ -162,19 +162,19 @@ namespace MindManager {
         public void remove_InitializeData(IOptionPaneEvents_InitializeDataEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
-                int tmp;
-                tmp = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
-                int tmp2;
-                tmp2 = 0;
-                if ((0 < tmp)) {
+                int count;
+                count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
+                int index;
+                index = 0;
+                if ((0 < count)) {
                     do  {
-                        MindManager.IOptionPaneEvents_SinkHelper tmp3;
-                        tmp3 = ((MindManager.IOptionPaneEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp2]));
-                        if (((tmp3.m_InitializeDataDelegate != null) 
-                                    && (tmp3.m_InitializeDataDelegate.Equals(value) == true))) {
-                            this.m_aEventSinkHelpers.RemoveAt(tmp2);
-                            this.m_ConnectionPoint.Unadvise(tmp3.m_dwCookie);
-                            if ((tmp > 1)) {
+                        MindManager.IOptionPaneEvents_SinkHelper sinkHelper;
+                        sinkHelper = ((MindManager.IOptionPaneEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_InitializeDataDelegate != null) 
+                                    && (sinkHelper.m_InitializeDataDelegate.Equals(value) == true))) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
                                 break;
                             }
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -182,9 +182,9 @@ namespace MindManager {
                             this.m_aEventSinkHelpers = null;
                             break;
                         }
-                        tmp2 = (tmp2 + 1);
+                        index = (index + 1);
                     }
-                    while ((tmp2 < tmp));
+                    while ((index < count));
                 }
             }
             finally {
@@ -198,14 +198,14 @@ namespace MindManager {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                MindManager.IOptionPaneEvents_SinkHelper tmp;
-                tmp = new MindManager.IOptionPaneEvents_SinkHelper();
-                int tmp2;
-                tmp2 = 0;
-                this.m_ConnectionPoint.Advise(tmp, out tmp2);
-                tmp.m_dwCookie = tmp2;
-                tmp.m_CancelDelegate = value;
-                this.m_aEventSinkHelpers.Add(tmp);
+                MindManager.IOptionPaneEvents_SinkHelper sinkHelper;
+                sinkHelper = new MindManager.IOptionPaneEvents_SinkHelper();
+                int cookie;
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_CancelDelegate = value;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
                 System.Threading.Monitor.Exit(this);
@@ -215,19 +215,19 @@ namespace MindManager {
         public void remove_Cancel(IOptionPaneEvents_CancelEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
-                int tmp;
-                tmp = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
-                int tmp2;
-                tmp2 = 0;
-                if ((0 < tmp)) {
+                int count;
+                count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
+                int index;
+                index = 0;
+                if ((0 < count)) {
                     do  {
-                        MindManager.IOptionPaneEvents_SinkHelper tmp3;
-                        tmp3 = ((MindManager.IOptionPaneEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp2]));
-                        if (((tmp3.m_CancelDelegate != null) 
-                                    && (tmp3.m_CancelDelegate.Equals(value) == true))) {
-                            this.m_aEventSinkHelpers.RemoveAt(tmp2);
-                            this.m_ConnectionPoint.Unadvise(tmp3.m_dwCookie);
-                            if ((tmp > 1)) {
+                        MindManager.IOptionPaneEvents_SinkHelper sinkHelper;
+                        sinkHelper = ((MindManager.IOptionPaneEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_CancelDelegate != null) 
+                                    && (sinkHelper.m_CancelDelegate.Equals(value) == true))) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
                                 break;
                             }
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -235,9 +235,9 @@ namespace MindManager {
                             this.m_aEventSinkHelpers = null;
                             break;
                         }
-                        tmp2 = (tmp2 + 1);
+                        index = (index + 1);
                     }
-                    while ((tmp2 < tmp));
+                    while ((index < count));
                 }
             }
             finally {
@@ -251,14 +251,14 @@ namespace MindManager {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                MindManager.IOptionPaneEvents_SinkHelper tmp;
-                tmp = new MindManager.IOptionPaneEvents_SinkHelper();
-                int tmp2;
-                tmp2 = 0;
-                this.m_ConnectionPoint.Advise(tmp, out tmp2);
-                tmp.m_dwCookie = tmp2;
-                tmp.m_SubmitDelegate = value;
-                this.m_aEventSinkHelpers.Add(tmp);
+                MindManager.IOptionPaneEvents_SinkHelper sinkHelper;
+                sinkHelper = new MindManager.IOptionPaneEvents_SinkHelper();
+                int cookie;
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_SubmitDelegate = value;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
                 System.Threading.Monitor.Exit(this);
@@ -268,19 +268,19 @@ namespace MindManager {
         public void remove_Submit(IOptionPaneEvents_SubmitEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
-                int tmp;
-                tmp = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
-                int tmp2;
-                tmp2 = 0;
-                if ((0 < tmp)) {
+                int count;
+                count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
+                int index;
+                index = 0;
+                if ((0 < count)) {
                     do  {
-                        MindManager.IOptionPaneEvents_SinkHelper tmp3;
-                        tmp3 = ((MindManager.IOptionPaneEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp2]));
-                        if (((tmp3.m_SubmitDelegate != null) 
-                                    && (tmp3.m_SubmitDelegate.Equals(value) == true))) {
-                            this.m_aEventSinkHelpers.RemoveAt(tmp2);
-                            this.m_ConnectionPoint.Unadvise(tmp3.m_dwCookie);
-                            if ((tmp > 1)) {
+                        MindManager.IOptionPaneEvents_SinkHelper sinkHelper;
+                        sinkHelper = ((MindManager.IOptionPaneEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_SubmitDelegate != null) 
+                                    && (sinkHelper.m_SubmitDelegate.Equals(value) == true))) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
                                 break;
                             }
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -288,9 +288,9 @@ namespace MindManager {
                             this.m_aEventSinkHelpers = null;
                             break;
                         }
-                        tmp2 = (tmp2 + 1);
+                        index = (index + 1);
                     }
-                    while ((tmp2 < tmp));
+                    while ((index < count));
                 }
             }
             finally {

@@ -94,7 +94,7 @@ namespace MindManager {
         private UCOMIConnectionPoint m_ConnectionPoint;
         
         private void Init() {
-            UCOMIConnectionPoint tmp = null;
+            UCOMIConnectionPoint connectionPoint = null;
             System.Guid g = new System.Guid(new byte[] {
                     (byte)79, 
                     (byte)136, 
@@ -112,8 +112,8 @@ namespace MindManager {
                     (byte)228, 
                     (byte)254, 
                     (byte)245});
-            m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tmp));
+            m_ConnectionPointContainer.FindConnectionPoint(ref g, out connectionPoint);
+            m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(connectionPoint));
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
