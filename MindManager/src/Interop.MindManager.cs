@@ -42,11 +42,11 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try
             {
-                int eventIdx;
-                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
+                int eventCount;
+                eventCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
-                if ((0 < eventIdx))
+                if ((0 < eventCount))
                 {
                     do
                     {
@@ -59,7 +59,7 @@ namespace MindManager {
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sh.m_dwCookie);
-                            if ((eventIdx <= 1))
+                            if ((eventCount <= 1))
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -69,7 +69,7 @@ namespace MindManager {
                         }
                         i = (i + 1);
                     }
-                    while ((i < eventIdx));
+                    while ((i < eventCount));
                 }
             }
             finally
@@ -105,11 +105,11 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try
             {
-                int eventIdx;
-                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
+                int eventCount;
+                eventCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
-                if ((0 < eventIdx))
+                if ((0 < eventCount))
                 {
                     do
                     {
@@ -122,7 +122,7 @@ namespace MindManager {
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sh.m_dwCookie);
-                            if ((eventIdx <= 1))
+                            if ((eventCount <= 1))
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -132,7 +132,7 @@ namespace MindManager {
                         }
                         i = (i + 1);
                     }
-                    while ((i < eventIdx));
+                    while ((i < eventCount));
                 }
             }
             finally
@@ -168,11 +168,11 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try
             {
-                int eventIdx;
-                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
+                int eventCount;
+                eventCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
-                if ((0 < eventIdx))
+                if ((0 < eventCount))
                 {
                     do
                     {
@@ -185,7 +185,7 @@ namespace MindManager {
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sh.m_dwCookie);
-                            if ((eventIdx <= 1))
+                            if ((eventCount <= 1))
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -195,7 +195,7 @@ namespace MindManager {
                         }
                         i = (i + 1);
                     }
-                    while ((i < eventIdx));
+                    while ((i < eventCount));
                 }
             }
             finally
@@ -231,11 +231,11 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try
             {
-                int eventIdx;
-                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
+                int eventCount;
+                eventCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
-                if ((0 < eventIdx))
+                if ((0 < eventCount))
                 {
                     do
                     {
@@ -248,7 +248,7 @@ namespace MindManager {
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sh.m_dwCookie);
-                            if ((eventIdx <= 1))
+                            if ((eventCount <= 1))
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -258,7 +258,7 @@ namespace MindManager {
                         }
                         i = (i + 1);
                     }
-                    while ((i < eventIdx));
+                    while ((i < eventCount));
                 }
             }
             finally
@@ -402,11 +402,11 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try
             {
-                int eventIdx;
-                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
+                int eventCount;
+                eventCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
-                if ((0 < eventIdx))
+                if ((0 < eventCount))
                 {
                     do
                     {
@@ -419,7 +419,7 @@ namespace MindManager {
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sh.m_dwCookie);
-                            if ((eventIdx <= 1))
+                            if ((eventCount <= 1))
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -429,7 +429,7 @@ namespace MindManager {
                         }
                         i = (i + 1);
                     }
-                    while ((i < eventIdx));
+                    while ((i < eventCount));
                 }
             }
             finally
@@ -465,11 +465,11 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try
             {
-                int eventIdx;
-                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
+                int eventCount;
+                eventCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
-                if ((0 < eventIdx))
+                if ((0 < eventCount))
                 {
                     do
                     {
@@ -482,7 +482,7 @@ namespace MindManager {
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sh.m_dwCookie);
-                            if ((eventIdx <= 1))
+                            if ((eventCount <= 1))
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -492,7 +492,7 @@ namespace MindManager {
                         }
                         i = (i + 1);
                     }
-                    while ((i < eventIdx));
+                    while ((i < eventCount));
                 }
             }
             finally
@@ -528,11 +528,11 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try
             {
-                int eventIdx;
-                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
+                int eventCount;
+                eventCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
-                if ((0 < eventIdx))
+                if ((0 < eventCount))
                 {
                     do
                     {
@@ -545,7 +545,7 @@ namespace MindManager {
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sh.m_dwCookie);
-                            if ((eventIdx <= 1))
+                            if ((eventCount <= 1))
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -555,7 +555,7 @@ namespace MindManager {
                         }
                         i = (i + 1);
                     }
-                    while ((i < eventIdx));
+                    while ((i < eventCount));
                 }
             }
             finally
@@ -591,11 +591,11 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try
             {
-                int eventIdx;
-                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
+                int eventCount;
+                eventCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
-                if ((0 < eventIdx))
+                if ((0 < eventCount))
                 {
                     do
                     {
@@ -608,7 +608,7 @@ namespace MindManager {
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sh.m_dwCookie);
-                            if ((eventIdx <= 1))
+                            if ((eventCount <= 1))
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -618,7 +618,7 @@ namespace MindManager {
                         }
                         i = (i + 1);
                     }
-                    while ((i < eventIdx));
+                    while ((i < eventCount));
                 }
             }
             finally
@@ -654,11 +654,11 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try
             {
-                int eventIdx;
-                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
+                int eventCount;
+                eventCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
-                if ((0 < eventIdx))
+                if ((0 < eventCount))
                 {
                     do
                     {
@@ -671,7 +671,7 @@ namespace MindManager {
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sh.m_dwCookie);
-                            if ((eventIdx <= 1))
+                            if ((eventCount <= 1))
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -681,7 +681,7 @@ namespace MindManager {
                         }
                         i = (i + 1);
                     }
-                    while ((i < eventIdx));
+                    while ((i < eventCount));
                 }
             }
             finally
@@ -799,11 +799,11 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try
             {
-                int eventIdx;
-                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
+                int eventCount;
+                eventCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
-                if ((0 < eventIdx))
+                if ((0 < eventCount))
                 {
                     do
                     {
@@ -816,7 +816,7 @@ namespace MindManager {
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sh.m_dwCookie);
-                            if ((eventIdx <= 1))
+                            if ((eventCount <= 1))
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -826,7 +826,7 @@ namespace MindManager {
                         }
                         i = (i + 1);
                     }
-                    while ((i < eventIdx));
+                    while ((i < eventCount));
                 }
             }
             finally
@@ -862,11 +862,11 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try
             {
-                int eventIdx;
-                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
+                int eventCount;
+                eventCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
-                if ((0 < eventIdx))
+                if ((0 < eventCount))
                 {
                     do
                     {
@@ -879,7 +879,7 @@ namespace MindManager {
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sh.m_dwCookie);
-                            if ((eventIdx <= 1))
+                            if ((eventCount <= 1))
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -889,7 +889,7 @@ namespace MindManager {
                         }
                         i = (i + 1);
                     }
-                    while ((i < eventIdx));
+                    while ((i < eventCount));
                 }
             }
             finally
@@ -925,11 +925,11 @@ namespace MindManager {
             System.Threading.Monitor.Enter(this);
             try
             {
-                int eventIdx;
-                eventIdx = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
+                int eventCount;
+                eventCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 i = 0;
-                if ((0 < eventIdx))
+                if ((0 < eventCount))
                 {
                     do
                     {
@@ -942,7 +942,7 @@ namespace MindManager {
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(sh.m_dwCookie);
-                            if ((eventIdx <= 1))
+                            if ((eventCount <= 1))
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -952,7 +952,7 @@ namespace MindManager {
                         }
                         i = (i + 1);
                     }
-                    while ((i < eventIdx));
+                    while ((i < eventCount));
                 }
             }
             finally
