@@ -112,6 +112,19 @@ namespace PSLinker.Tests
 			Press(oForm, "butOpen");
 		}
 
+		/// <summary>In a new map the user imports the server project from its central topic; no message is shown.</summary>
+		private void ImportIntoNewMap(string strMap, int intProjectID)
+		{
+			moApp.NewDocument(strMap);
+			moApp.SelectTopic(moApp.ActiveDocument.CentralTopic);
+			using (MessageBoxCloser oBoxes = new MessageBoxCloser()) {
+				Assert.True(moApp.InvokeCommand("CmdImportServerProject"));
+				ChooseInImportForm(intProjectID);
+				WaitWhile("mbolImportServerProjectThreadIsRunning");
+				Assert.Empty(oBoxes.Messages);
+			}
+		}
+
 		/// <summary>Waits until the job's busy flag is cleared.</summary>
 		private void WaitWhile(string strFlag)
 		{
@@ -189,14 +202,7 @@ namespace PSLinker.Tests
 			AddinTestHost.Field<MMMapManager>(moComponent, "moMMMapManager").MapAddTaskTopicsEvent += s => fnShown(s);
 
 			int intID = SaveToServer(MakeProjectMap("Steps " + Guid.NewGuid().ToString("N")));
-			moApp.NewDocument("Steps");
-			moApp.SelectTopic(moApp.ActiveDocument.CentralTopic);
-			using (MessageBoxCloser oBoxes = new MessageBoxCloser()) {
-				Assert.True(moApp.InvokeCommand("CmdImportServerProject"));
-				ChooseInImportForm(intID);
-				WaitWhile("mbolImportServerProjectThreadIsRunning");
-				Assert.Empty(oBoxes.Messages);
-			}
+			ImportIntoNewMap("Steps", intID);
 			string[] aTasks = { "A", "B" };
 			Assert.Equal(aTasks.Select(t => string.Format(AddinTestHost.Res("RES_INFO_SAVEPROJECT_ADDTASK"), t))
 				.Concat(aTasks.Select(t => string.Format(AddinTestHost.Res("RES_INFO_IMPORTPROJECT_ADDTASK"), t))), lstShown);
@@ -333,14 +339,7 @@ namespace PSLinker.Tests
 			Assert.Equal(strName + ".Published", Sql("SELECT proj_name FROM msp_projects WHERE proj_id = @p0", intID));
 			Assert.Equal(1L, Sql("SELECT count(*) FROM msp_tasks WHERE proj_id = @p0 AND task_name = 'C & <D>'", intID));
 
-			moApp.NewDocument("Imported");
-			moApp.SelectTopic(moApp.ActiveDocument.CentralTopic);
-			using (MessageBoxCloser oBoxes = new MessageBoxCloser()) {
-				Assert.True(moApp.InvokeCommand("CmdImportServerProject"));
-				ChooseInImportForm(intID);
-				WaitWhile("mbolImportServerProjectThreadIsRunning");
-				Assert.Empty(oBoxes.Messages);
-			}
+			ImportIntoNewMap("Imported", intID);
 			Topic oImported = moApp.ActiveDocument.CentralTopic.AllSubTopics.Cast<Topic>().Single();
 			Assert.StartsWith(strName, oImported.Text);
 			Assert.Equal(new[] { "A", "B", "C & <D>" }, oImported.AllSubTopics.Cast<Topic>().Select(t => t.Text));
