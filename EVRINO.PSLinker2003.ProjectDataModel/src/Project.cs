@@ -860,8 +860,8 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 										oStringBuilder.Append("<WBS>" + oTask.WBS.ToString() + "</WBS>");
 										oStringBuilder.Append("<OutlineLevel>" + oTask.OutlineLevel.ToString() + "</OutlineLevel>");
 										oStringBuilder.Append("<Priority>" + oTask.Priority.ToString() + "</Priority>");
-										oStringBuilder.Append("<Work>" + oTask.Work.ToString() + "</Work>");
-										oStringBuilder.Append("<PercentComplete>" + oTask.PercentComplete.ToString() + "</PercentComplete>");
+										oStringBuilder.Append("<Work>" + oTask.Work.ToString(CultureInfo.InvariantCulture) + "</Work>");
+										oStringBuilder.Append("<PercentComplete>" + oTask.PercentComplete.ToString(CultureInfo.InvariantCulture) + "</PercentComplete>");
 										oStringBuilder.Append("<IsMilestone>" + (oTask.IsMilestone ? "1" : "0") + "</IsMilestone>");
 										oStringBuilder.Append("<IsSummary>" + (oTask.IsSummary ? "1" : "0") + "</IsSummary>");
 										oStringBuilder.Append("<IsPublished>" + (oTask.IsPublished ? "1" : "0") + "</IsPublished>");
@@ -897,9 +897,9 @@ namespace EVRINO.PSLinker2003.ProjectDataModel
 												oStringBuilder.Append("<ResourceID>" + oAssignment.ResourceID.ToString() + "</ResourceID>");
 												oStringBuilder.Append("<ResourceUID>" + oAssignment.ResourceUID.ToString() + "</ResourceUID>");
 												oStringBuilder.Append("<ResourceEUID>" + oAssignment.ResourceEUID.ToString() + "</ResourceEUID>");
-												oStringBuilder.Append("<Units>" + oAssignment.Units.ToString() + "</Units>");
-												oStringBuilder.Append("<Work>" + oAssignment.Work.ToString() + "</Work>");
-												oStringBuilder.Append("<ActualOvertimeWork>" + oAssignment.ActualOvertimeWork.ToString() + "</ActualOvertimeWork>");
+												oStringBuilder.Append("<Units>" + oAssignment.Units.ToString(CultureInfo.InvariantCulture) + "</Units>");
+												oStringBuilder.Append("<Work>" + oAssignment.Work.ToString(CultureInfo.InvariantCulture) + "</Work>");
+												oStringBuilder.Append("<ActualOvertimeWork>" + oAssignment.ActualOvertimeWork.ToString(CultureInfo.InvariantCulture) + "</ActualOvertimeWork>");
 												oStringBuilder.Append("<StartDate>" + PDSConversionService.NetDateTime2PDSDate(oAssignment.StartDate) + "</StartDate>");
 												oStringBuilder.Append("<FinishDate>" + PDSConversionService.NetDateTime2PDSDate(oAssignment.FinishDate) + "</FinishDate>");
 											oStringBuilder.Append("</Assignment>");

@@ -230,6 +230,26 @@ namespace PSLinker.Tests
 			Assert.Equal(new DateTime(2005, 1, 4, 17, 0, 0), project.GetTask(1).GetAssignment(3).FinishDate);
 			Assert.Equal(new DateTime(0), project.GetTask(1).FinishDate);
 			Assert.Equal("Anna", project.GetResource(11).Name);
+
+			// written under one culture and parsed under the other: half units stay half
+			sample.GetTask(1).GetAssignment(3).Units = 0.5m;
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			foreach (string[] cultures in new[] { new[] { "de-DE", "en-US" }, new[] { "en-US", "de-DE" } })
+			{
+				try
+				{
+					System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(cultures[0]);
+					string request = sample.GetProjectSynchronizeXML("");
+					System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(cultures[1]);
+					parser = new ProjectSynchronizeRequestParser();
+					parser.Parse(request);
+				}
+				finally
+				{
+					System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+				}
+				Assert.Equal(0.5m, parser.Project.GetTask(1).GetAssignment(3).Units);
+			}
 		}
 
 		[Fact]

@@ -175,7 +175,7 @@ namespace EVRINO.PSLinker2003.SynchronizeRequestParser
 				XmlValidatingReader validatingReader = new XmlValidatingReader(strXML,XmlNodeType.Element,parsercontext);
 				validatingReader.XmlResolver = null;
 				reader	= validatingReader;
-				CultureInfo oCultureInfo_EnUs = new CultureInfo("de-DE");
+				CultureInfo oCultureInfo_EnUs = new CultureInfo("en-US");
 
 				// Parse the file.
 				reader.MoveToContent();		// skip attributes and definition nodes
@@ -414,7 +414,7 @@ namespace EVRINO.PSLinker2003.SynchronizeRequestParser
 											throw new FormatException("<" + TASK_WORK_NODENAME + ">" 
 												+ AssemblyResource.Manager["RES_XMLTagInvalidValue"]);
 										}
-										moCurrentTask.Work	= Decimal.Parse(strValue.Trim());
+										moCurrentTask.Work	= Decimal.Parse(strValue.Trim(), oCultureInfo_EnUs);
 									}
 									break;
 								}
@@ -428,7 +428,7 @@ namespace EVRINO.PSLinker2003.SynchronizeRequestParser
 											throw new FormatException("<" + TASK_PERCENTCOMPLETE_NODENAME + ">" 
 												+ AssemblyResource.Manager["RES_XMLTagInvalidValue"]);
 										}
-										moCurrentTask.PercentComplete = (double) Double.Parse(strValue.Trim());
+										moCurrentTask.PercentComplete = (double) Double.Parse(strValue.Trim(), oCultureInfo_EnUs);
 									}
 								}
 									break;
@@ -678,7 +678,7 @@ namespace EVRINO.PSLinker2003.SynchronizeRequestParser
 										throw new FormatException("<" + ASSIGNMENTS_UNITS_NODENAME + ">" 
 											+ AssemblyResource.Manager["RES_XMLTagInvalidValue"]);
 									}
-									moCurrentAssignment.Units = Decimal.Parse(strValue.Trim());
+									moCurrentAssignment.Units = Decimal.Parse(strValue.Trim(), oCultureInfo_EnUs);
 								}
 									break;
 								case ASSIGNMENTS_WORK_NODENAME:	
@@ -691,7 +691,7 @@ namespace EVRINO.PSLinker2003.SynchronizeRequestParser
 											throw new FormatException("<" + ASSIGNMENTS_WORK_NODENAME + ">" 
 												+ AssemblyResource.Manager["RES_XMLTagInvalidValue"]);
 										}
-										moCurrentAssignment.Work = Decimal.Parse(strValue.Trim());
+										moCurrentAssignment.Work = Decimal.Parse(strValue.Trim(), oCultureInfo_EnUs);
 									}
 								}
 									break;
@@ -703,7 +703,7 @@ namespace EVRINO.PSLinker2003.SynchronizeRequestParser
 										throw new FormatException("<" + ASSIGNMENTS_ACTUALOVERTIMEWORK_NODENAME + ">" 
 											+ AssemblyResource.Manager["RES_XMLTagInvalidValue"]);
 									}
-									moCurrentAssignment.ActualOvertimeWork = Decimal.Parse(strValue.Trim());
+									moCurrentAssignment.ActualOvertimeWork = Decimal.Parse(strValue.Trim(), oCultureInfo_EnUs);
 								}
 									break;
 								case ASSIGNMENTS_STARTDATE_NODENAME:	
