@@ -261,7 +261,7 @@ namespace EVRINO.PSLinker2003.ProjectServer2003Synchronizer
 				oPDS.Url = this.mstrPDSUrl + "PDS.wsdl";
                 if (EVRINO.PSLinker2003.PDSExtension.Configuration.GetConfigNetCredEnabled() == true)
 				{
-                    oPDS.Credentials = GetCredentials(this.mstrPDSUrl + "LgnPsAu.asp", 
+                    oPDS.Credentials = GetCredentials(oPDS.Url, 
                         EVRINO.PSLinker2003.PDSExtension.Configuration.GetConfigNetCredUsername(),
 						EVRINO.PSLinker2003.PDSExtension.Configuration.GetConfigNetCredPassword(),
 						EVRINO.PSLinker2003.PDSExtension.Configuration.GetConfigNetCredDomain(),
