@@ -82,7 +82,7 @@ namespace EVRINO.PSLinker2003.ProjectDataParser
 					tmpTask.Priority = int.Parse(TaskNode.SelectSingleNode("Priority").InnerXml);
 					tmpTask.Duration = int.Parse(TaskNode.SelectSingleNode("Duration").InnerXml);
 					tmpTask.DurationFormat = int.Parse(TaskNode.SelectSingleNode("DurationFormat").InnerXml);
-					tmpTask.TaskNote = TaskNode.SelectSingleNode("TaskNote").InnerXml;
+					tmpTask.TaskNote = TaskNode.SelectSingleNode("TaskNote").InnerText;
 					tmpTask.Work = decimal.Parse(TaskNode.SelectSingleNode("Work").InnerXml);
 					tmpTask.PercentComplete = double.Parse(TaskNode.SelectSingleNode("PercentComplete").InnerXml);
 					tmpTask.StartDate = PDSConv.PDSDate2NetDateTime(TaskNode.SelectSingleNode("Start").InnerXml);

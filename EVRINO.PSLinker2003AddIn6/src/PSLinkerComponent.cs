@@ -1260,6 +1260,7 @@ namespace EVRINO.PSLinkerAddIn
 				thImportLocalProject = new Thread(thsImportLocalProjectStart);
 				thImportLocalProject.IsBackground = true;
 				thImportLocalProject.Name = "CmdImportLocalProjectProcessor";
+				thImportLocalProject.SetApartmentState(ApartmentState.STA);
 
 				//everything is ok, start import..
 				mbolImportLocalProjectThreadIsRunning = true;
@@ -1487,6 +1488,7 @@ namespace EVRINO.PSLinkerAddIn
 				thSaveProject = new Thread(thsSaveProjectStart);
 				thSaveProject.IsBackground = true;
 				thSaveProject.Name = "CmdSaveLocalProjectProcessor";
+				thSaveProject.SetApartmentState(ApartmentState.STA);
 				mbolSavingThreadIsRunning = true;
 				thSaveProject.Start();
 			} catch (Exception exc) {

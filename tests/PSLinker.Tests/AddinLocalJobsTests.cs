@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using EVRINO.PSLinker2003.ProjectDataModel;
 using EVRINO.PSLinkerAddIn;
 using EVRINO.PSLinkerAddIn.Adapter;
@@ -24,6 +25,7 @@ namespace PSLinker.Tests
 	internal sealed class FileDialogAnswerer : IDisposable
 	{
 		public int Count;
+		public ApartmentState Apartment;
 		private readonly System.Threading.Timer moTimer;
 
 		/// <summary>Looks from a thread of its own and answers on the dialog's thread (as MessageBoxCloser).</summary>
@@ -37,6 +39,7 @@ namespace PSLinker.Tests
 					if (oDialog == null || !oForm.Visible) continue;
 					Count++;
 					oForm.Invoke((MethodInvoker)delegate {
+						Apartment = Thread.CurrentThread.GetApartmentState();
 						if (strFileName != null) ((ComboBox)Private(oDialog, "fileNameComboBox")).Text = strFileName;
 						typeof(FileDialog).GetMethod(strFileName != null ? "OnClickOpenSaveButton" : "OnClickCancelButton", BindingFlags.Instance | BindingFlags.NonPublic)
 							.Invoke(oDialog, new object[] { null, EventArgs.Empty });
@@ -122,6 +125,8 @@ namespace PSLinker.Tests
 				Assert.True(moApp.InvokeCommand(strCommand));
 				if (strFlag != null) WaitWhile(moComponent, strFlag);
 				Assert.Equal(strFileName == null ? 0 : 1, oAnswerer.Count);
+				// a file dialog needs a single-threaded apartment
+				if (strFileName != null) Assert.Equal(ApartmentState.STA, oAnswerer.Apartment);
 				return oCloser.Messages;
 			}
 		}
@@ -135,6 +140,7 @@ namespace PSLinker.Tests
 				Assert.True(moApp.InvokeCommand("CmdImportLocalProject"));
 				WaitWhile(moComponent, "mbolImportLocalProjectThreadIsRunning");
 				Assert.Equal(1, oAnswerer.Count);
+				Assert.Equal(ApartmentState.STA, oAnswerer.Apartment);
 			}
 			Assert.Equal(intBefore + 1, oParent.AllSubTopics.Count);
 			return oParent.AllSubTopics.Cast<Topic>().Last();
@@ -302,6 +308,59 @@ namespace PSLinker.Tests
 			// a file not changed since the map's last save: saved without asking
 			File.SetLastWriteTime(strFile, DateTime.Now.AddMinutes(-1));
 			Assert.Empty(RunOnProject(oProject, "CmdSaveLocalProject", "mbolSavingThreadIsRunning"));
+		}
+
+		[Fact]
+		public void SavingAFileWhoseTaskUIDsHaveGapsKeepsWhatOnlyTheFileHoldsAndDropsATaskDeletedOnTheMap()
+		{
+			// Design (UID 1) is gone from the file, "Test & <more>" (UID 3) is added: the file's UIDs are 2 and 3
+			string strFile = MakeProjectFile("Gaps");
+			XmlDocument oXml = new XmlDocument();
+			oXml.Load(strFile);
+			foreach (XmlNode oNode in oXml.SelectNodes("/MSProjectStandIn/Task[1] | /MSProjectStandIn/Link")) oXml.DocumentElement.RemoveChild(oNode);
+			oXml.Save(strFile);
+			MSP.ApplicationClass oClient = OpenInClient(strFile);
+			oClient.ActiveProject.Tasks[1].Text1 = "kept";
+			oClient.ActiveProject.Tasks[1].Notes = "R & D";
+			oClient.ActiveProject.Tasks.Add("Test & <more>", Missing.Value).Duration = "1d";
+			oClient.FileSave();
+			File.SetLastWriteTime(strFile, DateTime.Now.AddHours(-1));
+
+			Topic oProject = ImportLocal(strFile, moApp.ActiveDocument.CentralTopic);
+			Assert.Equal(new[] { "Build", "Test & <more>" }, oProject.AllSubTopics.Cast<Topic>().Select(t => t.Text).ToArray());
+			Assert.EndsWith("R & D\\par}", oProject.AllSubTopics.Cast<Topic>().First().Notes.TextRTF);
+			oProject.AllSubTopics.Cast<Topic>().Last().Delete();
+			Assert.Empty(RunOnProject(oProject, "CmdSaveLocalProject", "mbolSavingThreadIsRunning"));
+
+			MSP.Project oSaved = OpenInClient(strFile).ActiveProject;
+			Assert.Equal(new[] { "Build" }, oSaved.Tasks.Cast<MSP.Task>().Select(t => t.Name).ToArray());
+			Assert.Equal("kept", oSaved.Tasks[1].Text1);
+		}
+
+		[Fact]
+		public void TheProjectManagerUpdatesAFileWithNoConnectBeforeAndAgainOnTheSameManager()
+		{
+			string strFile = MakeProjectFile("Twice");
+			MSP.ApplicationClass oClient = OpenInClient(strFile);
+			oClient.ActiveProject.Tasks[2].Text1 = "kept";
+			oClient.FileSave();
+			Project oModel = new EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface.Prj2003ProfessionalManager().GetProject(strFile);
+			oModel.ProjectFileName = strFile;
+			EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface.Prj2003ProfessionalManager oManager = new EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface.Prj2003ProfessionalManager();
+
+			oManager.UpdateExistingProjectFile(oModel);
+			Assert.Equal(new[] { strFile }, Directory.GetFiles(mstrFolder, "Twice*"));
+			Assert.Equal("kept", OpenInClient(strFile).ActiveProject.Tasks[2].Text1);
+
+			// again with Design gone from the plan: what only the file holds follows Build to its new UID
+			Task oBuild = (Task)oModel.Tasks[1];
+			oModel.RemoveTask(((Task)oModel.Tasks[0]).TaskUID);
+			oBuild.TaskID = 1;
+			oBuild.PredecessorLinks.Clear();
+			oManager.UpdateExistingProjectFile(oModel);
+			MSP.Project oSaved = OpenInClient(strFile).ActiveProject;
+			Assert.Equal(new[] { "Build" }, oSaved.Tasks.Cast<MSP.Task>().Select(t => t.Name).ToArray());
+			Assert.Equal("kept", oSaved.Tasks[1].Text1);
 		}
 
 		[Fact]

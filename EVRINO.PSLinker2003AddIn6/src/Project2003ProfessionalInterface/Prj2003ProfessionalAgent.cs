@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Xml;
+using System.Security;
 using System.Text;
 using System.Collections;
 using System.Threading;
@@ -124,6 +125,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 				}
 				if(System.Runtime.InteropServices.Marshal.IsComObject(moProjectApp))
 					System.Runtime.InteropServices.Marshal.ReleaseComObject(moProjectApp);
+				moProjectApp = null;
 
 				return xmldocResult;
 				
@@ -177,6 +179,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 				}
 				if(System.Runtime.InteropServices.Marshal.IsComObject(moProjectApp))
 					System.Runtime.InteropServices.Marshal.ReleaseComObject(moProjectApp);
+				moProjectApp = null;
 			}
 		}
 
@@ -188,6 +191,11 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 
 			try
 			{
+				if(moProjectApp == null)
+				{
+					moProjectApp = new ApplicationClass();
+				}
+
 				if(IsProjectFileLocked(oSyncProject.ProjectFileName))
 				{
 					throw new ApplicationException(AssemblyResource.Manager["RES_ERR_ProjectFileIsLocked", oSyncProject.ProjectFileName]);
@@ -200,6 +208,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 				ExecuteLoadProjectFile(strTempProjectFile);
 
 
+				mhtTaskUIDLookupTable.Clear();
 				moMapProject = BuildNewProject(oSyncProject);
 				
 				CopyCurrentProjectData2NewProject();
@@ -223,6 +232,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 				Thread.Sleep(3000);
 				if(System.Runtime.InteropServices.Marshal.IsComObject(moProjectApp))
 					System.Runtime.InteropServices.Marshal.ReleaseComObject(moProjectApp);
+				moProjectApp = null;
 
 				if(bolRenewSourceFile)
 				{
@@ -326,12 +336,12 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 					
 				xmlbuilderString.Append(@"<Project>"); 
 				
-				xmlbuilderString.Append(@"<ProjectName>" + oProject.Name + @"</ProjectName>");
+				xmlbuilderString.Append(@"<ProjectName>" + SecurityElement.Escape(oProject.Name) + @"</ProjectName>");
 				xmlbuilderString.Append(@"<ProjectID>" + oProject.ID + @"</ProjectID>");
-				xmlbuilderString.Append(@"<Title>" + oProject.Title + @"</Title>");
-				xmlbuilderString.Append(@"<Company>" + oProject.Company + @"</Company>");
-				xmlbuilderString.Append(@"<Author>" + oProject.Author + @"</Author>");
-				xmlbuilderString.Append(@"<Manager>" + oProject.Manager + @"</Manager>");
+				xmlbuilderString.Append(@"<Title>" + SecurityElement.Escape(oProject.Title) + @"</Title>");
+				xmlbuilderString.Append(@"<Company>" + SecurityElement.Escape(oProject.Company) + @"</Company>");
+				xmlbuilderString.Append(@"<Author>" + SecurityElement.Escape(oProject.Author) + @"</Author>");
+				xmlbuilderString.Append(@"<Manager>" + SecurityElement.Escape(oProject.Manager) + @"</Manager>");
 
 				xmlbuilderString.Append(@"<ScheduleFromStart>" + oPDSConversion.BoolToNum(oProject.ScheduleFromStart) + @"</ScheduleFromStart>");
 				
@@ -441,7 +451,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 					xmlbuilderString.Append(@"<Task>"); 
 
 						
-					xmlbuilderString.Append(@"<Name>" + itmTask.Name + @"</Name>");			
+					xmlbuilderString.Append(@"<Name>" + SecurityElement.Escape(itmTask.Name) + @"</Name>");			
 					xmlbuilderString.Append(@"<ID>" + itmTask.ID + @"</ID>");		
 
 					switch(itmTask.Type)
@@ -460,7 +470,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 							break;
 					}
 					
-					xmlbuilderString.Append(@"<WBS>" + itmTask.WBS + @"</WBS>");		
+					xmlbuilderString.Append(@"<WBS>" + SecurityElement.Escape(itmTask.WBS) + @"</WBS>");		
 
 					xmlbuilderString.Append(@"<OutlineLevel>" + itmTask.OutlineLevel + @"</OutlineLevel>");		
 					xmlbuilderString.Append(@"<Priority>" + itmTask.Priority + @"</Priority>");		
@@ -517,7 +527,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 					xmlbuilderString.Append(@"<Finish>" + oPDSConversion.NetDateTime2PDSDate((DateTime)itmTask.Finish) + @"</Finish>");		
 					xmlbuilderString.Append(@"<UID>" + itmTask.UniqueID + @"</UID>");		
 					xmlbuilderString.Append(@"<DurationFormat>" + ExtractAndConvertDurationFormat(itmTask.ID) + @"</DurationFormat>");		
-					xmlbuilderString.Append(@"<TaskNote>" + @"{\rtf1\ansi\ansicpg1252\deff0\deflang1031{\fonttbl{\f0\fswiss\fprq2\fcharset0 Arial;}}{\*\generator Riched20 5.50.99.2009;}\viewkind4\uc1\pard\f0\fs16" + itmTask.Notes + @"\par}" + @"</TaskNote>");		
+					xmlbuilderString.Append(@"<TaskNote>" + @"{\rtf1\ansi\ansicpg1252\deff0\deflang1031{\fonttbl{\f0\fswiss\fprq2\fcharset0 Arial;}}{\*\generator Riched20 5.50.99.2009;}\viewkind4\uc1\pard\f0\fs16" + SecurityElement.Escape(itmTask.Notes) + @"\par}" + @"</TaskNote>");		
 
 					//Loop through each task link, in Project 2000 model the link table was inverted, the from becomes the to
 					foreach(TaskDependency oTaskDependency in itmTask.TaskDependencies)
@@ -571,7 +581,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 					foreach(Resource itmResource in oProject.Resources)
 					{
 						xmlbuilderString.Append(@"<Resource>"); 
-						xmlbuilderString.Append(@"<Name>" + itmResource.Name + @"</Name>");		
+						xmlbuilderString.Append(@"<Name>" + SecurityElement.Escape(itmResource.Name) + @"</Name>");		
 						xmlbuilderString.Append(@"<ID>" + itmResource.ID + @"</ID>");		
 
 						switch(itmResource.BookingType)
@@ -587,7 +597,7 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 								break;
 						}
 
-						xmlbuilderString.Append(@"<EmailAddress>" + itmResource.EMailAddress + @"</EmailAddress>");		
+						xmlbuilderString.Append(@"<EmailAddress>" + SecurityElement.Escape(itmResource.EMailAddress) + @"</EmailAddress>");		
 						
 						switch(itmResource.Type)
 						{
@@ -602,9 +612,9 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 								break;
 						}
 
-						xmlbuilderString.Append(@"<Initials>" + itmResource.Initials + @"</Initials>");		
-						xmlbuilderString.Append(@"<Code>" + itmResource.Code + @"</Code>");		
-						xmlbuilderString.Append(@"<Group>" + itmResource.Group + @"</Group>");	
+						xmlbuilderString.Append(@"<Initials>" + SecurityElement.Escape(itmResource.Initials) + @"</Initials>");		
+						xmlbuilderString.Append(@"<Code>" + SecurityElement.Escape(itmResource.Code) + @"</Code>");		
+						xmlbuilderString.Append(@"<Group>" + SecurityElement.Escape(itmResource.Group) + @"</Group>");	
 
 						xmlbuilderString.Append(@"<WorkGroup>" + itmResource.Workgroup + @"</WorkGroup>");
 						switch(itmResource.Workgroup)
@@ -885,11 +895,16 @@ namespace EVRINO.PSLinkerAddIn.Project2003ProfessionalInterface
 			{
 				foreach(Task itmCurrentProjectTask in moCurrentProject.Tasks)
 				{
+					// a task deleted on the map has no new task to copy to
+					if(!mhtTaskUIDLookupTable.ContainsKey(itmCurrentProjectTask.UniqueID))
+					{
+						continue;
+					}
 					intTempTaskID = int.Parse(mhtTaskUIDLookupTable[itmCurrentProjectTask.UniqueID].ToString());
 
 					Task oCopyToProjectTask = GetMapProjectTaskByTaskUID(intTempTaskID);
 
-					if(itmCurrentProjectTask.UniqueID == oCopyToProjectTask.UniqueID)
+					if(oCopyToProjectTask != null)
 					{
 						CopyTaskProperties(itmCurrentProjectTask, oCopyToProjectTask);
 						CopyTaskAssignmentProperties(itmCurrentProjectTask, oCopyToProjectTask);
